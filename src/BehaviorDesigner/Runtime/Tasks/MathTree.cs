@@ -1,0 +1,78 @@
+using BehaviorDesigner.Runtime.Tasks;
+using UnityEngine;
+using System;
+using BehaviorDesigner.Runtime;
+using XLua;
+
+namespace BehaviorDesigner.Runtime.Tasks
+{
+    [Serializable]
+    [LuaCallCSharp]
+    [Hotfix]
+    public class MathTree : BaseAction
+    {
+        private CTree m_pDestinationTree;
+        protected float m_fLelfTime;
+        public MathTree()
+            : base()
+        {
+        }
+        public override void OnStart()
+        {
+            base.OnStart();
+            // The cached tree is reused until the level-scaled think interval has passed.
+            if (Time.time - m_fLelfTime < Mathf.Lerp(GameConst.WeakestAIThinkTime, 0, m_pLifeObject.AILevel))
+            {
+                if(m_pDestinationTree != null)
+                {
+                    m_pLifeObject.m_vAIDestination = m_pDestinationTree.m_pTransform.position;
+                }
+                return;
+            }
+            m_fLelfTime = Time.time;
+            Vector3 vSelfPos = Utility.GetXZPostion(m_pLifeObject.m_pTransform);
+            // This assumes a nearest rival exists, and it uses the rival's full position instead
+            // of its XZ projection.
+            Vector3 vWalkerPos = Match.Instance.GetNearestLifeObject(m_pLifeObject, false).m_pTransform.position;
+            Match.Instance.m_pTreeList.Sort(delegate (CTree x, CTree y)
+            {
+                if (x == y)
+                {
+                    return 0;
+                }
+                // Dead and occupied trees sort after the live ones. If every tree is dead or
+                // occupied, index 0 can still be such a tree.
+                if(x.m_fHealth <= 0)
+                {
+                    return 1;
+                }
+                if(y.m_fHealth <= 0)
+                {
+                    return -1;
+                }
+                if (x.IsOccupied(m_pLifeObject.m_iId))
+                {
+                    return 1;
+                }
+                if (y.IsOccupied(m_pLifeObject.m_iId))
+                {
+                    return -1;
+                }
+                if (x.IsOccupied(m_pLifeObject.m_iId))
+                {
+                    return 1;
+                }
+                if (y.IsOccupied(m_pLifeObject.m_iId))
+                {
+                    return -1;
+                }
+                float fWeightX = Vector3.SqrMagnitude(Utility.GetXZPostion(x.m_pTransform) - vSelfPos) / Vector3.SqrMagnitude(Utility.GetXZPostion(x.m_pTransform) - vWalkerPos);
+                float fWeightY = Vector3.SqrMagnitude(Utility.GetXZPostion(y.m_pTransform) - vSelfPos) / Vector3.SqrMagnitude(Utility.GetXZPostion(y.m_pTransform) - vWalkerPos);
+                return fWeightX.CompareTo(fWeightY);
+            }
+            );
+            m_pDestinationTree = Match.Instance.m_pTreeList[0];
+            m_pLifeObject.m_vAIDestination = Match.Instance.m_pTreeList[0].m_pTransform.position;
+        }
+    }
+}

@@ -1,0 +1,1562 @@
+using UnityEngine;
+using System.Collections.Generic;
+using SimpleJsonImplementation;
+using XLua;
+
+[Hotfix(HotfixFlag.Stateless)] [LuaCallCSharp(GenFlag.No)]
+public class Match : SingletonComponent<Match>
+{
+    [HideInInspector]
+    public List<CTree> m_pTreeList = new List<CTree>();
+    [HideInInspector]
+    public List<Egg> m_pEggList = new List<Egg>();
+    [HideInInspector]
+    public List<Item> m_pItemList = new List<Item>();
+    [HideInInspector]
+    public List<SporeProducer> m_pAllSporeProducerList = new List<SporeProducer>();
+    [HideInInspector]
+    public List<House> m_pHouseList = new List<House>();
+    [HideInInspector]
+    public List<Vector2> m_pRandomPlayerPosList = new List<Vector2>();
+
+
+    [HideInInspector]
+    public Dictionary<Vector2, Mushroom> m_pMushroomDict = new Dictionary<Vector2, Mushroom>();
+    [HideInInspector]
+    public List<Mushroom> m_pMushroomInactiveList = new List<Mushroom>();
+
+    [HideInInspector]
+    public List<LandMine> m_pLandMineInactiveList = new List<LandMine>();
+    [HideInInspector]
+    public List<Explode> m_pExplodeInactiveList = new List<Explode>();
+
+    [HideInInspector]
+    public List<PushSmoke> m_pPushSmokeInactiveList = new List<PushSmoke>();
+
+    [HideInInspector]
+    public List<BlackBall> m_pBlackBallInactiveList = new List<BlackBall>();
+    [HideInInspector]
+    public List<ToyDog> m_pToyDogInactiveList = new List<ToyDog>();
+
+
+    [HideInInspector]
+    public List<LandMine> m_pAllLandMineList = new List<LandMine>();
+    [HideInInspector]
+    public List<BlackBall> m_pAllBlackBallList = new List<BlackBall>();
+    [HideInInspector]
+    public List<ToyDog> m_pAllToyDogList = new List<ToyDog>();
+
+    [HideInInspector]
+    public Dictionary<Vector2, Track> m_pTrackDict = new Dictionary<Vector2, Track>();
+    [HideInInspector]
+    public Dictionary<Vector2, Track> m_pActiveTrackDict = new Dictionary<Vector2, Track>();
+    [HideInInspector]
+    public Dictionary<Vector2, ETeam> m_pTrackSynDict = new Dictionary<Vector2, ETeam>();
+
+
+    [HideInInspector]
+    public Pot m_pPot;
+
+
+    [HideInInspector]
+    public float m_fGameOverCountdown;
+   
+    public float m_fResetPotCountdown;
+    public int m_iPotCountdownAddTime;
+    public float m_fInvisibleTime;
+    public List<Fire> m_pFireEffectList = new List<Fire>();
+
+    private Vector2 m_vTempVector2 = Vector2.zero;
+    private Vector3 m_vTempVector3 = Vector3.zero;
+
+
+    [HideInInspector]
+    public List<LifeObject> m_pTeamAList = new List<LifeObject>();
+    [HideInInspector]
+    public List<LifeObject> m_pTeamBList = new List<LifeObject>();
+    [HideInInspector]
+    public List<LifeObject> m_pAllLifeObjectList = new List<LifeObject>();
+    [HideInInspector]
+    public List<LifeObject> m_pUsableLifeObjectList = new List<LifeObject>();
+    
+    public Dictionary<Vector2, float> m_pThreatPosDict = new Dictionary<Vector2, float>();
+    public Dictionary<Vector2, float> m_pHistoryEliminatePosDict = new Dictionary<Vector2, float>();
+    public Dictionary<Vector2, float> m_pRockWeightDict = new Dictionary<Vector2, float>();
+
+    private float m_fHalfSecondTime;
+    private float m_fCompensateTime;
+    public LifeObject m_pPlayer;
+
+    [HideInInspector]
+    public Transform m_pEggParent;
+    [HideInInspector]
+    public Transform m_pTreeParent;
+    [HideInInspector]
+    public Transform m_pMushroomParent;
+    [HideInInspector]
+    public Transform m_pTrackParent;
+    [HideInInspector]
+    public Transform m_pOthersParent;
+
+    private float m_fGenerateEggTime;
+    private float m_fGenerateItemTime;
+
+    public float m_fClimerStoleHoneyCount = 0;
+
+    public Dictionary<Vector2, float> m_pDropWeightDict = new Dictionary<Vector2, float>();
+    public List<Vector2> m_pDropWeightDataList = new List<Vector2>();
+    private HashSet<int> pTeamABushGroupIdHashSet = new HashSet<int>();
+    private HashSet<int> pTeamBBushGroupIdHashSet = new HashSet<int>();
+
+    public CPackage m_pPack = new CPackage();
+
+
+
+    private HashSet<Vector2> m_pRootHashSet = new HashSet<Vector2>();
+    private HashSet<Vector2> m_pTempHashSet = new HashSet<Vector2>();
+    private HashSet<Vector2> m_pCaculatedHashSet = new HashSet<Vector2>();
+    private HashSet<Vector2> m_pSameTeamMushroomHashSet = new HashSet<Vector2>();
+    private ETeam m_eEliminateTeam;
+    private int iRecursionCount = 0;
+    public int m_iMatchTh = 3;
+
+    /// <summary>
+    /// A unit is a candidate only if it is not pSelf, has health above 0, and is neither inside a
+    /// tree nor flying.
+    /// </summary>
+    public bool IsLifeObjectUsable(LifeObject pCheckObject, LifeObject pSelf)
+    {
+        bool bResult = true;
+        if (pCheckObject.m_iId == pSelf.m_iId)
+        {
+            bResult = false;
+        }
+        bool flag2 = pCheckObject.m_pCurrentData.Health <= 0f;
+        if (flag2)
+        {
+            bResult = false;
+        }
+        string a = pCheckObject.CurrentState();
+        bool flag3 = a == EAnimatorState.InTree.ToString();
+        if (flag3)
+        {
+            bResult = false;
+        }
+        else
+        {
+            bool flag4 = a == EAnimatorState.Fly.ToString();
+            if (flag4)
+            {
+                bResult = false;
+            }
+        }
+        return bResult;
+    }
+
+    /// <summary>
+    /// Fills the shared m_pUsableLifeObjectList with pSelf's teammates, or with the other team when
+    /// bMate is false. A team other than TeamA counts as TeamB. The returned list is overwritten on
+    /// the next call.
+    /// </summary>
+    public List<LifeObject> RefreshUsableLifeObjectList(LifeObject pSelf, bool bMate = false)
+    {
+        this.m_pUsableLifeObjectList.Clear();
+        if (bMate)
+        {
+            bool flag = pSelf.m_eTeam == ETeam.TeamA;
+            if (flag)
+            {
+                for (int i = 0; i < this.m_pTeamAList.Count; i++)
+                {
+                    bool flag2 = !this.IsLifeObjectUsable(this.m_pTeamAList[i], pSelf);
+                    if (!flag2)
+                    {
+                        this.m_pUsableLifeObjectList.Add(this.m_pTeamAList[i]);
+                    }
+                }
+            }
+            else
+            {
+                for (int j = 0; j < this.m_pTeamBList.Count; j++)
+                {
+                    bool flag3 = !this.IsLifeObjectUsable(this.m_pTeamBList[j], pSelf);
+                    if (!flag3)
+                    {
+                        this.m_pUsableLifeObjectList.Add(this.m_pTeamBList[j]);
+                    }
+                }
+            }
+        }
+        else
+        {
+            bool flag4 = pSelf.m_eTeam != ETeam.TeamA;
+            if (flag4)
+            {
+                for (int k = 0; k < this.m_pTeamAList.Count; k++)
+                {
+                    bool flag5 = !this.IsLifeObjectUsable(this.m_pTeamAList[k], pSelf);
+                    if (!flag5)
+                    {
+                        this.m_pUsableLifeObjectList.Add(this.m_pTeamAList[k]);
+                    }
+                }
+            }
+            else
+            {
+                for (int l = 0; l < this.m_pTeamBList.Count; l++)
+                {
+                    bool flag6 = !this.IsLifeObjectUsable(this.m_pTeamBList[l], pSelf);
+                    if (!flag6)
+                    {
+                        this.m_pUsableLifeObjectList.Add(this.m_pTeamBList[l]);
+                    }
+                }
+            }
+        }
+        return this.m_pUsableLifeObjectList;
+    }
+
+    /// <summary>
+    /// Returns the cached nearest mate or rival if there is one. Otherwise it sorts the candidates
+    /// by squared XZ distance, caches the first and returns it. Returns null when there are no
+    /// candidates. The cache is never cleared here.
+    /// </summary>
+    public LifeObject GetNearestLifeObject(LifeObject pCheckObject, bool bMate = false)
+    {
+        bool flag = bMate;
+        if (flag)
+        {
+            bool flag2 = pCheckObject.m_pNearstMate != null;
+            if (flag2)
+            {
+                return pCheckObject.m_pNearstMate;
+            }
+        }
+        else
+        {
+            bool flag3 = pCheckObject.m_pNearstRival != null;
+            if (flag3)
+            {
+                return pCheckObject.m_pNearstRival;
+            }
+        }
+        this.RefreshUsableLifeObjectList(pCheckObject, bMate);
+        bool flag4 = this.m_pUsableLifeObjectList.Count != 0;
+        LifeObject result;
+        if (flag4)
+        {
+            // Units that the AI ignores sort to the end. If every candidate is ignored, one of
+            // them is still returned.
+            this.m_pUsableLifeObjectList.Sort(delegate(LifeObject x, LifeObject y)
+            {
+                bool flag5 = x == y;
+                int result2;
+                if (flag5)
+                {
+                    result2 = 0;
+                }
+                else
+                {
+                    bool flag6 = pCheckObject.AIIgnore(x);
+                    if (flag6)
+                    {
+                        result2 = 1;
+                    }
+                    else
+                    {
+                        bool flag7 = pCheckObject.AIIgnore(y);
+                        if (flag7)
+                        {
+                            result2 = -1;
+                        }
+                        else
+                        {
+                            // Squared distance keeps the same ordering as true distance while
+                            // skipping the square root.
+                            result2 = Vector3.SqrMagnitude(Utility.GetXZPostion(x.m_pTransform) - Utility.GetXZPostion(pCheckObject.m_pTransform)).CompareTo(Vector3.SqrMagnitude(Utility.GetXZPostion(y.m_pTransform) - Utility.GetXZPostion(pCheckObject.m_pTransform)));
+                        }
+                    }
+                }
+                return result2;
+            });
+            bool flag5 = bMate;
+            if (flag5)
+            {
+                pCheckObject.m_pNearstMate = this.m_pUsableLifeObjectList[0];
+            }
+            else
+            {
+                pCheckObject.m_pNearstRival = this.m_pUsableLifeObjectList[0];
+            }
+            result = this.m_pUsableLifeObjectList[0];
+        }
+        else
+        {
+            result = null;
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Same caching and ignore rules as GetNearestLifeObject, but the lowest current health comes
+    /// first.
+    /// </summary>
+    public LifeObject GetWeakestLifeObject(LifeObject pCheckObject, bool bMate = false)
+    {
+        bool flag = bMate;
+        if (flag)
+        {
+            bool flag2 = pCheckObject.m_pWeakestMate != null;
+            if (flag2)
+            {
+                return pCheckObject.m_pWeakestMate;
+            }
+        }
+        else
+        {
+            bool flag3 = pCheckObject.m_pWeakestRival != null;
+            if (flag3)
+            {
+                return pCheckObject.m_pWeakestRival;
+            }
+        }
+        this.RefreshUsableLifeObjectList(pCheckObject, bMate);
+        bool flag4 = this.m_pUsableLifeObjectList.Count != 0;
+        LifeObject result;
+        if (flag4)
+        {
+            this.m_pUsableLifeObjectList.Sort(delegate(LifeObject x, LifeObject y)
+            {
+                bool flag5 = x == y;
+                int result2;
+                if (flag5)
+                {
+                    result2 = 0;
+                }
+                else
+                {
+                    bool flag6 = pCheckObject.AIIgnore(x);
+                    if (flag6)
+                    {
+                        result2 = 1;
+                    }
+                    else
+                    {
+                        bool flag7 = pCheckObject.AIIgnore(y);
+                        if (flag7)
+                        {
+                            result2 = -1;
+                        }
+                        else
+                        {
+                            result2 = x.m_pCurrentData.Health.CompareTo(y.m_pCurrentData.Health);
+                        }
+                    }
+                }
+                return result2;
+            });
+            bool flag5 = bMate;
+            if (flag5)
+            {
+                pCheckObject.m_pWeakestMate = this.m_pUsableLifeObjectList[0];
+            }
+            else
+            {
+                pCheckObject.m_pWeakestRival = this.m_pUsableLifeObjectList[0];
+            }
+            result = this.m_pUsableLifeObjectList[0];
+        }
+        else
+        {
+            result = null;
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Scores every rival with Formula.SmartSelectRival and caches the highest scorer. Health is
+    /// passed as a fraction of initial health. Hostility defaults to 0 when there is no entry.
+    /// </summary>
+    public LifeObject GetSmartSelectRival(LifeObject pCheckObject)
+    {
+        bool flag = pCheckObject.m_pSmartSelectRival != null;
+        if (flag)
+        {
+            return pCheckObject.m_pSmartSelectRival;
+        }
+        this.RefreshUsableLifeObjectList(pCheckObject, false);
+        int i = 0;
+        while (i < this.m_pUsableLifeObjectList.Count)
+        {
+            LifeObject lifeObject = this.m_pUsableLifeObjectList[i];
+            float num = 0f;
+            bool flag2 = pCheckObject.m_pAIHostilityDict.ContainsKey(lifeObject.m_iId);
+            if (flag2)
+            {
+                num = pCheckObject.m_pAIHostilityDict[lifeObject.m_iId];
+            }
+            lifeObject.m_fSmartSortTempValue = Singleton<Formula>.Instance.SmartSelectRival(pCheckObject.AILevel, lifeObject.m_pCurrentData.Health / lifeObject.m_pInitialData.m_fHealth, pCheckObject.m_pCurrentData.AttackDistance, Vector3.Distance(lifeObject.m_pTransform.position, pCheckObject.m_pTransform.position), lifeObject.m_pInitialData.m_iAttackedWeight, lifeObject.m_bCanDrop, num);
+            i++;
+        }
+        bool flag3 = this.m_pUsableLifeObjectList.Count != 0;
+        LifeObject result;
+        if (flag3)
+        {
+            this.m_pUsableLifeObjectList.Sort(delegate(LifeObject x, LifeObject y)
+            {
+                bool flag4 = x == y;
+                int result2;
+                if (flag4)
+                {
+                    result2 = 0;
+                }
+                else
+                {
+                    bool flag5 = pCheckObject.AIIgnore(x);
+                    if (flag5)
+                    {
+                        // This is inverted compared with the nearest and weakest sorts: ignored
+                        // units sort first here, so an ignored rival is the one picked.
+                        result2 = -1;
+                    }
+                    else
+                    {
+                        bool flag6 = pCheckObject.AIIgnore(y);
+                        if (flag6)
+                        {
+                            result2 = 1;
+                        }
+                        else
+                        {
+                            // Negating the comparison sorts in descending order, so the largest
+                            // score ends up at index 0.
+                            result2 = -x.m_fSmartSortTempValue.CompareTo(y.m_fSmartSortTempValue);
+                        }
+                    }
+                }
+                return result2;
+            });
+            pCheckObject.m_pSmartSelectRival = this.m_pUsableLifeObjectList[0];
+            result = this.m_pUsableLifeObjectList[0];
+        }
+        else
+        {
+            result = null;
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Setting this always sends an RPC to the other clients, even when the value has not changed.
+    /// Set the field directly to skip the RPC.
+    /// </summary>
+    public float ClimerStoleHoneyCount
+    {
+        get
+        {
+            return this.m_fClimerStoleHoneyCount;
+        }
+        set
+        {
+            this.m_fClimerStoleHoneyCount = value;
+            RTManager.Instance.m_pPhotonView.RPC(ERequestType.SynchronizeClimerStoleHoney.ToString(), PhotonTargets.Others, new object[]
+            {
+                this.m_fClimerStoleHoneyCount
+            });
+        }
+    }
+
+    protected override void Awake()
+    {
+        base.Awake();
+        this.m_pTreeParent = GameObject.Find("Trees").transform;
+        this.m_pTreeParent.localPosition = Vector3.zero;
+        this.m_pMushroomParent = GameObject.Find("Mushrooms").transform;
+        this.m_pMushroomParent.localPosition = Vector3.zero;
+        this.m_pTrackParent = GameObject.Find("Tracks").transform;
+        this.m_pTrackParent.localPosition = Vector3.zero;
+        this.m_pEggParent = GameObject.Find("Eggs").transform;
+        this.m_pEggParent.localPosition = Vector3.zero;
+        this.m_pOthersParent = GameObject.Find("Others").transform;
+        this.m_pOthersParent.localPosition = Vector3.zero;
+        // Adds one entry per cell centre. The +0.5 offset matches the cell-centre keys used
+        // elsewhere, for example cell (-3, 2) becomes (-2.5, 2.5).
+        for (int i = -(int)GameConst.HalfFloorWidth; i < GameConst.HalfFloorWidth; i++)
+        {
+            for (int j = -(int)GameConst.HalfFloorHeight; j < GameConst.HalfFloorHeight; j++)
+            {
+                this.m_vTempVector2.x = (float)i + 0.5f;
+                this.m_vTempVector2.y = (float)j + 0.5f;
+                this.m_pDropWeightDict.Add(this.m_vTempVector2, 0f);
+            }
+        }
+        this.m_pDropWeightDataList = new List<Vector2>(SingletonComponent<Match>.Instance.m_pDropWeightDict.Keys);
+        this.m_fGameOverCountdown = GameConst.GameOverCountdown;
+        this.m_fResetPotCountdown = GameConst.ResetPotCountdown;
+        this.m_fHalfSecondTime = 0.5f;
+        this.m_fCompensateTime = GameConst.CompensateSporeTime;
+        this.m_fInvisibleTime = 2f;
+    }
+
+    private void Start()
+    {
+        bool flag = string.IsNullOrEmpty(PlayerPrefs.GetString("Mute"));
+        Camera.main.gameObject.GetComponent<AudioSource>().enabled = flag;
+        // Spawn cells are unused cells with no rock directly next to them on any of the four
+        // sides.
+        for (int i = 0; i < RTManager.Instance.m_pUnusedPosList.Count; i++)
+        {
+            Vector2 vector = RTManager.Instance.m_pUnusedPosList[i];
+            bool flag2 = false;
+            for (int j = 0; j < 4; j++)
+            {
+                bool flag3 = j == 0;
+                if (flag3)
+                {
+                    this.m_vTempVector2.x = vector.x;
+                    this.m_vTempVector2.y = vector.y + 1f;
+                }
+                else
+                {
+                    bool flag4 = j == 1;
+                    if (flag4)
+                    {
+                        this.m_vTempVector2.x = vector.x;
+                        this.m_vTempVector2.y = vector.y - 1f;
+                    }
+                    else
+                    {
+                        bool flag5 = j == 2;
+                        if (flag5)
+                        {
+                            this.m_vTempVector2.x = vector.x - 1f;
+                            this.m_vTempVector2.y = vector.y;
+                        }
+                        else
+                        {
+                            bool flag6 = j == 3;
+                            if (flag6)
+                            {
+                                this.m_vTempVector2.x = vector.x + 1f;
+                                this.m_vTempVector2.y = vector.y;
+                            }
+                        }
+                    }
+                }
+                bool flag7 = RTManager.Instance.m_pRockHashSet.Contains(this.m_vTempVector2);
+                if (flag7)
+                {
+                    flag2 = true;
+                }
+            }
+            bool flag8 = !flag2;
+            if (flag8)
+            {
+                this.m_pRandomPlayerPosList.Add(vector);
+            }
+        }
+        // From each rock the loop walks up to 5 steps along a diagonal, adding 1 weight to every
+        // cell it passes. When it hits a wall or rock it resets to the rock and tries the next
+        // diagonal. It stops after the third diagonal is blocked, so the fourth is only reached
+        // through that fall-through.
+        foreach (Vector2 vector2 in RTManager.Instance.m_pRockHashSet)
+        {
+            float num = 0f;
+            float num2 = 0f;
+            bool flag9 = true;
+            bool flag10 = true;
+            bool flag11 = true;
+            bool flag12 = true;
+            for (int k = 0; k < 5; k++)
+            {
+                bool flag13 = flag9;
+                if (flag13)
+                {
+                    num += 1f;
+                    num2 += 1f;
+                }
+                else
+                {
+                    bool flag14 = flag10;
+                    if (flag14)
+                    {
+                        num += 1f;
+                        num2 -= 1f;
+                    }
+                    else
+                    {
+                        bool flag15 = flag11;
+                        if (flag15)
+                        {
+                            num -= 1f;
+                            num2 += 1f;
+                        }
+                        else
+                        {
+                            bool flag16 = flag12;
+                            if (flag16)
+                            {
+                                num -= 1f;
+                                num2 -= 1f;
+                            }
+                        }
+                    }
+                }
+                this.m_vTempVector2.x = vector2.x + num;
+                this.m_vTempVector2.y = vector2.y + num2;
+                bool flag17 = Utility.IsOutBoundsOrRock(this.m_vTempVector2);
+                if (flag17)
+                {
+                    num = 0f;
+                    num2 = 0f;
+                    bool flag18 = flag9;
+                    if (flag18)
+                    {
+                        flag9 = false;
+                    }
+                    else
+                    {
+                        bool flag19 = flag10;
+                        if (flag19)
+                        {
+                            flag10 = false;
+                        }
+                        else
+                        {
+                            bool flag20 = flag11;
+                            if (flag20)
+                            {
+                                flag11 = false;
+                            }
+                            else
+                            {
+                                break;
+                            }
+                        }
+                    }
+                }
+                else
+                {
+                    bool flag22 = this.m_pRockWeightDict.ContainsKey(this.m_vTempVector2);
+                    if (flag22)
+                    {
+                        this.m_pRockWeightDict[this.m_vTempVector2] += 1f;
+                    }
+                    else
+                    {
+                        this.m_pRockWeightDict.Add(this.m_vTempVector2, 1f);
+                    }
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Timers run only while the match is in the Start state. Pickup spawning, pot reset and the
+    /// periodic win check are done by the master only.
+    /// </summary>
+    private void Update()
+    {
+        bool flag = RTManager.Instance.m_eMatchState == EMatchState.Start;
+        if (flag)
+        {
+            bool flag2 = this.m_fGameOverCountdown > 0f;
+            if (flag2)
+            {
+                this.m_fGameOverCountdown -= Time.deltaTime;
+            }
+            else
+            {
+                // Every client calls IsWin when the timer expires, but IsWin acts only on the
+                // master.
+                this.IsWin();
+            }
+            bool flag3 = this.m_fInvisibleTime > 0f;
+            if (flag3)
+            {
+                this.m_fInvisibleTime -= Time.deltaTime;
+            }
+            else
+            {
+                this.m_fInvisibleTime = 2f;
+                this.InvisibleCheck();
+            }
+            bool flag4 = this.m_fCompensateTime > 0f;
+            if (flag4)
+            {
+                this.m_fCompensateTime -= Time.deltaTime;
+            }
+            else
+            {
+                this.m_fCompensateTime = GameConst.CompensateSporeTime;
+                // These team counts are computed and then discarded.
+                int num = 0;
+                int num2 = 0;
+                for (int i = 0; i < this.m_pAllSporeProducerList.Count; i++)
+                {
+                    bool flag5 = this.m_pAllSporeProducerList[i].Team == ETeam.TeamA;
+                    if (flag5)
+                    {
+                        num++;
+                    }
+                    else
+                    {
+                        bool flag6 = this.m_pAllSporeProducerList[i].Team == ETeam.TeamB;
+                        if (flag6)
+                        {
+                            num2++;
+                        }
+                    }
+                }
+            }
+            bool isMasterClient = PhotonNetwork.isMasterClient;
+            if (isMasterClient)
+            {
+                bool flag9 = this.m_fHalfSecondTime > 0f;
+                if (flag9)
+                {
+                    this.m_fHalfSecondTime -= Time.deltaTime;
+                }
+                else
+                {
+                    this.m_fHalfSecondTime = 0.5f;
+                    this.IsWin();
+                }
+                bool flag10 = this.m_fResetPotCountdown > 0f;
+                if (flag10)
+                {
+                    this.m_fResetPotCountdown -= Time.deltaTime;
+                }
+                else
+                {
+                    this.ResetMine();
+                }
+                bool flag11 = this.m_pEggList.Count < GameConst.MaxEggCount;
+                if (flag11)
+                {
+                    bool flag12 = this.m_fGenerateEggTime > 0f;
+                    if (flag12)
+                    {
+                        this.m_fGenerateEggTime -= Time.deltaTime;
+                    }
+                    else
+                    {
+                        this.m_fGenerateEggTime = UnityEngine.Random.Range(GameConst.GenerateEggMinTime, GameConst.GenerateEggMaxTime);
+                        // Random.Range with integer arguments excludes the maximum, so the egg
+                        // type is between 1 and 4 and the subtype is 0 or 1.
+                        EEggType eegg = (EEggType)UnityEngine.Random.Range(1,5);
+                        int num5 = UnityEngine.Random.Range(0, 2);
+                        int index = UnityEngine.Random.Range(0, RTManager.Instance.m_pUnusedPosList.Count);
+                        Vector2 vector3 = RTManager.Instance.m_pUnusedPosList[index];
+                        // The id is the truncated match time cast to short, so two eggs spawned
+                        // within the same second share an id.
+                        RTManager.Instance.GenerateEgg(new GenerateEgg
+                        {
+                            m_iId = (short)Time.time,
+                            m_eEggType = (byte)eegg,
+                            m_iSubType = (byte)num5,
+                            m_fX = vector3.x,
+                            m_fZ = vector3.y
+                        }, false);
+                    }
+                }
+                bool flag13 = this.m_pItemList.Count < GameConst.MaxCoinCount;
+                if (flag13)
+                {
+                    bool flag14 = this.m_fGenerateItemTime > 0f;
+                    if (flag14)
+                    {
+                        this.m_fGenerateItemTime -= Time.deltaTime;
+                    }
+                    else
+                    {
+                        this.m_fGenerateItemTime = UnityEngine.Random.Range(GameConst.GenerateItemMinTime, GameConst.GenerateItemMaxTime);
+                        int index2 = UnityEngine.Random.Range(0, RTManager.Instance.m_pUnusedPosList.Count);
+                        Vector2 vector4 = RTManager.Instance.m_pUnusedPosList[index2];
+                        EItemType eitemType = EItemType.None;
+                        eitemType = EItemType.Coin;
+                        RTManager.Instance.GenerateItem(new GenerateItem
+                        {
+                            m_iId = Utility.CellConvertToId(vector4),
+                            m_eType = eitemType
+                        }, false);
+                    }
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// The master picks a random unused cell for the pot and applies it locally as well as sending
+    /// it to the others. The countdown is not reset here.
+    /// </summary>
+    private void ResetMine()
+    {
+        bool isMasterClient = PhotonNetwork.isMasterClient;
+        if (!isMasterClient)
+        {
+            return;
+        }
+        if (RTManager.Instance.m_pUnusedPosList.Count == 0)
+        {
+            return;
+        }
+        UsedPosInfo usedPosInfo = new UsedPosInfo();
+        Vector2 vector = RTManager.Instance.m_pUnusedPosList[UnityEngine.Random.Range(0, RTManager.Instance.m_pUnusedPosList.Count)];
+        usedPosInfo.m_fX = vector.x;
+        usedPosInfo.m_fZ = vector.y;
+        byte[] array = SerializeTool.Serialize(usedPosInfo);
+        RTManager.Instance.m_pPhotonView.RPC(ERequestType.ResetPotPositionFromOthers.ToString(), PhotonTargets.Others, new object[]
+            {
+                array
+            });
+        RTManager.Instance.ResetPotPositionFromOthers(array);
+    }
+
+    /// <summary>
+    /// Makes trees near the local player translucent. It then records which bush groups each team
+    /// occupies. Mushrooms and units in a bush are hidden from a team unless that team has a unit
+    /// in the same group, and stealth hides a unit regardless.
+    /// </summary>
+    private void InvisibleCheck()
+    {
+        if (this.m_pPlayer != null)
+        {
+            Vector2 cellPostion = Utility.GetCellPostion(this.m_pPlayer.m_pTransform);
+            for (int i = 0; i < this.m_pTreeList.Count; i++)
+            {
+                CTree cTree = this.m_pTreeList[i];
+                Vector2 cellPostion2 = Utility.GetCellPostion(cTree.m_pTransform);
+                // The tree cell, the cell above it, the two diagonals above it, and the cell two
+                // above all fade the tree.
+                bool flag = (cellPostion.x == cellPostion2.x && cellPostion.y == cellPostion2.y) || (cellPostion.x == cellPostion2.x && cellPostion.y == cellPostion2.y + 1f) || (cellPostion.x == cellPostion2.x + 1f && cellPostion.y == cellPostion2.y + 1f) || (cellPostion.x == cellPostion2.x - 1f && cellPostion.y == cellPostion2.y + 1f) || (cellPostion.x == cellPostion2.x && cellPostion.y == cellPostion2.y + 2f);
+                if (flag)
+                {
+                    cTree.m_pMaterial.SetFloat("_AlphaScale", 0.3f);
+                }
+                else
+                {
+                    cTree.m_pMaterial.SetFloat("_AlphaScale", 1f);
+                }
+            }
+        }
+        this.pTeamABushGroupIdHashSet.Clear();
+        this.pTeamBBushGroupIdHashSet.Clear();
+        for (int j = 0; j < this.m_pAllLifeObjectList.Count; j++)
+        {
+            Vector2 cellPostion3 = Utility.GetCellPostion(this.m_pAllLifeObjectList[j].transform);
+            int num = 0;
+            foreach (HashSet<Vector2> bushGroup in RTManager.Instance.m_pBushGroupList)
+            {
+                if (bushGroup.Contains(cellPostion3))
+                {
+                    if (this.m_pAllLifeObjectList[j].m_eTeam == ETeam.TeamA)
+                    {
+                        if (!this.pTeamABushGroupIdHashSet.Contains(num))
+                        {
+                            this.pTeamABushGroupIdHashSet.Add(num);
+                        }
+                    }
+                    else if (!this.pTeamBBushGroupIdHashSet.Contains(num))
+                    {
+                        this.pTeamBBushGroupIdHashSet.Add(num);
+                    }
+                }
+                num++;
+            }
+        }
+        foreach (KeyValuePair<Vector2, Mushroom> keyValuePair in this.m_pMushroomDict)
+        {
+            // The bush group index is the enumeration position in m_pBushGroupList, so that list's
+            // order must stay stable between the passes.
+            int num = 0;
+            bool flag2 = false;
+            foreach (HashSet<Vector2> bushGroup in RTManager.Instance.m_pBushGroupList)
+            {
+                if (bushGroup.Contains(keyValuePair.Key))
+                {
+                    flag2 = true;
+                    break;
+                }
+                num++;
+            }
+            if (flag2)
+            {
+                if (this.pTeamABushGroupIdHashSet.Contains(num))
+                {
+                    keyValuePair.Value.SetTeamInvisible(true, true, ETeam.TeamA);
+                }
+                else
+                {
+                    keyValuePair.Value.SetTeamInvisible(false, true, ETeam.TeamA);
+                }
+                if (this.pTeamBBushGroupIdHashSet.Contains(num))
+                {
+                    keyValuePair.Value.SetTeamInvisible(true, true, ETeam.TeamB);
+                }
+                else
+                {
+                    keyValuePair.Value.SetTeamInvisible(false, true, ETeam.TeamB);
+                }
+            }
+            else
+            {
+                keyValuePair.Value.SetTeamInvisible(false, false, ETeam.TeamA);
+                keyValuePair.Value.SetTeamInvisible(false, false, ETeam.TeamB);
+            }
+        }
+        for (int k = 0; k < this.m_pAllLifeObjectList.Count; k++)
+        {
+            LifeObject lifeObject = this.m_pAllLifeObjectList[k];
+            Vector2 cellPostion4 = Utility.GetCellPostion(lifeObject.transform);
+            int num = 0;
+            bool flag3 = false;
+            foreach (HashSet<Vector2> hashSet in RTManager.Instance.m_pBushGroupList)
+            {
+                if (hashSet.Contains(cellPostion4))
+                {
+                    flag3 = true;
+                    break;
+                }
+                num++;
+            }
+            // A stealthed unit outside any bush still ends the search with num equal to the group
+            // count, which matches no group, so it stays hidden.
+            if (flag3 || lifeObject.m_fStealthTime > 0f)
+            {
+                if (lifeObject.m_eTeam == ETeam.TeamB)
+                {
+                    if (this.pTeamABushGroupIdHashSet.Contains(num) && lifeObject.m_fStealthTime <= 0f)
+                    {
+                        lifeObject.SetInvisible(false, true);
+                    }
+                    else
+                    {
+                        lifeObject.SetInvisible(true, true);
+                    }
+                }
+                else if (this.pTeamBBushGroupIdHashSet.Contains(num) && lifeObject.m_fStealthTime <= 0f)
+                {
+                    lifeObject.SetInvisible(false, true);
+                }
+                else
+                {
+                    lifeObject.SetInvisible(true, true);
+                }
+            }
+            else
+            {
+                lifeObject.SetInvisible(false, false);
+            }
+        }
+    }
+
+    private void LateUpdate()
+    {
+        bool flag = RTManager.Instance.m_eMatchState == EMatchState.Start;
+        if (flag)
+        {
+
+        }
+    }
+
+    /// <summary>
+    /// Works out which cells are cleared when team eTeam places a mushroom at vPos. Each of the
+    /// four neighbours seeds a flood fill bounded by that team's ownerless mushrooms, rocks, trees
+    /// and eggs. The smallest non-empty enclosed region that does not exceed
+    /// GameConst.EliminateLimit is kept, and it is then grown by a one-cell border. With
+    /// bAICalculateThreaten the result only adds to m_pThreatPosDict. Otherwise it updates the
+    /// history weights and appends to both output lists, which are not cleared here.
+    /// </summary>
+    public void CalculateMushroomEliminate(Vector2 vPos, ETeam eTeam, ref List<Vector2> pEliminateCellList, ref List<Vector2> pEliminateMushroomList, bool bAICalculateThreaten = false)
+    {
+        // These sets are shared fields, so the method is not re-entrant. A nested call would wipe
+        // the state of the outer call.
+        m_pCaculatedHashSet.Clear();
+        this.m_pRootHashSet.Clear();
+        this.m_pTempHashSet.Clear();
+        this.m_pSameTeamMushroomHashSet.Clear();
+        Vector2 vector = Vector2.zero;
+        vector.x = vPos.x;
+        vector.y = vPos.y + 1f;
+        Vector2 vector2 = Vector2.zero;
+        vector2.x = vPos.x;
+        vector2.y = vPos.y - 1f;
+        Vector2 vector3 = Vector2.zero;
+        vector3.x = vPos.x - 1f;
+        vector3.y = vPos.y;
+        Vector2 vector4 = Vector2.zero;
+        vector4.x = vPos.x + 1f;
+        vector4.y = vPos.y;
+        this.m_eEliminateTeam = eTeam;
+        foreach (KeyValuePair<Vector2, Mushroom> keyValuePair in this.m_pMushroomDict)
+        {
+            // Only mushrooms of the placing team with no owner act as walls. Rival mushrooms and
+            // owned ones are treated as open cells that can be enclosed.
+            bool flag = keyValuePair.Value.m_eTeam == eTeam && keyValuePair.Value.m_pOwner == null;
+            if (flag)
+            {
+                this.m_pSameTeamMushroomHashSet.Add(keyValuePair.Key);
+            }
+        }
+        // Rocks, trees and eggs are added to the same wall set, so the name
+        // m_pSameTeamMushroomHashSet covers every blocking cell and not only mushrooms.
+        foreach (Vector2 item in RTManager.Instance.m_pRockHashSet)
+        {
+            this.m_pSameTeamMushroomHashSet.Add(item);
+        }
+        for (int i = 0; i < SingletonComponent<Match>.Instance.m_pTreeList.Count; i++)
+        {
+            this.m_pSameTeamMushroomHashSet.Add(Utility.GetCellPostion(SingletonComponent<Match>.Instance.m_pTreeList[i].m_pTransform));
+        }
+        for (int j = 0; j < SingletonComponent<Match>.Instance.m_pEggList.Count; j++)
+        {
+            this.m_pSameTeamMushroomHashSet.Add(Utility.GetCellPostion(SingletonComponent<Match>.Instance.m_pEggList[j].m_pTransform));
+        }
+        // The placed cell counts as a wall even before the mushroom exists in m_pMushroomDict,
+        // because it is what closes the region.
+        bool flag2 = !this.m_pSameTeamMushroomHashSet.Contains(vPos);
+        if (flag2)
+        {
+            this.m_pSameTeamMushroomHashSet.Add(vPos);
+        }
+        bool flag3 = !Utility.IsOutBoundsOrRock(vector);
+        if (flag3)
+        {
+            bool flag4 = !this.m_pSameTeamMushroomHashSet.Contains(vector);
+            if (flag4)
+            {
+                this.iRecursionCount = 0;
+                this.MushroomEliminateRecursion(vector, ref this.m_pRootHashSet);
+            }
+        }
+        // An over-limit result from the first seed is dropped, so that large open areas are never
+        // cleared.
+        bool flag5 = this.m_pRootHashSet.Count > GameConst.EliminateLimit;
+        if (flag5)
+        {
+            this.m_pRootHashSet.Clear();
+        }
+        bool flag6 = !Utility.IsOutBoundsOrRock(vector2);
+        if (flag6)
+        {
+            bool flag7 = !this.m_pSameTeamMushroomHashSet.Contains(vector2);
+            if (flag7)
+            {
+                // The first seed ran without clearing the visited set, which was cleared at entry.
+                // Every later seed clears it so that earlier visits do not block its own fill.
+                this.m_pCaculatedHashSet.Clear();
+                this.iRecursionCount = 0;
+                this.MushroomEliminateRecursion(vector2, ref this.m_pTempHashSet);
+                bool flag8 = this.m_pTempHashSet.Count > GameConst.EliminateLimit;
+                if (flag8)
+                {
+                    this.m_pTempHashSet.Clear();
+                }
+            }
+        }
+        // Keeps the smaller of the current best and the new candidate, or takes the candidate when
+        // nothing has been found yet. An empty candidate never replaces anything. For example,
+        // regions of 6 and 3 cells give 3.
+        bool flag9 = this.m_pRootHashSet.Count > this.m_pTempHashSet.Count || this.m_pRootHashSet.Count == 0;
+        if (flag9)
+        {
+            bool flag10 = this.m_pTempHashSet.Count != 0;
+            if (flag10)
+            {
+                // A copy is taken because m_pTempHashSet is cleared and reused for the next seed.
+                this.m_pRootHashSet = new HashSet<Vector2>(this.m_pTempHashSet);
+            }
+        }
+        bool flag11 = !Utility.IsOutBoundsOrRock(vector3);
+        if (flag11)
+        {
+            bool flag12 = !this.m_pSameTeamMushroomHashSet.Contains(vector3);
+            if (flag12)
+            {
+                this.m_pCaculatedHashSet.Clear();
+                this.m_pTempHashSet.Clear();
+                this.iRecursionCount = 0;
+                this.MushroomEliminateRecursion(vector3, ref this.m_pTempHashSet);
+                bool flag13 = this.m_pTempHashSet.Count > GameConst.EliminateLimit;
+                if (flag13)
+                {
+                    this.m_pTempHashSet.Clear();
+                }
+            }
+        }
+        bool flag14 = this.m_pRootHashSet.Count > this.m_pTempHashSet.Count || this.m_pRootHashSet.Count == 0;
+        if (flag14)
+        {
+            bool flag15 = this.m_pTempHashSet.Count != 0;
+            if (flag15)
+            {
+                this.m_pRootHashSet = new HashSet<Vector2>(this.m_pTempHashSet);
+            }
+        }
+        bool flag16 = !Utility.IsOutBoundsOrRock(vector4);
+        if (flag16)
+        {
+            bool flag17 = !this.m_pSameTeamMushroomHashSet.Contains(vector4);
+            if (flag17)
+            {
+                this.m_pCaculatedHashSet.Clear();
+                this.m_pTempHashSet.Clear();
+                this.iRecursionCount = 0;
+                this.MushroomEliminateRecursion(vector4, ref this.m_pTempHashSet);
+                bool flag18 = this.m_pTempHashSet.Count > GameConst.EliminateLimit;
+                if (flag18)
+                {
+                    this.m_pTempHashSet.Clear();
+                }
+            }
+        }
+        bool flag19 = this.m_pRootHashSet.Count > this.m_pTempHashSet.Count || this.m_pRootHashSet.Count == 0;
+        if (flag19)
+        {
+            bool flag20 = this.m_pTempHashSet.Count != 0;
+            if (flag20)
+            {
+                this.m_pRootHashSet = new HashSet<Vector2>(this.m_pTempHashSet);
+            }
+        }
+        bool flag21 = bAICalculateThreaten;
+        if (flag21)
+        {
+            foreach (Vector2 vector5 in this.m_pRootHashSet)
+            {
+                bool flag22 = this.m_pThreatPosDict.ContainsKey(vector5);
+                if (flag22)
+                {
+                    // Every cell of the chosen region adds 1 to its threat weight, so cells
+                    // enclosed from several trial placements build up higher scores.
+                    this.m_pThreatPosDict[vector5] += 1f;
+                }
+                else
+                {
+                    this.m_pThreatPosDict.Add(vector5, 1f);
+                }
+            }
+        }
+        else
+        {
+            foreach (Vector2 vector6 in this.m_pRootHashSet)
+            {
+                bool flag23 = this.m_pHistoryEliminatePosDict.ContainsKey(vector6);
+                if (flag23)
+                {
+                    this.m_pHistoryEliminatePosDict[vector6] += 1f;
+                }
+                else
+                {
+                    this.m_pHistoryEliminatePosDict.Add(vector6, 1f);
+                }
+            }
+            // pEliminateMushroomList holds whatever the caller passed in, because this method only
+            // fills it at the end. If it is non-empty and contains no rival mushroom, vPos earns a
+            // bonus of 5 in the history weights.
+            bool flag24 = pEliminateMushroomList.Count > 0;
+            if (flag24)
+            {
+                bool flag25 = false;
+                for (int k = 0; k < pEliminateMushroomList.Count; k++)
+                {
+                    Mushroom mushroom;
+                    bool flag26 = this.m_pMushroomDict.TryGetValue(pEliminateMushroomList[k], out mushroom) && mushroom.Team != eTeam;
+                    if (flag26)
+                    {
+                        flag25 = true;
+                        break;
+                    }
+                }
+                bool flag27 = !flag25;
+                if (flag27)
+                {
+                    bool flag28 = this.m_pHistoryEliminatePosDict.ContainsKey(vPos);
+                    if (flag28)
+                    {
+                        this.m_pHistoryEliminatePosDict[vPos] += 5f;
+                    }
+                    else
+                    {
+                        this.m_pHistoryEliminatePosDict.Add(vPos, 5f);
+                    }
+                }
+            }
+            // Threat weights from AI trial runs are thrown away after every real placement.
+            this.m_pThreatPosDict.Clear();
+        }
+        // The loop iterates over a snapshot while border cells are added to m_pRootHashSet. Adding
+        // to the set being enumerated would throw.
+        this.m_pTempHashSet = new HashSet<Vector2>(this.m_pRootHashSet);
+        foreach (Vector2 vector7 in m_pTempHashSet)
+        {
+            vector.x = vector7.x;
+            vector.y = vector7.y + 1f;
+            vector2.x = vector7.x;
+            vector2.y = vector7.y - 1f;
+            vector3.x = vector7.x - 1f;
+            vector3.y = vector7.y;
+            vector4.x = vector7.x + 1f;
+            vector4.y = vector7.y;
+            // The border ring adds every in-bounds, non-rock neighbour outside the region. It can
+            // include wall mushrooms and the placed cell itself. For example, a single enclosed
+            // cell yields up to 5 cells.
+            bool flag29 = !this.m_pTempHashSet.Contains(vector) && !Utility.IsOutBoundsOrRock(vector);
+            if (flag29)
+            {
+                this.m_pRootHashSet.Add(vector);
+            }
+            bool flag30 = !this.m_pTempHashSet.Contains(vector2) && !Utility.IsOutBoundsOrRock(vector2);
+            if (flag30)
+            {
+                this.m_pRootHashSet.Add(vector2);
+            }
+            bool flag31 = !this.m_pTempHashSet.Contains(vector3) && !Utility.IsOutBoundsOrRock(vector3);
+            if (flag31)
+            {
+                this.m_pRootHashSet.Add(vector3);
+            }
+            bool flag32 = !this.m_pTempHashSet.Contains(vector4) && !Utility.IsOutBoundsOrRock(vector4);
+            if (flag32)
+            {
+                this.m_pRootHashSet.Add(vector4);
+            }
+        }
+        // Both output lists are appended to without being cleared, so callers must pass empty
+        // lists when they want a fresh result.
+        foreach (Vector2 item2 in this.m_pRootHashSet)
+        {
+            pEliminateCellList.Add(item2);
+            bool flag33 = this.m_pMushroomDict.ContainsKey(item2);
+            if (flag33)
+            {
+                pEliminateMushroomList.Add(item2);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Applies a resolved clear on this client. It spawns fire on each cell and kills rival local
+    /// units standing in the cell. It converts spore producers to the executor's team, destroys
+    /// rival houses and removes the listed mushrooms. It also adds score for each removed rival
+    /// mushroom. iExecutorId must match a unit in m_pAllLifeObjectList, because lifeObject is
+    /// dereferenced without a check.
+    /// </summary>
+    public void EliminateDamage(Vector2 vMushroomPos, List<short> pEliminateCellList, List<short> pEliminateMushroomList, ETeam eTeam, short iExecutorId, bool bDestoryHouse = false)
+    {
+        LifeObject lifeObject = null;
+        for (int i = 0; i < this.m_pAllLifeObjectList.Count; i++)
+        {
+            bool flag = this.m_pAllLifeObjectList[i].m_iId == iExecutorId;
+            if (flag)
+            {
+                lifeObject = this.m_pAllLifeObjectList[i];
+            }
+            // Every unit is flagged m_bOtherDropped, not just the executor. Matching on id
+            // continues through the whole list, so the last match wins.
+            this.m_pAllLifeObjectList[i].m_bOtherDropped = true;
+        }
+        bool flag2 = lifeObject.m_pGrowEffect == null;
+        if (flag2)
+        {
+            lifeObject.m_pGrowEffect = GameObject.Instantiate<GameObject>(ResourcesManager.Load<GameObject>("Effect/GrowEffect"), Vector3.zero, Quaternion.identity).GetComponent<ParticleSystem>();
+        }
+        lifeObject.m_pGrowEffect.transform.position = Utility.Projection(vMushroomPos);
+        lifeObject.m_pGrowEffect.Play();
+        lifeObject.m_bCanDrop = false;
+        bool flag3 = pEliminateCellList != null;
+        if (flag3)
+        {
+            foreach (short num in pEliminateCellList)
+            {
+                // Cells arrive as short ids and are decoded to world positions. The x and z parts
+                // are then copied into m_vTempVector2 for cell comparisons.
+                this.m_vTempVector3 = Utility.IdConvertToCell3(num);
+                bool flag4 = false;
+                // Fire effects are pooled. An inactive instance is reused before a new one is
+                // instantiated.
+                for (int j = 0; j < this.m_pFireEffectList.Count; j++)
+                {
+                    bool flag5 = !this.m_pFireEffectList[j].gameObject.activeSelf;
+                    if (flag5)
+                    {
+                        this.m_pFireEffectList[j].transform.position = this.m_vTempVector3;
+                        this.m_pFireEffectList[j].Play(eTeam);
+                        flag4 = true;
+                        break;
+                    }
+                }
+                bool flag6 = !flag4;
+                if (flag6)
+                {
+                    GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(ResourcesManager.Load<GameObject>("Effect/Fire"), this.m_vTempVector3, Quaternion.identity, SingletonComponent<Match>.Instance.m_pOthersParent);
+                    Fire fire = gameObject.GetComponent<Fire>();
+                    this.m_pFireEffectList.Add(fire);
+                    fire.Play(eTeam);
+                }
+                this.m_vTempVector2.x = this.m_vTempVector3.x;
+                this.m_vTempVector2.y = this.m_vTempVector3.z;
+                for (int k = 0; k < this.m_pAllLifeObjectList.Count; k++)
+                {
+                    bool flag7 = this.m_pAllLifeObjectList[k].m_eTeam == eTeam;
+                    if (!flag7)
+                    {
+                        LifeObject lifeObject2 = this.m_pAllLifeObjectList[k];
+                        // Only units simulated on this client are killed here. Remote units are
+                        // expected to be handled by their own client.
+                        bool flag8 = !lifeObject2.m_bIsRemote;
+                        if (flag8)
+                        {
+                            this.m_vTempVector3 = lifeObject2.m_pTransform.position;
+                            // This is an inclusive test against the half-unit square around the
+                            // cell centre, so a unit standing exactly on a shared edge matches
+                            // both cells.
+                            bool flag9 = this.m_vTempVector3.x >= this.m_vTempVector2.x - 0.5f && this.m_vTempVector3.x <= this.m_vTempVector2.x + 0.5f && this.m_vTempVector3.z >= this.m_vTempVector2.y - 0.5f && this.m_vTempVector3.z <= this.m_vTempVector2.y + 0.5f;
+                            if (flag9)
+                            {
+                                lifeObject2.m_pCurrentData.SetHealth(0f, true, lifeObject.m_iId);
+                                // At most one rival unit dies per cell. Any others standing in the
+                                // same cell survive this pass.
+                                break;
+                            }
+                        }
+                    }
+                }
+                for (int l = 0; l < this.m_pAllSporeProducerList.Count; l++)
+                {
+                    SporeProducer sporeProducer = this.m_pAllSporeProducerList[l];
+                    bool flag10 = Utility.GetCellPostion(sporeProducer.m_pTransform) == this.m_vTempVector2;
+                    if (flag10)
+                    {
+                        // Any spore producer inside the cleared area is taken over by the
+                        // executor's team, whatever its current team is.
+                        sporeProducer.Team = lifeObject.m_eTeam;
+                        sporeProducer.m_bOwner = lifeObject;
+                    }
+                }
+                for (int m = 0; m < this.m_pHouseList.Count; m++)
+                {
+                    House house = this.m_pHouseList[m];
+                    // Houses are matched against the executor's team, not against eTeam.
+                    bool flag11 = house.Team == lifeObject.m_eTeam;
+                    if (!flag11)
+                    {
+                        bool flag12 = Utility.GetCellPostion(house.m_pTransform) == this.m_vTempVector2;
+                        if (flag12)
+                        {
+                            house.HouseDestroy(vMushroomPos, lifeObject);
+                        }
+                    }
+                }
+            }
+        }
+        bool flag13 = pEliminateMushroomList != null && pEliminateMushroomList.Count != 0;
+        if (flag13)
+        {
+            int num2 = 0;
+            foreach (short num3 in pEliminateMushroomList)
+            {
+                Vector2 key = Utility.IdConvertToCell(num3);
+                Mushroom mushroom;
+                // The team is checked before RemoveMushroom, because after removal the lookup
+                // would miss. Own-team mushrooms are removed but not scored.
+                bool flag14 = SingletonComponent<Match>.Instance.m_pMushroomDict.TryGetValue(key, out mushroom) && mushroom.m_eTeam != eTeam;
+                if (flag14)
+                {
+                    num2++;
+                }
+                RTManager.Instance.RemoveMushroom(num3);
+            }
+            bool flag15 = !bDestoryHouse;
+            if (flag15)
+            {
+                // The score is 0 when no rival mushrooms were removed. For example, 3 rivals with
+                // EliminateMushroomScore 10 give 30.
+                SingletonComponent<InGamePanel>.Instance.SetScore(eTeam, num2 * GameConst.EliminateMushroomScore);
+            }
+            else
+            {
+                // House-destruction score is applied and broadcast only by the master, scaled by
+                // DestoryHouseRate. For example, 30 at a rate of 0.5 gives 15.
+                bool isMasterClient = PhotonNetwork.isMasterClient;
+                if (isMasterClient)
+                {
+                    RTManager.Instance.SetDestoryHouseScore(eTeam, (float)(num2 * GameConst.EliminateMushroomScore) * GameConst.DestoryHouseRate);
+                    RTManager.Instance.m_pPhotonView.RPC(ERequestType.SetDestoryHouseScore.ToString(), PhotonTargets.Others, new object[]
+                    {
+                        eTeam,
+                        (float)(num2 * GameConst.EliminateMushroomScore) * GameConst.DestoryHouseRate
+                    });
+                }
+            }
+            // The executor's personal score is always credited the unscaled amount, including when
+            // bDestoryHouse is set.
+            lifeObject.m_pCurrentData.Score += num2 * GameConst.EliminateMushroomScore;
+        }
+    }
+
+    /// <summary>
+    /// Tries to prove the region reachable from vPos is fully enclosed. It returns false when a
+    /// path reaches a cell that has no blocking cell in both its row and its column, or when the
+    /// recursion budget runs out. Cells go into pParentHashSet only if the whole subtree succeeded,
+    /// so one open branch discards the entire region.
+    /// </summary>
+    private bool MushroomEliminateRecursion(Vector2 vPos, ref HashSet<Vector2> pParentHashSet)
+    {
+        // Once GameConst.RecursionLimit calls have been made since the caller last reset
+        // iRecursionCount, the region is treated as unbounded and rejected rather than explored
+        // further.
+        bool flag = this.iRecursionCount > GameConst.RecursionLimit;
+        bool result;
+        if (flag)
+        {
+            result = false;
+        }
+        else
+        {
+            iRecursionCount++;
+            // The cell is marked as visited before its neighbours are checked, so that neighbours
+            // never walk back into it. The caller must clear m_pCaculatedHashSet between seeds, or
+            // cells from an earlier seed block this one.
+            this.m_pCaculatedHashSet.Add(vPos);
+            bool flag2 = true;
+            // Child results go into a local set first and are merged into the parent set only when
+            // every neighbour succeeds. This keeps a failed branch from leaving partial cells in
+            // the parent.
+            HashSet<Vector2> hashSet = new HashSet<Vector2>();
+            for (int i = 0; i < 4; i++)
+            {
+                bool flag3 = i == 0;
+                if (flag3)
+                {
+                    // The neighbour order is up, down, left and right. m_vTempVector2 is shared
+                    // with the recursive calls, but each iteration rewrites it before it is read.
+                    this.m_vTempVector2.x = vPos.x;
+                    this.m_vTempVector2.y = vPos.y + 1f;
+                }
+                else
+                {
+                    bool flag4 = i == 1;
+                    if (flag4)
+                    {
+                        this.m_vTempVector2.x = vPos.x;
+                        this.m_vTempVector2.y = vPos.y - 1f;
+                    }
+                    else
+                    {
+                        bool flag5 = i == 2;
+                        if (flag5)
+                        {
+                            this.m_vTempVector2.x = vPos.x - 1f;
+                            this.m_vTempVector2.y = vPos.y;
+                        }
+                        else
+                        {
+                            bool flag6 = i == 3;
+                            if (flag6)
+                            {
+                                this.m_vTempVector2.x = vPos.x + 1f;
+                                this.m_vTempVector2.y = vPos.y;
+                            }
+                        }
+                    }
+                }
+                bool flag7 = this.m_pCaculatedHashSet.Contains(this.m_vTempVector2);
+                if (!flag7)
+                {
+                    bool flag8 = this.m_pSameTeamMushroomHashSet.Contains(this.m_vTempVector2);
+                    if (!flag8)
+                    {
+                        bool flag9 = !Utility.IsOutBoundsOrRock(this.m_vTempVector2);
+                        if (flag9)
+                        {
+                            bool flag10 = false;
+                            bool flag11 = false;
+                            // This is a cheap enclosure test. A free cell counts as possibly
+                            // bounded only if some blocking cell lies in the same row and some
+                            // blocking cell lies in the same column, anywhere on the board. It
+                            // does not check that those blockers are actually adjacent.
+                            foreach (Vector2 vector in this.m_pSameTeamMushroomHashSet)
+                            {
+                                bool flag12 = vector.y == this.m_vTempVector2.y;
+                                if (flag12)
+                                {
+                                    flag10 = true;
+                                    bool flag13 = flag11;
+                                    if (flag13)
+                                    {
+                                        // The scan can stop as soon as both a row match and a
+                                        // column match have been found.
+                                        break;
+                                    }
+                                }
+                                bool flag14 = vector.x == this.m_vTempVector2.x;
+                                if (flag14)
+                                {
+                                    flag11 = true;
+                                    bool flag15 = flag10;
+                                    if (flag15)
+                                    {
+                                        break;
+                                    }
+                                }
+                            }
+                            bool flag16 = flag10 && flag11;
+                            if (flag16)
+                            {
+                                bool flag17 = !this.MushroomEliminateRecursion(this.m_vTempVector2, ref hashSet);
+                                if (flag17)
+                                {
+                                    flag2 = false;
+                                    break;
+                                }
+                            }
+                            else
+                            {
+                                // If a reachable free cell has no blocker in its row or its
+                                // column, the region leaks and the whole flood fails.
+                                flag2 = false;
+                                break;
+                            }
+                        }
+                    }
+                }
+            }
+            if (flag2)
+            {
+                // The set is filled only on success. Cells reached through visited cells are not
+                // added again here.
+                pParentHashSet.Add(vPos);
+                foreach (Vector2 item in hashSet)
+                {
+                    pParentHashSet.Add(item);
+                }
+            }
+            result = flag2;
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Ends the match on the master when either score reaches WinScoreCount or the timer has gone
+    /// below zero. The master finishes locally and then tells the other clients.
+    /// </summary>
+    private void IsWin()
+    {
+        bool isMasterClient = PhotonNetwork.isMasterClient;
+        if (isMasterClient)
+        {
+            bool flag = SingletonComponent<InGamePanel>.Instance.m_fMateScore >= (float)GameConst.WinScoreCount || SingletonComponent<InGamePanel>.Instance.m_fRivalScore >= (float)GameConst.WinScoreCount || this.m_fGameOverCountdown < 0f;
+            if (flag)
+            {
+                RTManager.Instance.MatchOver();
+                RTManager.Instance.m_pPhotonView.RPC(ERequestType.MatchOver.ToString(), PhotonTargets.Others, new object[0]);
+            }
+        }
+    }
+
+    private void OnDrawGizmos()
+    {
+    }
+}

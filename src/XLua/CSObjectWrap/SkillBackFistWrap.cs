@@ -1,0 +1,70 @@
+namespace XLua.CSObjectWrap
+{
+    using System;
+    using XLua;
+
+    /// <summary>
+    /// Lua binding for SkillBackFist, another Behavior Designer task exposing only construction and
+    /// OnStart.
+    /// </summary>
+    public class SkillBackFistWrap
+    {
+        [MonoPInvokeCallback(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int __CreateInstance(System.IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                if (LuaDLL.Lua.lua_gettop(L) == 1)
+                {
+                    SkillBackFist obj = new SkillBackFist();
+                    translator.Push(L, (object)obj);
+                    return 1;
+                }
+            }
+            catch (System.Exception e)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + e);
+            }
+            return LuaDLL.Lua.luaL_error(L, "invalid arguments to SkillBackFist constructor!");
+        }
+
+        [MonoPInvokeCallback(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _m_OnStart(System.IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                // The receiver is at index 1. Because Task.OnStart is virtual, the call through
+                // the base type still dispatches to SkillBackFist's own override.
+                SkillBackFist obj = (SkillBackFist)translator.FastGetCSObj(L, 1);
+                ((BehaviorDesigner.Runtime.Tasks.Task)obj).OnStart();
+                return 0;
+            }
+            catch (System.Exception e)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + e);
+            }
+        }
+
+        public static void __Register(System.IntPtr L)
+        {
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+            System.Type type = typeof(SkillBackFist);
+
+
+            // The counts are one method and no getters or setters. Keep them equal to the single
+            // registration below.
+            Utils.BeginObjectRegister(type, L, translator, 0, 1, 0, 0);
+            Utils.RegisterFunc(L, -3, "OnStart", _m_OnStart);
+
+
+            Utils.EndObjectRegister(type, L, translator, null, null,
+                    null, null, null);
+
+            Utils.BeginClassRegister(type, L, __CreateInstance, 1, 0, 0);
+
+            Utils.EndClassRegister(type, L, translator);
+        }
+    }
+}
