@@ -447,7 +447,7 @@ public class GameConst : Singleton<GameConst>
     /// <summary>
     /// The rune list parameter is never read, so the result depends only on the species.
     /// </summary>
-    public InitialData GetInitialData(ESpeciesType eSpeciesType, List<ERune> pRuneList)
+    public InitialData GetInitialData(ESpeciesType eSpeciesType, List<ERune> pRuneList = null)
     {
         // A missing species is only logged. The indexer on the next line then still throws, either
         // NullReferenceException or KeyNotFoundException, so callers must pass a species that Init

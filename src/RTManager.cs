@@ -1851,4 +1851,5 @@ public enum EMatchState
     LoadSceneComplete,
     Ready,
     Start,
+    End,
 }

@@ -145,7 +145,7 @@ public class UISceneManager : SingletonComponent<UISceneManager>
         ShowFlowText(sText, true);
     }
     
-    public void ShowDialog(string sText, Action m_pYesCallBack, Action m_pNoCallBack)
+    public void ShowDialog(string sText, Action m_pYesCallBack = null, Action m_pNoCallBack = null)
     {
         if (m_pDialog == null)
         {

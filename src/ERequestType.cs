@@ -1,0 +1,41 @@
+/// <summary>
+/// RPC names (ToString gives the [PunRPC] method name) and, last, the message codes that
+/// OnReceivedMessage gets as a byte.
+/// </summary>
+public enum ERequestType
+{
+    MatchReady,
+    SendMasterSceneData,
+    GetMasterSceneData,
+    LoadSceneCompleteAndSendMatchPlayerDataToMaster,
+    SynchronizeHealth,
+    SynchronizeCurrentData,
+    ResetPotPositionFromOthers,
+    SynchronizeTriggerFromOthers,
+    SynchronizeBlendStateFromOthers,
+    QuestGenerateMushroom,
+    SetDestoryHouseScore,
+    MatchOver,
+    PickItem,
+    PickEgg,
+    RecievePackage,
+    ProduceSporeComplete,
+    ThrowEgg,
+    PassMushroom,
+    PushMushroom,
+    OnReceivedMessage,
+    PlayerChat,
+    ThrowGrenade,
+    ThrowLandMine,
+    BlackBall,
+    RestrictBlackBall,
+    EatMushroom,
+    Summon,
+    ToyDogRotate,
+    SkillGale,
+    SynchronizeClimerStoleHoney,
+    RestrictMushroom,
+    GenerateEgg,
+    GenerateCoin,
+    GenerateMushroom,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// UI sounds that UISceneManager.PlayAudio can play.
+/// </summary>
+public enum ESoundType
+{
+    ButtonClick,
+}

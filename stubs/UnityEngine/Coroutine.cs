@@ -1,0 +1,172 @@
+// Stand-in for UnityEngine (Unity engine), headless: coroutines and yield instructions.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class YieldInstruction
+    {
+    }
+
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal readonly float m_fSeconds;
+
+        public WaitForSeconds(float seconds)
+        {
+            m_fSeconds = seconds;
+        }
+    }
+
+    public sealed class WaitForEndOfFrame : YieldInstruction
+    {
+    }
+
+    public class AsyncOperation : YieldInstruction
+    {
+        internal bool m_bDone;
+
+        public bool isDone
+        {
+            get { return m_bDone; }
+        }
+
+        public float progress
+        {
+            get { return m_bDone ? 1f : 0f; }
+        }
+
+        public bool allowSceneActivation { get; set; } = true;
+
+        public event Action<AsyncOperation> completed;
+
+        internal void Complete()
+        {
+            m_bDone = true;
+            if (completed != null)
+            {
+                completed(this);
+            }
+        }
+    }
+
+    /// <summary>A running coroutine: an IEnumerator stack advanced by the frame loop.</summary>
+    public sealed class Coroutine : YieldInstruction
+    {
+        internal readonly MonoBehaviour m_pOwner;
+        internal readonly IEnumerator m_pRoutine;
+        private readonly Stack<IEnumerator> m_pStack = new Stack<IEnumerator>();
+        internal bool m_bFinished;
+        // What the coroutine waits for
+        private float m_fWaitUntil = -1f;
+        private AsyncOperation m_pWaitOperation;
+        private Coroutine m_pWaitCoroutine;
+        internal bool m_bWaitEndOfFrame;
+        private int m_iResumeFrame;
+
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine)
+        {
+            m_pOwner = owner;
+            m_pRoutine = routine;
+            m_pStack.Push(routine);
+        }
+
+        internal void Stop()
+        {
+            m_bFinished = true;
+            m_pStack.Clear();
+            m_pOwner.m_pCoroutines.Remove(this);
+        }
+
+        /// <summary>True when its wait is over and it may run this frame (in the normal, after-Update phase).</summary>
+        internal bool IsReady(bool bEndOfFrame)
+        {
+            if (m_bFinished)
+            {
+                return false;
+            }
+            if (m_bWaitEndOfFrame != bEndOfFrame)
+            {
+                return false;
+            }
+            if (Time.frameCount < m_iResumeFrame)
+            {
+                return false;
+            }
+            if (m_pWaitOperation != null && !m_pWaitOperation.isDone)
+            {
+                return false;
+            }
+            if (m_pWaitCoroutine != null && !m_pWaitCoroutine.m_bFinished)
+            {
+                return false;
+            }
+            if (m_fWaitUntil >= 0f && Time.time < m_fWaitUntil - 1e-5f)
+            {
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>Runs the routine up to its next yield.</summary>
+        internal void Advance()
+        {
+            m_fWaitUntil = -1f;
+            m_pWaitOperation = null;
+            m_pWaitCoroutine = null;
+            m_bWaitEndOfFrame = false;
+            while (m_pStack.Count > 0 && !m_bFinished)
+            {
+                IEnumerator top = m_pStack.Peek();
+                bool bMoved;
+                try
+                {
+                    bMoved = top.MoveNext();
+                }
+                catch (Exception e)
+                {
+                    Engine.ReportException(e);
+                    Stop();
+                    return;
+                }
+                if (m_bFinished)
+                {
+                    return;
+                }
+                if (!bMoved)
+                {
+                    m_pStack.Pop();
+                    continue;
+                }
+                object current = top.Current;
+                m_iResumeFrame = Time.frameCount + 1;
+                if (current is WaitForSeconds)
+                {
+                    m_fWaitUntil = Time.time + ((WaitForSeconds)current).m_fSeconds;
+                }
+                else if (current is AsyncOperation)
+                {
+                    m_pWaitOperation = (AsyncOperation)current;
+                }
+                else if (current is Coroutine)
+                {
+                    m_pWaitCoroutine = (Coroutine)current;
+                }
+                else if (current is WaitForEndOfFrame)
+                {
+                    m_bWaitEndOfFrame = true;
+                    m_iResumeFrame = Time.frameCount;
+                }
+                else if (current is IEnumerator)
+                {
+                    m_pStack.Push((IEnumerator)current);
+                    continue;
+                }
+                return;
+            }
+            m_bFinished = true;
+            m_pOwner.m_pCoroutines.Remove(this);
+        }
+    }
+}
