@@ -134,7 +134,7 @@ public class LoginPanel : MonoBehaviour
             if (t.IsFaulted || t.IsCanceled)
 
             {
-                Debug.LogError(t.Exception.Message);
+                Debug.LogError(t.Exception?.Message);
                 m_iRegisterState = -1;
             }
             else

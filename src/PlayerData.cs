@@ -1,15 +1,18 @@
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using UnityEngine;
+using LeanCloud;
 
 /// <summary>
-/// The signed-in player's saved data. For now sign-in only checks that both fields are filled
-/// and the data is kept in PlayerPrefs under the player's name; the account service comes later.
+/// The signed-in player's data, kept on the LeanCloud user under GameConst's table names
+/// (Coin, LadderIntegral, Hero). The name and password for the next automatic sign-in are kept
+/// in PlayerPrefs by LoginPanel.
 /// </summary>
 public class PlayerData : Singleton<PlayerData>
 {
     /// <summary>
-    /// Read and reset to 0 by LoginPanel: 1 signed in, 2 signed in automatically, -1 sign-in
-    /// failed, -2 automatic sign-in failed.
+    /// Set when a sign-in finishes, read and reset to 0 by LoginPanel.Update: 1 signed in, 2 signed
+    /// in automatically, -1 sign-in failed, -2 automatic sign-in failed (the form is shown).
     /// </summary>
     public int m_iLoginState = 0;
     /// <summary>
@@ -18,7 +21,7 @@ public class PlayerData : Singleton<PlayerData>
     public int m_iNewVersion = 0;
     public string m_sPlayerName = string.Empty;
     /// <summary>
-    /// Bought heroes by species name; the free hero is held from the start.
+    /// Held heroes by species name; a new player holds the free hero it uses.
     /// </summary>
     public HashSet<string> m_pHoldingHeroHashSet = new HashSet<string>() { ESpeciesType.BrownBear.ToString() };
 
@@ -67,41 +70,53 @@ public class PlayerData : Singleton<PlayerData>
         }
     }
 
+    /// <summary>
+    /// Signs in through LeanCloud; the outcome arrives in m_iLoginState. The continuation runs on
+    /// the thread that finishes the Task, as soon as it finishes.
+    /// </summary>
     public void OnLogin(string sPlayerName, string sPassword, bool bAuto)
     {
-        if (string.IsNullOrEmpty(sPlayerName) || string.IsNullOrEmpty(sPassword))
+        AVUser.LogInAsync(sPlayerName, sPassword).ContinueWith(t =>
         {
-            m_iLoginState = bAuto ? -2 : -1;
-            return;
-        }
-        m_sPlayerName = sPlayerName;
-        m_iLoginState = bAuto ? 2 : 1;
+            if (t.IsFaulted || t.IsCanceled)
+            {
+                Debug.LogError(t.Exception?.InnerException?.Message);
+                m_iLoginState = bAuto ? -2 : -1;
+            }
+            else
+            {
+                m_iLoginState = bAuto ? 2 : 1;
+            }
+        }, TaskContinuationOptions.ExecuteSynchronously);
     }
 
     /// <summary>
-    /// Loads the player's saved values (a new player keeps the defaults) and the game data.
+    /// Loads the signed-in user's saved fields; a field not saved yet takes a new player's value.
     /// </summary>
     public void InitData()
     {
-        string sCoin = PlayerPrefs.GetString(Key(GameConst.Coin));
-        if (!string.IsNullOrEmpty(sCoin))
-        {
-            m_iCoin = int.Parse(sCoin);
-            m_iLadderIntegral = int.Parse(PlayerPrefs.GetString(Key(GameConst.LadderIntegral)));
-            m_pHoldingHeroHashSet = new HashSet<string>(PlayerPrefs.GetString(Key(GameConst.Hero)).Split(','));
-        }
-        Singleton<GameConst>.Instance.Init();
+        AVUser pUser = AVUser.CurrentUser;
+        m_sPlayerName = pUser.Username;
+        m_iCoin = pUser.ContainsKey(GameConst.Coin) ? pUser.Get<int>(GameConst.Coin) : 0;
+        m_iLadderIntegral = pUser.ContainsKey(GameConst.LadderIntegral) ? pUser.Get<int>(GameConst.LadderIntegral) : 0;
+        m_pHoldingHeroHashSet = pUser.ContainsKey(GameConst.Hero) ? new HashSet<string>(pUser.Get<List<string>>(GameConst.Hero)) : new HashSet<string>() { ESpeciesType.BrownBear.ToString() };
     }
 
+    /// <summary>
+    /// Saves coins, ladder score and held heroes on the signed-in user.
+    /// </summary>
     public void SendPlayerData()
     {
-        PlayerPrefs.SetString(Key(GameConst.Coin), m_iCoin.ToString());
-        PlayerPrefs.SetString(Key(GameConst.LadderIntegral), m_iLadderIntegral.ToString());
-        PlayerPrefs.SetString(Key(GameConst.Hero), string.Join(",", m_pHoldingHeroHashSet));
-    }
-
-    private string Key(string sField)
-    {
-        return m_sPlayerName + "." + sField;
+        AVUser pUser = AVUser.CurrentUser;
+        pUser[GameConst.Coin] = m_iCoin;
+        pUser[GameConst.LadderIntegral] = m_iLadderIntegral;
+        pUser[GameConst.Hero] = new List<string>(m_pHoldingHeroHashSet);
+        pUser.SaveAsync().ContinueWith(t =>
+        {
+            if (t.IsFaulted || t.IsCanceled)
+            {
+                Debug.LogError(t.Exception?.InnerException?.Message);
+            }
+        });
     }
 }

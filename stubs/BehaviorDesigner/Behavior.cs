@@ -36,8 +36,6 @@ namespace BehaviorDesigner.Runtime
             }
         }
 
-        public TaskStatus ExecutionStatus { get; private set; }
-
         /// <summary>
         /// Builds the tree's tasks for this object on first use (calling each task's OnAwake) and starts
         /// it from the root.
@@ -53,7 +51,6 @@ namespace BehaviorDesigner.Runtime
                 m_pRootTask = m_pExternalBehavior.CreateTasks(this);
             }
             m_bRunning = true;
-            ExecutionStatus = TaskStatus.Running;
         }
 
         /// <summary>Stops the tree: every task that is running gets OnEnd.</summary>
@@ -62,10 +59,6 @@ namespace BehaviorDesigner.Runtime
             if (m_pRootTask != null)
             {
                 StopTask(m_pRootTask);
-            }
-            if (m_bRunning)
-            {
-                ExecutionStatus = TaskStatus.Inactive;
             }
             m_bRunning = false;
         }
@@ -91,13 +84,7 @@ namespace BehaviorDesigner.Runtime
             {
                 return;
             }
-            TaskStatus status = RunTask(m_pRootTask);
-            if (status == TaskStatus.Running)
-            {
-                return;
-            }
-            ExecutionStatus = status;
-            if (!RestartWhenComplete)
+            if (RunTask(m_pRootTask) != TaskStatus.Running && !RestartWhenComplete)
             {
                 m_bRunning = false;
             }

@@ -23,12 +23,6 @@ namespace BehaviorDesigner.Runtime.Tasks
             m_eExecutionStatus = childStatus;
         }
 
-        public override void OnConditionalAbort(int childIndex)
-        {
-            m_iCurrentChildIndex = childIndex;
-            m_eExecutionStatus = TaskStatus.Inactive;
-        }
-
         public override void OnEnd()
         {
             m_iCurrentChildIndex = 0;
@@ -56,12 +50,6 @@ namespace BehaviorDesigner.Runtime.Tasks
         {
             m_iCurrentChildIndex++;
             m_eExecutionStatus = childStatus;
-        }
-
-        public override void OnConditionalAbort(int childIndex)
-        {
-            m_iCurrentChildIndex = childIndex;
-            m_eExecutionStatus = TaskStatus.Inactive;
         }
 
         public override void OnEnd()

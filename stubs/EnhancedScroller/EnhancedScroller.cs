@@ -32,23 +32,20 @@ namespace EnhancedUI.EnhancedScroller
 
         public IEnhancedScrollerDelegate Delegate { get; set; }
 
-        public RectTransform Container
-        {
-            get
-            {
-                if (m_pContainer == null)
-                {
-                    GameObject pContainer = new GameObject("Container", typeof(RectTransform));
-                    pContainer.transform.parent = transform;
-                    m_pContainer = pContainer.GetComponent<RectTransform>();
-                }
-                return m_pContainer;
-            }
-        }
-
         private void Awake()
         {
-            m_pContainer = Container;
+            GetContainer();
+        }
+
+        private RectTransform GetContainer()
+        {
+            if (m_pContainer == null)
+            {
+                GameObject pContainer = new GameObject("Container", typeof(RectTransform));
+                pContainer.transform.parent = transform;
+                m_pContainer = pContainer.GetComponent<RectTransform>();
+            }
+            return m_pContainer;
         }
 
         public void ReloadData()
@@ -75,7 +72,8 @@ namespace EnhancedUI.EnhancedScroller
                 pCellView.gameObject.SetActive(true);
                 m_pActiveCellViews.Add(pCellView);
             }
-            Container.sizeDelta = new Vector2(Container.sizeDelta.x, fSize);
+            RectTransform pContainer = GetContainer();
+            pContainer.sizeDelta = new Vector2(pContainer.sizeDelta.x, fSize);
         }
 
         /// <summary>A view of the prefab: a recycled one if there is one, else a new one under the Container.</summary>
@@ -90,7 +88,7 @@ namespace EnhancedUI.EnhancedScroller
                     return pRecycled;
                 }
             }
-            GameObject pObject = Object.Instantiate(cellPrefab.gameObject, Container);
+            GameObject pObject = Object.Instantiate(cellPrefab.gameObject, GetContainer());
             EnhancedScrollerCellView pCellView = pObject.GetComponent<EnhancedScrollerCellView>();
             pCellView.m_pPrefab = cellPrefab;
             return pCellView;

@@ -51,7 +51,7 @@ namespace LeanCloud
         public string Password { get; set; }
 
         // Given by the service at sign-up; null for a user not yet signed up.
-        public string ObjectId { get; private set; }
+        internal string ObjectId { get; private set; }
 
         public static AVUser CurrentUser
         {
@@ -90,15 +90,6 @@ namespace LeanCloud
             {
                 m_pFieldDict[key] = value;
             }
-        }
-
-        public void Add(string key, object value)
-        {
-            if (m_pFieldDict.ContainsKey(key))
-            {
-                throw new ArgumentException("Key '" + key + "' is already set on this user.");
-            }
-            m_pFieldDict.Add(key, value);
         }
 
         public bool ContainsKey(string key)
@@ -205,21 +196,6 @@ namespace LeanCloud
             pRecord["fields"] = FieldsToJson();
             WriteStore(pStore);
             return Task.CompletedTask;
-        }
-
-        // Forgets the signed-in user, here and in the file.
-        public static void LogOut()
-        {
-            lock (s_pLock)
-            {
-                JsonObject pStore = ReadStore();
-                if (pStore["current"] != null)
-                {
-                    pStore.Remove("current");
-                    WriteStore(pStore);
-                }
-                SetCurrent(null);
-            }
         }
 
         private static void SetCurrent(AVUser pUser)

@@ -7,5 +7,5 @@ public class NetworkingPeer
     public PeerStateValue PeerState { get; internal set; }
 
     // The version string given to ConnectUsingSettings.
-    public string GameVersion { get; internal set; }
+    internal string GameVersion { get; set; }
 }

@@ -117,14 +117,6 @@ public static class PhotonNetwork
         }
     }
 
-    public static PhotonPlayer masterClient
-    {
-        get
-        {
-            return inRoom ? PhotonPlayer.Find(s_pRoom.MasterClientId) : null;
-        }
-    }
-
     public static bool isMasterClient
     {
         get

@@ -2,7 +2,7 @@
 // only player of this process is the local one, PhotonNetwork.player, with ID 1.
 public class PhotonPlayer
 {
-    public PhotonPlayer(bool bIsLocal, int iId)
+    internal PhotonPlayer(bool bIsLocal, int iId)
     {
         IsLocal = bIsLocal;
         ID = iId;
@@ -10,7 +10,7 @@ public class PhotonPlayer
 
     public int ID { get; private set; }
 
-    public bool IsLocal { get; private set; }
+    internal bool IsLocal { get; private set; }
 
     // The player with this ID in the current room, or null outside a room or if no one has it.
     public static PhotonPlayer Find(int iId)
@@ -28,10 +28,5 @@ public class PhotonPlayer
             }
         }
         return null;
-    }
-
-    public override string ToString()
-    {
-        return "#" + ID.ToString("00") + (IsLocal ? " (local)" : string.Empty);
     }
 }

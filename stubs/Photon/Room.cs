@@ -10,8 +10,8 @@ public class RoomInfo
     {
         Name = sName;
         MaxPlayers = pOptions.MaxPlayers;
-        IsOpen = pOptions.IsOpen;
-        IsVisible = pOptions.IsVisible;
+        IsOpen = true;
+        IsVisible = true;
     }
 
     public string Name { get; private set; }
@@ -61,8 +61,6 @@ public class Room : RoomInfo
 public class RoomOptions
 {
     public byte MaxPlayers;
-    public bool IsOpen = true;
-    public bool IsVisible = true;
 }
 
 public enum LobbyType : byte

@@ -14,8 +14,6 @@ public class ServerSettings
     public HostingOption HostType = HostingOption.NotSet;
     public CloudRegionCode PreferredRegion = CloudRegionCode.none;
     public string ServerAddress = string.Empty;
-    public int ServerPort = 5055;
-    public string AppID = string.Empty;
 }
 
 public enum CloudRegionCode

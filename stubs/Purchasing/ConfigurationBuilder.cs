@@ -8,23 +8,21 @@ namespace UnityEngine.Purchasing
     {
         internal readonly List<ProductDefinition> m_pProductList = new List<ProductDefinition>();
 
-        private ConfigurationBuilder(IPurchasingModule pModule)
+        private ConfigurationBuilder()
         {
-            Module = pModule;
         }
 
-        internal IPurchasingModule Module { get; private set; }
-
+        // The module only names the store; the stand-in has one, so the catalogue is all it keeps.
         public static ConfigurationBuilder Instance(IPurchasingModule first, params IPurchasingModule[] rest)
         {
-            return new ConfigurationBuilder(first);
+            return new ConfigurationBuilder();
         }
 
-        // Adds a product; its store id is the same as its id. Adding an id again replaces it.
+        // Adds a product to the catalogue. Adding an id again replaces it.
         public ConfigurationBuilder AddProduct(string id, ProductType type)
         {
             m_pProductList.RemoveAll(p => p.id == id);
-            m_pProductList.Add(new ProductDefinition(id, id, type));
+            m_pProductList.Add(new ProductDefinition(id, type));
             return this;
         }
     }

@@ -1,8 +1,6 @@
 // Stand-in for UnityEngine.Purchasing (Unity IAP, billing), plain: what the game implements
-// (IStoreListener) and what the store hands it once initialised (IStoreController,
-// IExtensionProvider, IAppleExtensions).
-using System;
-
+// (IStoreListener) and what the store hands it once initialised (IStoreController, and
+// IExtensionProvider, which the game only keeps).
 namespace UnityEngine.Purchasing
 {
     public interface IStoreListener
@@ -21,24 +19,10 @@ namespace UnityEngine.Purchasing
         ProductCollection products { get; }
 
         void InitiatePurchase(Product product);
-
-        void InitiatePurchase(string productId);
-
-        void ConfirmPendingPurchase(Product product);
-    }
-
-    public interface IStoreExtension
-    {
     }
 
     public interface IExtensionProvider
     {
-        T GetExtension<T>() where T : IStoreExtension;
-    }
-
-    public interface IAppleExtensions : IStoreExtension
-    {
-        void RestoreTransactions(Action<bool> callback);
     }
 
     public interface IPurchasingModule

@@ -6,16 +6,13 @@ namespace UnityEngine.Purchasing
 {
     public class ProductDefinition
     {
-        public ProductDefinition(string id, string storeSpecificId, ProductType type)
+        public ProductDefinition(string id, ProductType type)
         {
             this.id = id;
-            this.storeSpecificId = storeSpecificId;
             this.type = type;
         }
 
         public string id { get; private set; }
-
-        public string storeSpecificId { get; private set; }
 
         public ProductType type { get; private set; }
     }
@@ -31,19 +28,6 @@ namespace UnityEngine.Purchasing
         public ProductDefinition definition { get; private set; }
 
         public bool availableToPurchase { get; internal set; }
-
-        // Set by a paid purchase.
-        public string transactionID { get; internal set; }
-
-        public string receipt { get; internal set; }
-
-        public bool hasReceipt
-        {
-            get
-            {
-                return !string.IsNullOrEmpty(receipt);
-            }
-        }
     }
 
     public class ProductCollection
@@ -55,23 +39,10 @@ namespace UnityEngine.Purchasing
             m_pProductList = pProductList;
         }
 
-        public Product[] all
-        {
-            get
-            {
-                return m_pProductList.ToArray();
-            }
-        }
-
         // The product with this catalogue id, or null.
         public Product WithID(string id)
         {
             return m_pProductList.Find(p => p.definition.id == id);
-        }
-
-        public Product WithStoreSpecificID(string id)
-        {
-            return m_pProductList.Find(p => p.definition.storeSpecificId == id);
         }
     }
 

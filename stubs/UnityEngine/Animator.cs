@@ -35,7 +35,6 @@ namespace UnityEngine
         public string stringParameter { get; set; }
         public float floatParameter { get; set; }
         public int intParameter { get; set; }
-        public Object objectReferenceParameter { get; set; }
         public float time { get; set; }
     }
 
@@ -43,15 +42,8 @@ namespace UnityEngine
     {
         internal int m_iShortNameHash;
         internal float m_fNormalizedTime;
-        internal float m_fLength;
-        internal bool m_bLoop;
 
         public int shortNameHash
-        {
-            get { return m_iShortNameHash; }
-        }
-
-        public int fullPathHash
         {
             get { return m_iShortNameHash; }
         }
@@ -61,25 +53,6 @@ namespace UnityEngine
             get { return m_fNormalizedTime; }
         }
 
-        public float length
-        {
-            get { return m_fLength; }
-        }
-
-        public bool loop
-        {
-            get { return m_bLoop; }
-        }
-
-        public bool IsName(string name)
-        {
-            if (name == null)
-            {
-                return false;
-            }
-            int iDot = name.LastIndexOf('.');
-            return Animator.StringToHash(iDot >= 0 ? name.Substring(iDot + 1) : name) == m_iShortNameHash && m_iShortNameHash != 0;
-        }
     }
 
     /// <summary>
@@ -246,18 +219,6 @@ namespace UnityEngine
         private readonly Dictionary<int, bool> m_pBools = new Dictionary<int, bool>();
         private readonly HashSet<int> m_pTriggers = new HashSet<int>();
 
-        public float speed { get; set; } = 1f;
-
-        public RuntimeAnimatorController runtimeAnimatorController
-        {
-            get { return m_Controller; }
-            set
-            {
-                m_Controller = value;
-                m_bInit = false;
-            }
-        }
-
         /// <summary>Any stable hash (FNV-1a of the UTF-8 name); never 0 for a non-empty name.</summary>
         public static int StringToHash(string name)
         {
@@ -313,16 +274,16 @@ namespace UnityEngine
             }
             if (sDefault != null)
             {
-                Enter(m_Controller.FindState(StringToHash(sDefault)), StringToHash(sDefault), 0f);
+                Enter(m_Controller.FindState(StringToHash(sDefault)), StringToHash(sDefault));
             }
         }
 
-        private void Enter(RuntimeAnimatorController.State state, int iHash, float fTime)
+        private void Enter(RuntimeAnimatorController.State state, int iHash)
         {
             m_pState = state;
             m_iStateHash = iHash;
-            m_fStateTime = fTime;
-            m_fPrevTime = fTime > 0f ? fTime : -1f;
+            m_fStateTime = 0f;
+            m_fPrevTime = -1f;
             m_iPlayVersion++;
         }
 
@@ -345,30 +306,11 @@ namespace UnityEngine
 
         public void Play(string stateName)
         {
-            Play(StringToHash(stateName), -1, float.NegativeInfinity);
+            Play(StringToHash(stateName));
         }
 
-        public void Play(string stateName, int layer)
-        {
-            Play(StringToHash(stateName), layer, float.NegativeInfinity);
-        }
-
-        public void Play(string stateName, int layer, float normalizedTime)
-        {
-            Play(StringToHash(stateName), layer, normalizedTime);
-        }
-
+        /// <summary>Switches to the state at once, from its start; an unknown state is a warning.</summary>
         public void Play(int stateNameHash)
-        {
-            Play(stateNameHash, -1, float.NegativeInfinity);
-        }
-
-        public void Play(int stateNameHash, int layer)
-        {
-            Play(stateNameHash, layer, float.NegativeInfinity);
-        }
-
-        public void Play(int stateNameHash, int layer, float normalizedTime)
         {
             EnsureInit();
             RuntimeAnimatorController.State s = m_Controller == null ? null : m_Controller.FindState(stateNameHash);
@@ -377,8 +319,7 @@ namespace UnityEngine
                 Debug.LogWarning("Animator.GotoState: State could not be found (" + name + ")");
                 return;
             }
-            float fTime = float.IsNegativeInfinity(normalizedTime) ? 0f : Math.Max(0f, normalizedTime) * s.m_fLength;
-            Enter(s, stateNameHash, fTime);
+            Enter(s, stateNameHash);
         }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
@@ -388,8 +329,6 @@ namespace UnityEngine
             info.m_iShortNameHash = m_iStateHash;
             if (m_pState != null)
             {
-                info.m_fLength = m_pState.m_fLength;
-                info.m_bLoop = m_pState.m_bLoop;
                 info.m_fNormalizedTime = m_pState.m_fLength > 0f ? m_fStateTime / m_pState.m_fLength : 1f;
             }
             return info;
@@ -425,32 +364,6 @@ namespace UnityEngine
             EnsureInit();
             float f;
             return m_pFloats.TryGetValue(id, out f) ? f : 0f;
-        }
-
-        public void SetInteger(string name, int value)
-        {
-            EnsureInit();
-            m_pInts[StringToHash(name)] = value;
-        }
-
-        public int GetInteger(string name)
-        {
-            EnsureInit();
-            int i;
-            return m_pInts.TryGetValue(StringToHash(name), out i) ? i : 0;
-        }
-
-        public void SetBool(string name, bool value)
-        {
-            EnsureInit();
-            m_pBools[StringToHash(name)] = value;
-        }
-
-        public bool GetBool(string name)
-        {
-            EnsureInit();
-            bool b;
-            return m_pBools.TryGetValue(StringToHash(name), out b) && b;
         }
 
         public void SetTrigger(string name)
@@ -491,7 +404,7 @@ namespace UnityEngine
                     RuntimeAnimatorController.State to = m_Controller.FindState(t.m_iTo);
                     if (to != null)
                     {
-                        Enter(to, t.m_iTo, 0f);
+                        Enter(to, t.m_iTo);
                     }
                     return;
                 }
@@ -502,7 +415,7 @@ namespace UnityEngine
                 if (s != null)
                 {
                     m_pTriggers.Remove(iTrigger);
-                    Enter(s, iTrigger, 0f);
+                    Enter(s, iTrigger);
                     return;
                 }
             }
@@ -519,7 +432,7 @@ namespace UnityEngine
             RuntimeAnimatorController.State state = m_pState;
             int iVersion = m_iPlayVersion;
             float fFrom = m_fPrevTime;
-            float fTo = m_fStateTime + fDeltaTime * speed;
+            float fTo = m_fStateTime + fDeltaTime;
             if (state.m_bLoop && state.m_fLength > 0f)
             {
                 while (fTo > state.m_fLength)
@@ -552,7 +465,7 @@ namespace UnityEngine
                 RuntimeAnimatorController.State next = m_Controller.FindState(iNext);
                 if (next != null)
                 {
-                    Enter(next, iNext, 0f);
+                    Enter(next, iNext);
                 }
             }
         }

@@ -39,16 +39,14 @@ namespace UnityEngine
         internal int m_iWidth;
         internal int m_iHeight;
 
-        public virtual int width
+        public int width
         {
             get { return m_iWidth; }
-            set { m_iWidth = value; }
         }
 
-        public virtual int height
+        public int height
         {
             get { return m_iHeight; }
-            set { m_iHeight = value; }
         }
     }
 
@@ -68,40 +66,22 @@ namespace UnityEngine
         {
             m_iWidth = width;
             m_iHeight = height;
-            this.depth = depth;
         }
-
-        public int depth { get; set; }
     }
 
     public sealed class Sprite : Object
     {
         private Texture2D m_pTexture;
-        private Rect m_vRect;
-        private Vector2 m_vPivot;
 
         public Texture2D texture
         {
             get { return m_pTexture; }
         }
 
-        public Rect rect
-        {
-            get { return m_vRect; }
-        }
-
-        /// <summary>Pivot in pixels, as Unity reports it.</summary>
-        public Vector2 pivot
-        {
-            get { return new Vector2(m_vPivot.x * m_vRect.width, m_vPivot.y * m_vRect.height); }
-        }
-
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
             Sprite s = new Sprite();
             s.m_pTexture = texture;
-            s.m_vRect = rect;
-            s.m_vPivot = pivot;
             s.name = texture == null ? string.Empty : texture.name;
             return s;
         }
@@ -118,16 +98,6 @@ namespace UnityEngine
         }
     }
 
-    public sealed class Shader : Object
-    {
-        public static Shader Find(string name)
-        {
-            Shader s = new Shader();
-            s.name = name;
-            return s;
-        }
-    }
-
     /// <summary>Holds colour, texture offset and named float properties; nothing is drawn.</summary>
     public class Material : Object
     {
@@ -135,15 +105,13 @@ namespace UnityEngine
         private Vector2 m_vMainTextureOffset;
         private readonly Dictionary<string, float> m_pFloats = new Dictionary<string, float>();
 
-        public Material(Shader shader)
+        internal Material()
         {
-            this.shader = shader;
         }
 
         public Material(Material source)
         {
             name = source.name;
-            shader = source.shader;
             m_vColor = source.m_vColor;
             m_vMainTextureOffset = source.m_vMainTextureOffset;
             foreach (KeyValuePair<string, float> pair in source.m_pFloats)
@@ -151,8 +119,6 @@ namespace UnityEngine
                 m_pFloats[pair.Key] = pair.Value;
             }
         }
-
-        public Shader shader { get; set; }
 
         public Color color
         {
@@ -180,34 +146,18 @@ namespace UnityEngine
 
     public sealed class AnimationClip : Object
     {
-        public float length { get; set; }
     }
 
     public struct Keyframe
     {
-        public Keyframe(float time, float value)
-        {
-            this.time = time;
-            this.value = value;
-        }
-
-        public float time { get; set; }
-        public float value { get; set; }
     }
 
     public class AnimationCurve
     {
-        public Keyframe[] keys { get; set; } = new Keyframe[0];
     }
 
     /// <summary>Web download type; only named by the xLua registration (no network in this build).</summary>
     public sealed class WWW
     {
-        public WWW(string url)
-        {
-            this.url = url;
-        }
-
-        public string url { get; private set; }
     }
 }

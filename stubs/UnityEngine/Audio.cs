@@ -9,8 +9,6 @@ namespace UnityEngine
         private bool m_Loop;
         [SerializeField]
         private float m_Volume = 1f;
-        [SerializeField]
-        private bool m_Mute;
         private bool m_bPlaying;
         private float m_fStartTime;
 
@@ -35,13 +33,7 @@ namespace UnityEngine
             set { m_Volume = Mathf.Clamp01(value); }
         }
 
-        public bool mute
-        {
-            get { return m_Mute; }
-            set { m_Mute = value; }
-        }
-
-        /// <summary>True from Play until Stop or until the clip's length has passed (looping clips play on).</summary>
+        /// <summary>True from Play until the clip's length has passed (a looping clip plays on); needs a clip.</summary>
         public bool isPlaying
         {
             get
@@ -60,11 +52,6 @@ namespace UnityEngine
             m_bPlaying = true;
             m_fStartTime = Time.time;
         }
-
-        public void Stop()
-        {
-            m_bPlaying = false;
-        }
     }
 
     public sealed class ParticleSystem : Component
@@ -76,12 +63,7 @@ namespace UnityEngine
         private bool m_bPlaying;
         private float m_fStartTime;
 
-        public float duration
-        {
-            get { return m_Duration; }
-        }
-
-        /// <summary>True from Play until Stop or until the duration has passed (looping systems play on).</summary>
+        /// <summary>True from Play until its duration has passed (a looping system plays on) while its object is active.</summary>
         public bool isPlaying
         {
             get
@@ -98,11 +80,6 @@ namespace UnityEngine
         {
             m_bPlaying = true;
             m_fStartTime = Time.time;
-        }
-
-        public void Stop()
-        {
-            m_bPlaying = false;
         }
 
         /// <summary>Prefab keys "duration" (seconds) and "loop".</summary>

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (Unity engine), headless: Component, Behaviour, MonoBehaviour (Invoke, coroutines).
+// Stand-in for UnityEngine (Unity engine), headless: Component, Behaviour, MonoBehaviour (coroutines).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -38,28 +38,12 @@ namespace UnityEngine
             }
         }
 
-        public string tag
-        {
-            get { return m_pGameObject.tag; }
-            set { m_pGameObject.tag = value; }
-        }
-
-        public bool CompareTag(string sTag)
-        {
-            return m_pGameObject.CompareTag(sTag);
-        }
-
         public T GetComponent<T>()
         {
             return m_pGameObject.GetComponent<T>();
         }
 
         public Component GetComponent(Type type)
-        {
-            return m_pGameObject.GetComponent(type);
-        }
-
-        public Component GetComponent(string type)
         {
             return m_pGameObject.GetComponent(type);
         }
@@ -72,31 +56,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>()
         {
             return m_pGameObject.GetComponentInChildren<T>(false);
-        }
-
-        public T GetComponentInChildren<T>(bool includeInactive)
-        {
-            return m_pGameObject.GetComponentInChildren<T>(includeInactive);
-        }
-
-        public T[] GetComponentsInChildren<T>()
-        {
-            return m_pGameObject.GetComponentsInChildren<T>(false);
-        }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
-        {
-            return m_pGameObject.GetComponentsInChildren<T>(includeInactive);
-        }
-
-        public T GetComponentInParent<T>()
-        {
-            return m_pGameObject.GetComponentInParent<T>();
-        }
-
-        public void SendMessage(string methodName, object value = null)
-        {
-            m_pGameObject.SendMessage(methodName, value);
         }
 
         /// <summary>Lets an engine component read its own keys of a prefab description (Animator "states"...).</summary>
@@ -152,14 +111,6 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal readonly List<Coroutine> m_pCoroutines = new List<Coroutine>();
-        internal readonly List<Engine.PendingInvoke> m_pInvokes = new List<Engine.PendingInvoke>();
-
-        public bool useGUILayout { get; set; }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
-        }
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -178,63 +129,12 @@ namespace UnityEngine
             return co;
         }
 
-        public Coroutine StartCoroutine(string methodName)
-        {
-            object result = Engine.CallMessage(this, methodName, null);
-            IEnumerator routine = result as IEnumerator;
-            return routine == null ? null : StartCoroutine(routine);
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null)
-            {
-                routine.Stop();
-            }
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine co in m_pCoroutines.ToArray())
-            {
-                if (co.m_pRoutine == routine)
-                {
-                    co.Stop();
-                }
-            }
-        }
-
-        public void StopAllCoroutines()
+        internal void StopAllCoroutines()
         {
             foreach (Coroutine co in m_pCoroutines.ToArray())
             {
                 co.Stop();
             }
-        }
-
-        public void Invoke(string methodName, float time)
-        {
-            m_pInvokes.Add(new Engine.PendingInvoke(methodName, Time.time + time, -1f));
-        }
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            m_pInvokes.Add(new Engine.PendingInvoke(methodName, Time.time + time, repeatRate));
-        }
-
-        public void CancelInvoke()
-        {
-            m_pInvokes.Clear();
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            m_pInvokes.RemoveAll(p => p.m_sMethod == methodName);
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return m_pInvokes.Exists(p => p.m_sMethod == methodName);
         }
     }
 }

@@ -19,10 +19,6 @@ namespace UnityEngine
         }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction
-    {
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         internal bool m_bDone;
@@ -32,22 +28,9 @@ namespace UnityEngine
             get { return m_bDone; }
         }
 
-        public float progress
-        {
-            get { return m_bDone ? 1f : 0f; }
-        }
-
-        public bool allowSceneActivation { get; set; } = true;
-
-        public event Action<AsyncOperation> completed;
-
         internal void Complete()
         {
             m_bDone = true;
-            if (completed != null)
-            {
-                completed(this);
-            }
         }
     }
 
@@ -55,20 +38,17 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour m_pOwner;
-        internal readonly IEnumerator m_pRoutine;
         private readonly Stack<IEnumerator> m_pStack = new Stack<IEnumerator>();
         internal bool m_bFinished;
         // What the coroutine waits for
         private float m_fWaitUntil = -1f;
         private AsyncOperation m_pWaitOperation;
         private Coroutine m_pWaitCoroutine;
-        internal bool m_bWaitEndOfFrame;
         private int m_iResumeFrame;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             m_pOwner = owner;
-            m_pRoutine = routine;
             m_pStack.Push(routine);
         }
 
@@ -79,14 +59,10 @@ namespace UnityEngine
             m_pOwner.m_pCoroutines.Remove(this);
         }
 
-        /// <summary>True when its wait is over and it may run this frame (in the normal, after-Update phase).</summary>
-        internal bool IsReady(bool bEndOfFrame)
+        /// <summary>True when its wait is over: it runs on after this frame's Updates.</summary>
+        internal bool IsReady()
         {
             if (m_bFinished)
-            {
-                return false;
-            }
-            if (m_bWaitEndOfFrame != bEndOfFrame)
             {
                 return false;
             }
@@ -115,7 +91,6 @@ namespace UnityEngine
             m_fWaitUntil = -1f;
             m_pWaitOperation = null;
             m_pWaitCoroutine = null;
-            m_bWaitEndOfFrame = false;
             while (m_pStack.Count > 0 && !m_bFinished)
             {
                 IEnumerator top = m_pStack.Peek();
@@ -152,11 +127,6 @@ namespace UnityEngine
                 else if (current is Coroutine)
                 {
                     m_pWaitCoroutine = (Coroutine)current;
-                }
-                else if (current is WaitForEndOfFrame)
-                {
-                    m_bWaitEndOfFrame = true;
-                    m_iResumeFrame = Time.frameCount;
                 }
                 else if (current is IEnumerator)
                 {

@@ -12,20 +12,6 @@ namespace UnityEngine
     /// </summary>
     internal static class Engine
     {
-        internal sealed class PendingInvoke
-        {
-            internal readonly string m_sMethod;
-            internal float m_fTime;
-            internal readonly float m_fRepeat;
-
-            internal PendingInvoke(string sMethod, float fTime, float fRepeat)
-            {
-                m_sMethod = sMethod;
-                m_fTime = fTime;
-                m_fRepeat = fRepeat;
-            }
-        }
-
         private sealed class PendingDestroy
         {
             internal Object m_pObject;
@@ -38,9 +24,8 @@ namespace UnityEngine
         private static readonly Dictionary<(Type, string, bool), MethodInfo> s_pMethodCache = new Dictionary<(Type, string, bool), MethodInfo>();
         internal static readonly Dictionary<int, Action> s_pScenes = new Dictionary<int, Action>();
         private static int s_iPendingScene = -1;
-        private static AsyncOperation s_pPendingSceneOperation;
+        private static readonly List<AsyncOperation> s_pPendingSceneOperations = new List<AsyncOperation>();
         internal static int s_iActiveScene = -1;
-        internal static bool s_bInFrame;
 
         internal static int ExceptionCount;
         internal static Exception LastException;
@@ -169,7 +154,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Calls a named method with no argument or with one argument (SendMessage, Invoke, animation events).</summary>
+        /// <summary>Calls a named method with no argument or with one argument (animation events, persistent calls).</summary>
         internal static object CallMessage(MonoBehaviour mb, string sName, object value)
         {
             MethodInfo m = FindMethod(mb.GetType(), sName, true);
@@ -217,10 +202,6 @@ namespace UnityEngine
                 if (type == typeof(int))
                 {
                     return ev.intParameter;
-                }
-                if (type.IsInstanceOfType(ev.objectReferenceParameter))
-                {
-                    return ev.objectReferenceParameter;
                 }
                 return type.IsValueType ? Activator.CreateInstance(type) : null;
             }
@@ -448,7 +429,6 @@ namespace UnityEngine
                 if (mb != null)
                 {
                     mb.StopAllCoroutines();
-                    mb.m_pInvokes.Clear();
                     if (b.m_bAwoken)
                     {
                         CallLifecycle(mb, "OnDestroy");
@@ -499,18 +479,20 @@ namespace UnityEngine
 
         // ---- scenes ----
 
+        /// <summary>Asks for a scene at the start of the next frame; a later request replaces an earlier one (both operations complete).</summary>
         internal static AsyncOperation RequestScene(int iScene)
         {
             s_iPendingScene = iScene;
-            s_pPendingSceneOperation = new AsyncOperation();
-            return s_pPendingSceneOperation;
+            AsyncOperation op = new AsyncOperation();
+            s_pPendingSceneOperations.Add(op);
+            return op;
         }
 
         internal static void LoadSceneNow(int iScene)
         {
-            AsyncOperation op = s_pPendingSceneOperation;
+            AsyncOperation[] ops = s_pPendingSceneOperations.ToArray();
             s_iPendingScene = -1;
-            s_pPendingSceneOperation = null;
+            s_pPendingSceneOperations.Clear();
             foreach (GameObject root in RootObjects())
             {
                 if (!root.m_bDontDestroyOnLoad)
@@ -535,7 +517,7 @@ namespace UnityEngine
             {
                 Debug.LogError("Scene with build index " + iScene + " couldn't be loaded: no set-up registered.");
             }
-            if (op != null)
+            foreach (AsyncOperation op in ops)
             {
                 op.Complete();
             }
@@ -579,35 +561,7 @@ namespace UnityEngine
             }
         }
 
-        private static void RunInvokes()
-        {
-            foreach (Behaviour b in s_pBehaviours.ToArray())
-            {
-                MonoBehaviour mb = b as MonoBehaviour;
-                if (mb == null || mb.m_pInvokes.Count == 0 || mb.m_bDestroyed || !mb.gameObject.activeInHierarchy)
-                {
-                    continue;
-                }
-                foreach (PendingInvoke p in mb.m_pInvokes.ToArray())
-                {
-                    if (p.m_fTime > Time.time + 1e-5f || !mb.m_pInvokes.Contains(p))
-                    {
-                        continue;
-                    }
-                    if (p.m_fRepeat > 0f)
-                    {
-                        p.m_fTime += p.m_fRepeat;
-                    }
-                    else
-                    {
-                        mb.m_pInvokes.Remove(p);
-                    }
-                    CallMessage(mb, p.m_sMethod, null);
-                }
-            }
-        }
-
-        private static void RunCoroutines(bool bEndOfFrame)
+        private static void RunCoroutines()
         {
             foreach (Behaviour b in s_pBehaviours.ToArray())
             {
@@ -618,7 +572,7 @@ namespace UnityEngine
                 }
                 foreach (Coroutine co in mb.m_pCoroutines.ToArray())
                 {
-                    if (co.IsReady(bEndOfFrame))
+                    if (co.IsReady())
                     {
                         co.Advance();
                     }
@@ -644,31 +598,21 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>One frame: time, scene load, Start, Update, Invoke, coroutines, engine components, LateUpdate, destroys.</summary>
+        /// <summary>One frame: time, scene load, Start, Update, coroutines, engine components (Animator, NavMeshAgent), LateUpdate, destroys.</summary>
         internal static void Step()
         {
-            s_bInFrame = true;
-            try
+            Time.Advance();
+            if (s_iPendingScene >= 0)
             {
-                Time.Advance();
-                if (s_iPendingScene >= 0)
-                {
-                    LoadSceneNow(s_iPendingScene);
-                }
-                RunStarts();
-                RunMessage("Update");
-                RunInvokes();
-                RunCoroutines(false);
-                RunEngineUpdates(Time.deltaTime);
-                RunMessage("LateUpdate");
-                RunCoroutines(true);
-                ProcessDestroys();
-                Input.EndFrame();
+                LoadSceneNow(s_iPendingScene);
             }
-            finally
-            {
-                s_bInFrame = false;
-            }
+            RunStarts();
+            RunMessage("Update");
+            RunCoroutines();
+            RunEngineUpdates(Time.deltaTime);
+            RunMessage("LateUpdate");
+            ProcessDestroys();
+            Input.EndFrame();
         }
 
         internal static void Reset()
@@ -682,7 +626,7 @@ namespace UnityEngine
             s_pPendingDestroys.Clear();
             s_pScenes.Clear();
             s_iPendingScene = -1;
-            s_pPendingSceneOperation = null;
+            s_pPendingSceneOperations.Clear();
             s_iActiveScene = -1;
             ExceptionCount = 0;
             LastException = null;

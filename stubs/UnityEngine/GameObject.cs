@@ -157,18 +157,6 @@ namespace UnityEngine
             return null;
         }
 
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in m_pComponents)
-            {
-                if (!c.m_bDestroyed && c.GetType().Name == type)
-                {
-                    return c;
-                }
-            }
-            return null;
-        }
-
         public T[] GetComponents<T>()
         {
             List<T> list = new List<T>();
@@ -215,59 +203,6 @@ namespace UnityEngine
                 }
             }
             return null;
-        }
-
-        public T[] GetComponentsInChildren<T>()
-        {
-            return GetComponentsInChildren<T>(false);
-        }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
-        {
-            List<T> list = new List<T>();
-            CollectInChildren(list, includeInactive);
-            return list.ToArray();
-        }
-
-        private void CollectInChildren<T>(List<T> list, bool includeInactive)
-        {
-            if (!includeInactive && !m_bActiveSelf)
-            {
-                return;
-            }
-            list.AddRange(GetComponents<T>());
-            foreach (Transform child in m_pTransform.m_pChildren)
-            {
-                child.m_pGameObject.CollectInChildren(list, includeInactive);
-            }
-        }
-
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = m_pTransform; !ReferenceEquals(t, null); t = t.m_pParent)
-            {
-                Component c = t.m_pGameObject.GetComponent(typeof(T));
-                if (c != null)
-                {
-                    return (T)(object)c;
-                }
-            }
-            return default(T);
-        }
-
-        // ---- messages ----
-
-        /// <summary>Calls the named method (any visibility) on every MonoBehaviour of this object.</summary>
-        public void SendMessage(string methodName, object value = null)
-        {
-            foreach (Component c in m_pComponents.ToArray())
-            {
-                MonoBehaviour mb = c as MonoBehaviour;
-                if (mb != null)
-                {
-                    Engine.CallMessage(mb, methodName, value);
-                }
-            }
         }
 
         // ---- find ----

@@ -54,11 +54,6 @@ namespace UnityEngine
             return s_pDown.Contains(key);
         }
 
-        public static bool GetKey(KeyCode key)
-        {
-            return s_pDown.Contains(key);
-        }
-
         /// <summary>True during the frame after the key's down frame.</summary>
         public static bool GetKeyUp(KeyCode key)
         {
@@ -89,11 +84,6 @@ namespace UnityEngine
         public static int touchCount
         {
             get { return s_pTouches.Length; }
-        }
-
-        public static Touch GetTouch(int index)
-        {
-            return s_pTouches[index];
         }
 
         internal static void PressKey(KeyCode key)

@@ -3,7 +3,8 @@ namespace UnityEngine.AI
 {
     /// <summary>
     /// No navmesh: SetDestination makes the agent move in a straight line toward the point at
-    /// `speed` each frame (turning to face its way), stopping within stoppingDistance.
+    /// `speed` each frame (turning at once to face its way) until it gets there. Acceleration,
+    /// radius, height and areaMask are kept but do not change the walk.
     /// </summary>
     public sealed class NavMeshAgent : Behaviour
     {
@@ -15,30 +16,11 @@ namespace UnityEngine.AI
         public float acceleration { get; set; } = 8f;
         public float radius { get; set; } = 0.5f;
         public float height { get; set; } = 2f;
-        public float stoppingDistance { get; set; }
         public int areaMask { get; set; } = -1;
-        public bool isStopped { get; set; }
-        public bool updateRotation { get; set; } = true;
-
-        public Vector3 destination
-        {
-            get { return m_bHasPath ? m_vDestination : transform.position; }
-            set { SetDestination(value); }
-        }
-
-        public bool hasPath
-        {
-            get { return m_bHasPath; }
-        }
 
         public Vector3 velocity
         {
             get { return m_vVelocity; }
-        }
-
-        public float remainingDistance
-        {
-            get { return m_bHasPath ? Vector3.Distance(transform.position, m_vDestination) : 0f; }
         }
 
         public bool SetDestination(Vector3 target)
@@ -53,23 +35,9 @@ namespace UnityEngine.AI
             return true;
         }
 
-        public void ResetPath()
-        {
-            m_bHasPath = false;
-            m_vVelocity = Vector3.zero;
-        }
-
-        public bool Warp(Vector3 newPosition)
-        {
-            transform.position = newPosition;
-            m_bHasPath = false;
-            m_vVelocity = Vector3.zero;
-            return true;
-        }
-
         internal override void EngineUpdate(float fDeltaTime)
         {
-            if (!m_bHasPath || isStopped)
+            if (!m_bHasPath)
             {
                 m_vVelocity = Vector3.zero;
                 return;
@@ -78,21 +46,21 @@ namespace UnityEngine.AI
             Vector3 vTo = m_vDestination - vPos;
             float fDistance = vTo.magnitude;
             float fStep = speed * fDeltaTime;
-            if (fDistance <= stoppingDistance || fDistance < 1e-4f)
+            if (fDistance < 1e-4f)
             {
                 m_bHasPath = false;
                 m_vVelocity = Vector3.zero;
                 return;
             }
             Vector3 vDir = vTo / fDistance;
-            if (fStep >= fDistance - stoppingDistance)
+            if (fStep >= fDistance)
             {
-                fStep = fDistance - stoppingDistance;
+                fStep = fDistance;
                 m_bHasPath = false;
             }
             transform.position = vPos + vDir * fStep;
             m_vVelocity = fDeltaTime > 0f ? vDir * (fStep / fDeltaTime) : Vector3.zero;
-            if (updateRotation && (vDir.x != 0f || vDir.z != 0f))
+            if (vDir.x != 0f || vDir.z != 0f)
             {
                 transform.rotation = Quaternion.LookRotation(new Vector3(vDir.x, 0f, vDir.z));
             }

@@ -107,32 +107,6 @@ namespace UnityEngine
             go.transform.root.gameObject.m_bDontDestroyOnLoad = true;
         }
 
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return (T)FindObjectOfType(typeof(T));
-        }
-
-        public static Object FindObjectOfType(Type type)
-        {
-            foreach (GameObject go in Engine.SceneObjects())
-            {
-                if (!go.activeInHierarchy)
-                {
-                    continue;
-                }
-                if (type.IsAssignableFrom(typeof(GameObject)))
-                {
-                    return go;
-                }
-                Component c = go.GetComponent(type);
-                if (c != null)
-                {
-                    return c;
-                }
-            }
-            return null;
-        }
-
         // ---- Instantiate ----
 
         public static Object Instantiate(Object original)

@@ -35,7 +35,7 @@ namespace UnityEngine
             {
                 if (m_pInstanceMaterial == null)
                 {
-                    m_pInstanceMaterial = m_SharedMaterial != null ? new Material(m_SharedMaterial) : new Material((Shader)null);
+                    m_pInstanceMaterial = m_SharedMaterial != null ? new Material(m_SharedMaterial) : new Material();
                     m_pInstanceMaterial.name = (m_SharedMaterial != null ? m_SharedMaterial.name : "Default-Material") + " (Instance)";
                     m_SharedMaterial = m_pInstanceMaterial;
                 }
@@ -57,16 +57,9 @@ namespace UnityEngine
     {
     }
 
+    /// <summary>The camera's sky; the game only looks it up.</summary>
     public sealed class Skybox : Behaviour
     {
-        [SerializeField]
-        private Material m_CustomSkybox;
-
-        public Material material
-        {
-            get { return m_CustomSkybox; }
-            set { m_CustomSkybox = value; }
-        }
     }
 
     /// <summary>A perspective camera; its projection is plain maths on a 1920x1080 screen (or its target texture).</summary>
@@ -79,12 +72,6 @@ namespace UnityEngine
         private float m_FieldOfView = 60f;
         [SerializeField]
         private RenderTexture m_TargetTexture;
-
-        public float fieldOfView
-        {
-            get { return m_FieldOfView; }
-            set { m_FieldOfView = value; }
-        }
 
         public RenderTexture targetTexture
         {

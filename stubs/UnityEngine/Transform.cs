@@ -143,44 +143,6 @@ namespace UnityEngine
             return m_pChildren[index];
         }
 
-        public int GetSiblingIndex()
-        {
-            return ReferenceEquals(m_pParent, null) ? 0 : m_pParent.m_pChildren.IndexOf(this);
-        }
-
-        public void SetSiblingIndex(int index)
-        {
-            if (ReferenceEquals(m_pParent, null))
-            {
-                return;
-            }
-            List<Transform> siblings = m_pParent.m_pChildren;
-            siblings.Remove(this);
-            siblings.Insert(Math.Max(0, Math.Min(index, siblings.Count)), this);
-        }
-
-        public void SetAsLastSibling()
-        {
-            SetSiblingIndex(int.MaxValue);
-        }
-
-        public void SetAsFirstSibling()
-        {
-            SetSiblingIndex(0);
-        }
-
-        public bool IsChildOf(Transform p)
-        {
-            for (Transform t = this; !ReferenceEquals(t, null); t = t.m_pParent)
-            {
-                if (ReferenceEquals(t, p))
-                {
-                    return true;
-                }
-            }
-            return false;
-        }
-
         /// <summary>Finds a descendant by path "A/B/C" (names of direct children at each step); ".." goes up.</summary>
         public Transform Find(string n)
         {
@@ -243,12 +205,6 @@ namespace UnityEngine
         {
             get { return m_LocalScale; }
             set { m_LocalScale = value; }
-        }
-
-        public Vector3 localEulerAngles
-        {
-            get { return m_LocalRotation.eulerAngles; }
-            set { m_LocalRotation = Quaternion.Euler(value); }
         }
 
         // ---- world values ----
@@ -351,11 +307,6 @@ namespace UnityEngine
             return rotation * d;
         }
 
-        public Vector3 InverseTransformDirection(Vector3 d)
-        {
-            return Quaternion.Inverse(rotation) * d;
-        }
-
         // ---- movement ----
 
         public void Translate(Vector3 translation)
@@ -373,11 +324,6 @@ namespace UnityEngine
             {
                 position = position + TransformDirection(translation);
             }
-        }
-
-        public void Translate(float x, float y, float z)
-        {
-            Translate(new Vector3(x, y, z), Space.Self);
         }
 
         public void Rotate(Vector3 eulers)
@@ -398,11 +344,6 @@ namespace UnityEngine
             }
         }
 
-        public void Rotate(float xAngle, float yAngle, float zAngle)
-        {
-            Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self);
-        }
-
         public void Rotate(Vector3 axis, float angle)
         {
             Rotate(axis, angle, Space.Self);
@@ -421,25 +362,6 @@ namespace UnityEngine
             }
         }
 
-        public void LookAt(Transform target)
-        {
-            LookAt(target.position, Vector3.up);
-        }
-
-        public void LookAt(Vector3 worldPosition)
-        {
-            LookAt(worldPosition, Vector3.up);
-        }
-
-        public void LookAt(Vector3 worldPosition, Vector3 worldUp)
-        {
-            Vector3 dir = worldPosition - position;
-            if (dir.sqrMagnitude < 1e-12f)
-            {
-                return;
-            }
-            rotation = Quaternion.LookRotation(dir, worldUp);
-        }
     }
 
     public sealed class RectTransform : Transform
@@ -448,12 +370,6 @@ namespace UnityEngine
         private Vector2 m_SizeDelta = new Vector2(100f, 100f);
         [SerializeField]
         private Vector3 m_AnchoredPosition3D = Vector3.zero;
-        [SerializeField]
-        private Vector2 m_AnchorMin = new Vector2(0.5f, 0.5f);
-        [SerializeField]
-        private Vector2 m_AnchorMax = new Vector2(0.5f, 0.5f);
-        [SerializeField]
-        private Vector2 m_Pivot = new Vector2(0.5f, 0.5f);
 
         internal RectTransform()
         {
@@ -485,27 +401,5 @@ namespace UnityEngine
             }
         }
 
-        public Vector2 anchorMin
-        {
-            get { return m_AnchorMin; }
-            set { m_AnchorMin = value; }
-        }
-
-        public Vector2 anchorMax
-        {
-            get { return m_AnchorMax; }
-            set { m_AnchorMax = value; }
-        }
-
-        public Vector2 pivot
-        {
-            get { return m_Pivot; }
-            set { m_Pivot = value; }
-        }
-
-        public Rect rect
-        {
-            get { return new Rect(-m_Pivot.x * m_SizeDelta.x, -m_Pivot.y * m_SizeDelta.y, m_SizeDelta.x, m_SizeDelta.y); }
-        }
     }
 }

@@ -1088,6 +1088,14 @@ return wrap, obj_index, obj_newindex, cls_index, cls_newindex, refl_index
             try
             {
                 object o = ObjectAt(pLua, 1);
+                IList pList = o as IList;
+                if (pList != null && pLua.Type(2) == LuaType.Number)
+                {
+                    // Arrays and lists are indexed from 0, as in C#.
+                    pLua.PushInteger(1);
+                    PushTo(pLua, pList[(int)pLua.ToInteger(2)]);
+                    return 2;
+                }
                 return o == null ? 0 : PushMember(pLua, o.GetType(), o, pLua.ToString(2, false), INSTANCE);
             }
             catch (Exception e)
@@ -1105,6 +1113,17 @@ return wrap, obj_index, obj_newindex, cls_index, cls_newindex, refl_index
                 if (o == null)
                 {
                     return LuaDLL.Lua.luaL_error(L, "the object has been released");
+                }
+                IList pList = o as IList;
+                if (pList != null && pLua.Type(2) == LuaType.Number)
+                {
+                    Type pElement = o.GetType().IsArray ? o.GetType().GetElementType() : typeof(object);
+                    if (o.GetType().IsGenericType)
+                    {
+                        pElement = o.GetType().GetGenericArguments()[0];
+                    }
+                    pList[(int)pLua.ToInteger(2)] = ToCS(pLua, 3, pElement, false);
+                    return 0;
                 }
                 return SetMember(L, pLua, o.GetType(), o, pLua.ToString(2, false), INSTANCE);
             }

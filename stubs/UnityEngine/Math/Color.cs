@@ -37,16 +37,13 @@ namespace UnityEngine
             float dg = lhs.g - rhs.g;
             float db = lhs.b - rhs.b;
             float da = lhs.a - rhs.a;
-            return dr * dr + dg * dg + db * db + da * da < Vector4.kEpsilon * Vector4.kEpsilon;
+            return dr * dr + dg * dg + db * db + da * da < 1e-10f;
         }
 
         public static bool operator !=(Color lhs, Color rhs)
         {
             return !(lhs == rhs);
         }
-
-        public static implicit operator Vector4(Color c) { return new Vector4(c.r, c.g, c.b, c.a); }
-        public static implicit operator Color(Vector4 v) { return new Color(v.x, v.y, v.z, v.w); }
 
         public bool Equals(Color other)
         {

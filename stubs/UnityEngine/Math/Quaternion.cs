@@ -54,10 +54,6 @@ namespace UnityEngine
                 }
                 return new Vector3(WrapDegrees(ax), WrapDegrees(ay), WrapDegrees(az));
             }
-            set
-            {
-                this = Euler(value);
-            }
         }
 
         private static float WrapDegrees(double radians)
@@ -107,12 +103,12 @@ namespace UnityEngine
             return new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
         }
 
-        public static float Dot(Quaternion a, Quaternion b)
+        private static float Dot(Quaternion a, Quaternion b)
         {
             return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
         }
 
-        public static Quaternion Normalize(Quaternion q)
+        private static Quaternion Normalize(Quaternion q)
         {
             float n = (float)Math.Sqrt(Dot(q, q));
             if (n < Mathf.Epsilon)
@@ -149,20 +145,15 @@ namespace UnityEngine
             return Normalize(new Quaternion(c.x, c.y, c.z, 1f + d));
         }
 
+        /// The rotation whose forward (Z) is along forward and whose up (Y) is as near world up as it can be.
         public static Quaternion LookRotation(Vector3 forward)
-        {
-            return LookRotation(forward, Vector3.up);
-        }
-
-        /// The rotation whose forward (Z) is along forward and whose up (Y) is as near upwards as it can be.
-        public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
         {
             Vector3 f = forward.normalized;
             if (f.sqrMagnitude == 0f)
             {
                 return identity;
             }
-            Vector3 r = Vector3.Cross(upwards, f);
+            Vector3 r = Vector3.Cross(Vector3.up, f);
             if (r.sqrMagnitude < 1e-12f)
             {
                 // Looking straight along the up vector: no roll to keep, turn forward onto f.

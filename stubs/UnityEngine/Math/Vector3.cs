@@ -39,7 +39,7 @@ namespace UnityEngine
             this = Normalize(this);
         }
 
-        public static Vector3 Normalize(Vector3 v)
+        private static Vector3 Normalize(Vector3 v)
         {
             float m = v.magnitude;
             if (m > kEpsilon)
@@ -91,7 +91,7 @@ namespace UnityEngine
             return LerpUnclamped(a, b, Mathf.Clamp01(t));
         }
 
-        public static Vector3 LerpUnclamped(Vector3 a, Vector3 b, float t)
+        private static Vector3 LerpUnclamped(Vector3 a, Vector3 b, float t)
         {
             return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
         }
@@ -128,17 +128,6 @@ namespace UnityEngine
             float angle = theta * t;
             Vector3 dir = da * (float)Math.Cos(angle) + perp * (float)Math.Sin(angle);
             return dir * (la + (lb - la) * t);
-        }
-
-        public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
-        {
-            Vector3 d = target - current;
-            float sq = d.sqrMagnitude;
-            if (sq == 0f || (maxDistanceDelta >= 0f && sq <= maxDistanceDelta * maxDistanceDelta))
-            {
-                return target;
-            }
-            return current + d / (float)Math.Sqrt(sq) * maxDistanceDelta;
         }
 
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }

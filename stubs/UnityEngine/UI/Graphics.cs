@@ -67,8 +67,6 @@ namespace UnityEngine.UI
     {
         [SerializeField]
         private float m_MinHeight = -1f;
-        [SerializeField]
-        private float m_PreferredHeight = -1f;
 
         public float minHeight
         {
@@ -76,11 +74,6 @@ namespace UnityEngine.UI
             set { m_MinHeight = value; }
         }
 
-        public float preferredHeight
-        {
-            get { return m_PreferredHeight; }
-            set { m_PreferredHeight = value; }
-        }
     }
 
     public class Selectable : MonoBehaviour
@@ -95,7 +88,7 @@ namespace UnityEngine.UI
         }
 
         /// <summary>Whether a user could use it now: active, enabled and interactable.</summary>
-        public bool IsInteractable()
+        internal bool IsInteractable()
         {
             return m_Interactable && isActiveAndEnabled;
         }
@@ -131,39 +124,16 @@ namespace UnityEngine.UI
 
     public class InputField : Selectable
     {
-        [System.Serializable]
-        public class SubmitEvent : UnityEvent<string>
-        {
-        }
-
-        [System.Serializable]
-        public class OnChangeEvent : UnityEvent<string>
-        {
-        }
-
         [SerializeField]
         private string m_Text = string.Empty;
         [SerializeField]
         private TouchScreenKeyboardType m_KeyboardType;
-        [SerializeField]
-        private SubmitEvent m_OnEndEdit = new SubmitEvent();
-        [SerializeField]
-        private OnChangeEvent m_OnValueChanged = new OnChangeEvent();
         internal bool m_bFocused;
 
         public string text
         {
             get { return m_Text; }
-            set
-            {
-                string s = value ?? string.Empty;
-                if (s == m_Text)
-                {
-                    return;
-                }
-                m_Text = s;
-                m_OnValueChanged.Invoke(m_Text);
-            }
+            set { m_Text = value ?? string.Empty; }
         }
 
         public TouchScreenKeyboardType keyboardType
@@ -178,17 +148,7 @@ namespace UnityEngine.UI
             get { return m_bFocused; }
         }
 
-        public SubmitEvent onEndEdit
-        {
-            get { return m_OnEndEdit; }
-        }
-
-        public OnChangeEvent onValueChanged
-        {
-            get { return m_OnValueChanged; }
-        }
-
-        /// <summary>What typing does: focus, set the text, end the edit (onEndEdit), unfocus.</summary>
+        /// <summary>What typing does: focus, set the text, unfocus.</summary>
         internal bool Type(string sText)
         {
             if (!IsInteractable())
@@ -198,7 +158,6 @@ namespace UnityEngine.UI
             m_bFocused = true;
             text = sText;
             m_bFocused = false;
-            m_OnEndEdit.Invoke(m_Text);
             return true;
         }
     }

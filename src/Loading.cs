@@ -1,0 +1,32 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// The boot of scene 0: picks the text language, reads the game data, starts the automatic
+/// sign-in when a name and password were saved (LoginPanel waits for the result), or asks
+/// LoginPanel for the form, then loads the lobby (scene 1).
+/// </summary>
+[XLua.LuaCallCSharp]
+public class Loading : MonoBehaviour
+{
+    void Start()
+    {
+        Singleton<Translation>.Instance.Init();
+        Singleton<GameConst>.Instance.Init();
+
+        string sPlayerName = PlayerPrefs.GetString("PlayerName");
+        string sPassword = PlayerPrefs.GetString("Password");
+        if (!string.IsNullOrEmpty(sPlayerName) && !string.IsNullOrEmpty(sPassword))
+        {
+            // Sets m_iLoginState to 2 once signed in, or to a failure state.
+            Singleton<PlayerData>.Instance.OnLogin(sPlayerName, sPassword, true);
+        }
+        else
+        {
+            // Nothing saved: LoginPanel shows the form.
+            Singleton<PlayerData>.Instance.m_iLoginState = -2;
+        }
+
+        SceneManager.LoadSceneAsync(1);
+    }
+}
