@@ -8,7 +8,7 @@ namespace Start
 {
     public static class Scenes
     {
-        /// <summary>Scene 0, the boot: Loading sets the game going, then loads the lobby.</summary>
+        /// <summary>Scene 0, the boot: the persistent managers, and Loading, which sets the game going and loads the lobby.</summary>
         public const int BootScene = 0;
         /// <summary>Scene 1, the lobby (Loading and InGamePanel.BackToLobby load it).</summary>
         public const int LobbyScene = 1;
@@ -39,6 +39,11 @@ namespace Start
 
         private static void SetUpBoot()
         {
+            // The persistent managers (DontDestroy) live in the scene that is loaded only once:
+            // a copy placed in the lobby would, on the way back from a match, destroy itself in
+            // RTManager.Awake and its OnDestroy would clear RTManager.Instance.
+            Spawn("Scene/RTManager", null);
+            Spawn("Scene/UISceneManager", null);
             Spawn("Scene/Loading", null);
         }
 
@@ -46,9 +51,6 @@ namespace Start
         {
             GameObject pUIRoot = Spawn("Scene/UIRoot", null);
             Spawn("Scene/MainCamera", null);
-            // Persistent (DontDestroy): on a later load of this scene the copies destroy themselves.
-            Spawn("Scene/RTManager", null);
-            Spawn("Scene/UISceneManager", null);
             Spawn("UI/LobbyPanel", pUIRoot.transform);
             Spawn("UI/LoginPanel", pUIRoot.transform);
         }

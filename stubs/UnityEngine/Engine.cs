@@ -601,7 +601,13 @@ namespace UnityEngine
         /// <summary>One frame: time, scene load, Start, Update, coroutines, engine components (Animator, NavMeshAgent), LateUpdate, destroys.</summary>
         internal static void Step()
         {
+            MainThread.Run(StepFrame);
+        }
+
+        private static void StepFrame()
+        {
             Time.Advance();
+            MainThread.RunQueued();
             if (s_iPendingScene >= 0)
             {
                 LoadSceneNow(s_iPendingScene);
@@ -630,6 +636,7 @@ namespace UnityEngine
             s_iActiveScene = -1;
             ExceptionCount = 0;
             LastException = null;
+            MainThread.Forget();
             Time.ResetClock();
             Input.ResetAll();
             Resources.ClearCache();

@@ -93,7 +93,7 @@ namespace UnityEngine
         public static void LoadScene(int index)
         {
             Engine.RequestScene(index);
-            Engine.LoadSceneNow(index);
+            MainThread.Run(() => Engine.LoadSceneNow(index));
         }
 
         public static int ActiveScene
@@ -217,7 +217,7 @@ namespace UnityEngine
             error = null;
             try
             {
-                button.Press();
+                MainThread.Run(() => button.Press());
             }
             catch (Exception e)
             {
@@ -244,7 +244,7 @@ namespace UnityEngine
             error = null;
             try
             {
-                field.Type(text);
+                MainThread.Run(() => field.Type(text));
             }
             catch (Exception e)
             {

@@ -33,7 +33,10 @@ namespace XLua
 
         public static void AddIniter(Action<LuaEnv, ObjectTranslator> initer)
         {
-            s_lIniters.Add(initer);
+            lock (s_lIniters)
+            {
+                s_lIniters.Add(initer);
+            }
         }
 
         public LuaEnv()
@@ -50,7 +53,12 @@ namespace XLua
             {
                 RuntimeHelpers.RunClassConstructor(pRegister.TypeHandle);
             }
-            foreach (Action<LuaEnv, ObjectTranslator> pIniter in s_lIniters.ToArray())
+            Action<LuaEnv, ObjectTranslator>[] aIniters;
+            lock (s_lIniters)
+            {
+                aIniters = s_lIniters.ToArray();
+            }
+            foreach (Action<LuaEnv, ObjectTranslator> pIniter in aIniters)
             {
                 pIniter(this, translator);
             }

@@ -24,9 +24,17 @@ namespace XLua
         private const string GLUE = @"
 local marker, import_type, hotfix = ...
 local error, select, rawget, rawset, setmetatable, type = error, select, rawget, rawset, setmetatable, type
+local getinfo = debug.getinfo
 local function check(...)
     if (...) == marker then
-        error((select(2, ...)), 2)
+        -- the error is placed at the script line, past this chunk's own frames
+        local level = 2
+        while true do
+            local info = getinfo(level, 'S')
+            if info == nil or info.source ~= 'xlua_init' then break end
+            level = level + 1
+        end
+        error((select(2, ...)), level)
     end
     return ...
 end
@@ -422,23 +430,26 @@ return wrap, obj_index, obj_newindex, cls_index, cls_newindex, refl_index
 
         internal static Type FindType(string sName)
         {
-            Type type;
-            if (s_dictTypes.TryGetValue(sName, out type))
+            lock (s_dictTypes)
             {
+                Type type;
+                if (s_dictTypes.TryGetValue(sName, out type))
+                {
+                    return type;
+                }
+                type = SearchLoaded(sName);
+                if (type == null && !s_bReferencesLoaded)
+                {
+                    s_bReferencesLoaded = true;
+                    LoadReferences();
+                    type = SearchLoaded(sName);
+                }
+                if (type != null)
+                {
+                    s_dictTypes[sName] = type;
+                }
                 return type;
             }
-            type = SearchLoaded(sName);
-            if (type == null && !s_bReferencesLoaded)
-            {
-                s_bReferencesLoaded = true;
-                LoadReferences();
-                type = SearchLoaded(sName);
-            }
-            if (type != null)
-            {
-                s_dictTypes[sName] = type;
-            }
-            return type;
         }
 
         private static Type SearchLoaded(string sName)

@@ -6,8 +6,10 @@ using KLua = KeraLua.Lua;
 
 namespace XLua
 {
+    // Several LuaEnvs may live on different threads (tests run in parallel), so the maps are locked.
     public class ObjectTranslatorPool
     {
+        private readonly object m_pLock = new object();
         private static readonly ObjectTranslatorPool s_pInstance = new ObjectTranslatorPool();
 
         private Dictionary<IntPtr, ObjectTranslator> m_dictTranslators = new Dictionary<IntPtr, ObjectTranslator>();
@@ -20,11 +22,22 @@ namespace XLua
 
         public void Add(KLua pLua, ObjectTranslator pTranslator)
         {
-            m_dictTranslators[pLua.Handle] = pTranslator;
-            m_dictStates[pLua.Handle] = pLua;
+            lock (m_pLock)
+            {
+                m_dictTranslators[pLua.Handle] = pTranslator;
+                m_dictStates[pLua.Handle] = pLua;
+            }
         }
 
         public void Remove(IntPtr L)
+        {
+            lock (m_pLock)
+            {
+                RemoveLocked(L);
+            }
+        }
+
+        private void RemoveLocked(IntPtr L)
         {
             List<IntPtr> lRemoved = new List<IntPtr>();
             foreach (KeyValuePair<IntPtr, ObjectTranslator> kv in m_dictTranslators)
@@ -43,24 +56,30 @@ namespace XLua
 
         public ObjectTranslator Find(IntPtr L)
         {
-            ObjectTranslator pTranslator;
-            if (!m_dictTranslators.TryGetValue(L, out pTranslator))
+            lock (m_pLock)
             {
-                Learn(L);
-                m_dictTranslators.TryGetValue(L, out pTranslator);
+                ObjectTranslator pTranslator;
+                if (!m_dictTranslators.TryGetValue(L, out pTranslator))
+                {
+                    Learn(L);
+                    m_dictTranslators.TryGetValue(L, out pTranslator);
+                }
+                return pTranslator;
             }
-            return pTranslator;
         }
 
         public KLua FindLua(IntPtr L)
         {
-            KLua pLua;
-            if (!m_dictStates.TryGetValue(L, out pLua))
+            lock (m_pLock)
             {
-                Learn(L);
-                m_dictStates.TryGetValue(L, out pLua);
+                KLua pLua;
+                if (!m_dictStates.TryGetValue(L, out pLua))
+                {
+                    Learn(L);
+                    m_dictStates.TryGetValue(L, out pLua);
+                }
+                return pLua;
             }
-            return pLua;
         }
 
         // A coroutine runs on its own thread pointer: remember it under its main state's translator.
