@@ -66,8 +66,12 @@ public class SDK : SingletonComponent<SDK>, IStoreListener
         return PurchaseProcessingResult.Complete;
     }
 
+    /// <summary>
+    /// The store's answer for a purchase that was not paid (declined, cancelled, unavailable): the
+    /// coins stay as they were. An ordinary answer, so it is logged, not reported as an error.
+    /// </summary>
     public void OnPurchaseFailed(Product item, PurchaseFailureReason reason)
     {
-        Debug.LogError("OnPurchaseFailed: " + item.definition.id + " " + reason);
+        Debug.Log("OnPurchaseFailed: " + (item == null ? string.Empty : item.definition.id) + " " + reason);
     }
 }

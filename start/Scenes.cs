@@ -51,6 +51,7 @@ namespace Start
         {
             GameObject pUIRoot = Spawn("Scene/UIRoot", null);
             Spawn("Scene/MainCamera", null);
+            Spawn("Scene/SDK", null);
             Spawn("UI/LobbyPanel", pUIRoot.transform);
             Spawn("UI/LoginPanel", pUIRoot.transform);
         }

@@ -534,7 +534,7 @@ namespace UnityEngine
                 foreach (Behaviour b in s_pBehaviours.ToArray())
                 {
                     MonoBehaviour mb = b as MonoBehaviour;
-                    if (mb == null || mb.m_bStarted || !mb.isActiveAndEnabled)
+                    if (mb == null || mb.m_bStarted || !mb.isActiveAndEnabled || IsDestroyedThisFrame(mb))
                     {
                         continue;
                     }
@@ -547,6 +547,18 @@ namespace UnityEngine
                     }
                 }
             }
+        }
+
+        private static bool IsDestroyedThisFrame(Behaviour b)
+        {
+            foreach (PendingDestroy p in s_pPendingDestroys)
+            {
+                if (p.m_fTime <= Time.time + 1e-5f && (ReferenceEquals(p.m_pObject, b) || ReferenceEquals(p.m_pObject, b.m_pGameObject)))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         private static void RunMessage(string sName)

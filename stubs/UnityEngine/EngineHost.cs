@@ -177,7 +177,7 @@ namespace UnityEngine
                 {
                     continue;
                 }
-                Transform t = iSlash < 0 ? root.transform : root.transform.Find(sPath.Substring(iSlash + 1));
+                Transform t = iSlash < 0 ? root.transform : FindAny(root.transform, sPath.Substring(iSlash + 1).Split('/'), 0);
                 if (t == null)
                 {
                     continue;
@@ -189,6 +189,32 @@ namespace UnityEngine
                 if (fallback == null)
                 {
                     fallback = t.gameObject;
+                }
+            }
+            return fallback;
+        }
+
+        private static Transform FindAny(Transform t, string[] parts, int i)
+        {
+            if (i == parts.Length)
+            {
+                return t;
+            }
+            Transform fallback = null;
+            foreach (Transform child in t.m_pChildren)
+            {
+                if (child.name != parts[i])
+                {
+                    continue;
+                }
+                Transform found = FindAny(child, parts, i + 1);
+                if (found != null && found.gameObject.activeInHierarchy)
+                {
+                    return found;
+                }
+                if (fallback == null)
+                {
+                    fallback = found;
                 }
             }
             return fallback;

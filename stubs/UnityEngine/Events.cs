@@ -15,6 +15,7 @@ namespace UnityEngine.Events
         public Object m_Target;
         public string m_MethodName;
         public string m_Argument;
+        public Object m_ObjectArgument;
 
         internal void Invoke(object[] pArgs)
         {
@@ -23,7 +24,11 @@ namespace UnityEngine.Events
                 return;
             }
             MonoBehaviour mb = m_Target as MonoBehaviour;
-            if (mb != null && m_Argument == null && pArgs.Length == 1)
+            if (mb != null && !ReferenceEquals(m_ObjectArgument, null))
+            {
+                Engine.CallMessage(mb, m_MethodName, m_ObjectArgument);
+            }
+            else if (mb != null && m_Argument == null && pArgs.Length == 1)
             {
                 Engine.CallMessage(mb, m_MethodName, pArgs[0]);
             }
