@@ -1,15 +1,19 @@
 using System.Collections.Generic;
-using System.Threading.Tasks;
 using UnityEngine;
 using LeanCloud;
 
 /// <summary>
 /// The signed-in player's data, kept on the LeanCloud user under GameConst's table names
-/// (Coin, LadderIntegral, Hero). The name and password for the next automatic sign-in are kept
-/// in PlayerPrefs by LoginPanel.
+/// (Coin, LadderIntegral, Hero) and InUseHero. The name and password for the next automatic
+/// sign-in are kept in PlayerPrefs by LoginPanel.
 /// </summary>
 public class PlayerData : Singleton<PlayerData>
 {
+    /// <summary>
+    /// The saved field of the hero in use (GameConst's table has no name for it).
+    /// </summary>
+    private const string InUseHero = "InUseHero";
+
     /// <summary>
     /// Set when a sign-in finishes, read and reset to 0 by LoginPanel.Update: 1 signed in, 2 signed
     /// in automatically, -1 sign-in failed, -2 automatic sign-in failed (the form is shown).
@@ -59,6 +63,11 @@ public class PlayerData : Singleton<PlayerData>
         set
         {
             m_eInUseSpeciesType = value;
+            // HeroItem selects a hero without sending the data; the choice is kept on the account.
+            if (AVUser.CurrentUser != null)
+            {
+                SendPlayerData();
+            }
         }
     }
     private List<ERune> m_pRuneList = new List<ERune>();
@@ -71,8 +80,7 @@ public class PlayerData : Singleton<PlayerData>
     }
 
     /// <summary>
-    /// Signs in through LeanCloud; the outcome arrives in m_iLoginState. The continuation runs on
-    /// the thread that finishes the Task, as soon as it finishes.
+    /// Signs in through LeanCloud; the outcome arrives in m_iLoginState when the Task finishes.
     /// </summary>
     public void OnLogin(string sPlayerName, string sPassword, bool bAuto)
     {
@@ -87,7 +95,7 @@ public class PlayerData : Singleton<PlayerData>
             {
                 m_iLoginState = bAuto ? 2 : 1;
             }
-        }, TaskContinuationOptions.ExecuteSynchronously);
+        });
     }
 
     /// <summary>
@@ -100,10 +108,11 @@ public class PlayerData : Singleton<PlayerData>
         m_iCoin = pUser.ContainsKey(GameConst.Coin) ? pUser.Get<int>(GameConst.Coin) : 0;
         m_iLadderIntegral = pUser.ContainsKey(GameConst.LadderIntegral) ? pUser.Get<int>(GameConst.LadderIntegral) : 0;
         m_pHoldingHeroHashSet = pUser.ContainsKey(GameConst.Hero) ? new HashSet<string>(pUser.Get<List<string>>(GameConst.Hero)) : new HashSet<string>() { ESpeciesType.BrownBear.ToString() };
+        m_eInUseSpeciesType = pUser.ContainsKey(InUseHero) ? (ESpeciesType)System.Enum.Parse(typeof(ESpeciesType), pUser.Get<string>(InUseHero)) : ESpeciesType.BrownBear;
     }
 
     /// <summary>
-    /// Saves coins, ladder score and held heroes on the signed-in user.
+    /// Saves coins, ladder score, held heroes and the hero in use on the signed-in user.
     /// </summary>
     public void SendPlayerData()
     {
@@ -111,6 +120,7 @@ public class PlayerData : Singleton<PlayerData>
         pUser[GameConst.Coin] = m_iCoin;
         pUser[GameConst.LadderIntegral] = m_iLadderIntegral;
         pUser[GameConst.Hero] = new List<string>(m_pHoldingHeroHashSet);
+        pUser[InUseHero] = m_eInUseSpeciesType.ToString();
         pUser.SaveAsync().ContinueWith(t =>
         {
             if (t.IsFaulted || t.IsCanceled)

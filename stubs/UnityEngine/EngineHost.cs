@@ -281,8 +281,9 @@ namespace UnityEngine
 
         /// <summary>
         /// The active hierarchy under path (all active roots when null), one object a line, indented two
-        /// spaces a level: name, then each Text's text in quotes, each InputField as [input "text"],
-        /// each Button as [button] or [button, not interactable].
+        /// spaces a level: name, then each Text's text in quotes, each Image's sprite as [image "name"]
+        /// and a Filled Image's fillAmount as [fill 0.25], each InputField as [input "text"], each
+        /// Button as [button] or [button, not interactable].
         /// </summary>
         public static string Show(string path = null)
         {
@@ -329,6 +330,15 @@ namespace UnityEngine
                 if (field != null)
                 {
                     sb.Append(" [input ").Append(Quote(field.text)).Append(field.interactable ? "" : ", not interactable").Append(']');
+                }
+                Image image = c as Image;
+                if (image != null && image.enabled && image.sprite != null)
+                {
+                    sb.Append(" [image ").Append(Quote(image.sprite.name)).Append(']');
+                }
+                if (image != null && image.enabled && image.type == Image.Type.Filled)
+                {
+                    sb.Append(" [fill ").Append(image.fillAmount.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture)).Append(']');
                 }
                 Button button = c as Button;
                 if (button != null)

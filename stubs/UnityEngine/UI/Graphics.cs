@@ -33,10 +33,27 @@ namespace UnityEngine.UI
 
     public class Image : MaskableGraphic
     {
+        /// <summary>How the sprite is drawn; a Filled image shows only fillAmount of it (a bar).</summary>
+        public enum Type
+        {
+            Simple,
+            Sliced,
+            Tiled,
+            Filled
+        }
+
         [SerializeField]
         private Sprite m_Sprite;
         [SerializeField]
+        private Type m_Type;
+        [SerializeField]
         private float m_FillAmount = 1f;
+
+        public Type type
+        {
+            get { return m_Type; }
+            set { m_Type = value; }
+        }
 
         public Sprite sprite
         {

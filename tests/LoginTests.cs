@@ -1,0 +1,177 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using LeanCloud;
+using Start;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Registering and logging in through the login panel, as a user does it from the start: the
+/// account service's file and PlayerPrefs live in a temp folder per test.
+/// </summary>
+public class LoginTests : IDisposable
+{
+    private const string Panel = "UIRoot/LoginPanel";
+
+    private readonly string m_sData = Path.Combine(Path.GetTempPath(), "login-tests-" + Guid.NewGuid().ToString("N"));
+
+    public LoginTests()
+    {
+        Directory.CreateDirectory(m_sData);
+        EngineHost.Language = SystemLanguage.English;
+        EngineHost.DataDirectory = m_sData;
+        AVUser.StoragePath = Path.Combine(m_sData, "LeanCloudUsers.json");
+    }
+
+    public void Dispose()
+    {
+        EngineHost.Reset();
+        EngineHost.Language = null;
+        Directory.Delete(m_sData, true);
+    }
+
+    /// <summary>A start of the program on the test's saved data, as a fresh process.</summary>
+    private void Start()
+    {
+        EngineHost.Reset();
+        EngineHost.DataDirectory = m_sData;
+        AVUser.StoragePath = Path.Combine(m_sData, "LeanCloudUsers.json");
+        typeof(Singleton<PlayerData>).GetField("m_pInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        LoginPanel.m_bLoginComplete = false;
+        Scenes.Boot();
+    }
+
+    /// <summary>An account made before the test, with saved coins, ladder score and heroes.</summary>
+    private void SignUp(string sName, string sPassword)
+    {
+        AVUser pUser = new AVUser();
+        pUser.Username = sName;
+        pUser.Password = sPassword;
+        pUser[GameConst.Coin] = 120;
+        pUser[GameConst.LadderIntegral] = 400;
+        pUser[GameConst.Hero] = new List<string>() { "BrownBear", "CrabMan" };
+        Assert.True(pUser.SignUpAsync().IsCompletedSuccessfully);
+    }
+
+    private static string Run(params string[] pLines)
+    {
+        StringWriter pOut = new StringWriter();
+        foreach (string sLine in pLines)
+        {
+            Commands.Run(sLine, pOut);
+        }
+        return pOut.ToString();
+    }
+
+    private static string Fill(string sName, string sPassword)
+    {
+        return Run("type " + Panel + "/PlayerName " + sName, "type " + Panel + "/Password " + sPassword);
+    }
+
+    /// <summary>The form is still up, both buttons usable again, and the flow text says sText.</summary>
+    private static void AssertFormBackWith(string sText)
+    {
+        string sShown = Run("show UIRoot");
+        Assert.Contains("  LoginPanel" + Environment.NewLine, sShown);
+        Assert.Contains("Login [button]" + Environment.NewLine, sShown);
+        Assert.Contains("Register [button]" + Environment.NewLine, sShown);
+        Assert.Contains("FlowText(Clone) \"" + sText + "\"", sShown);
+        Assert.Equal(0, EngineHost.ExceptionCount);
+    }
+
+    [Fact]
+    public void RegisteringClosesTheFormAndTheLobbyShowsTheNewPlayer()
+    {
+        Start();
+        Fill("ann", "secret");
+        Run("click " + Panel + "/Register", "wait 2");
+
+        string sShown = Run("show UIRoot");
+        Assert.DoesNotContain("LoginPanel", sShown);
+        Assert.Contains("Coin \"0\"", sShown);
+        Assert.Contains("LadderIntegral \"Ladder integral  0\"", sShown);
+        Assert.Equal("ann", Singleton<PlayerData>.Instance.m_sPlayerName);
+        Assert.Equal(ESpeciesType.BrownBear, Singleton<PlayerData>.Instance.InUseSpeciesType);
+        Assert.Contains("BrownBear", Singleton<PlayerData>.Instance.m_pHoldingHeroHashSet);
+        Assert.Equal("ann", PlayerPrefs.GetString("PlayerName"));
+        Assert.Contains("\"ann\"", File.ReadAllText(AVUser.StoragePath));
+        Assert.Equal(0, EngineHost.ExceptionCount);
+
+        // The next start signs in by itself with the saved name and password.
+        Start();
+        sShown = Run("show UIRoot");
+        Assert.DoesNotContain("LoginPanel", sShown);
+        Assert.Equal("ann", Singleton<PlayerData>.Instance.m_sPlayerName);
+        Assert.Equal(0, EngineHost.ExceptionCount);
+    }
+
+    [Fact]
+    public void LoggingInClosesTheFormAndTheLobbyShowsTheSavedData()
+    {
+        SignUp("bea", "secret");
+        Start();
+        Fill("bea", "secret");
+        Run("click " + Panel + "/Login", "wait 2");
+
+        string sShown = Run("show UIRoot");
+        Assert.DoesNotContain("LoginPanel", sShown);
+        Assert.Contains("Coin \"120\"", sShown);
+        Assert.Contains("LadderIntegral \"Ladder integral  400\"", sShown);
+        Assert.Contains("CrabMan", Singleton<PlayerData>.Instance.m_pHoldingHeroHashSet);
+        Assert.Equal("bea", PlayerPrefs.GetString("PlayerName"));
+        Assert.Equal("secret", PlayerPrefs.GetString("Password"));
+        Assert.Equal(0, EngineHost.ExceptionCount);
+    }
+
+    [Fact]
+    public void AWrongPasswordShowsLoginFailure()
+    {
+        SignUp("bea", "secret");
+        Start();
+        Fill("bea", "wrong");
+        Run("click " + Panel + "/Login", "wait 0.5");
+
+        AssertFormBackWith("Login failure");
+    }
+
+    [Fact]
+    public void ATakenNameShowsRegistrationFailed()
+    {
+        SignUp("bea", "secret");
+        Start();
+        Fill("bea", "other");
+        Run("click " + Panel + "/Register", "wait 0.5");
+
+        AssertFormBackWith("Registration failed");
+        Assert.Equal(120, AVUser.LogInAsync("bea", "secret").Result.Get<int>(GameConst.Coin));
+    }
+
+    [Theory]
+    [InlineData("ann", "")]
+    [InlineData("", "secret")]
+    public void AnEmptyFieldShowsNameOrPasswordEmpty(string sName, string sPassword)
+    {
+        Start();
+        Fill(sName, sPassword);
+        Run("click " + Panel + "/Register", "wait 0.5");
+
+        AssertFormBackWith("Username or password is empty");
+        Assert.False(File.Exists(AVUser.StoragePath));
+    }
+
+    [Fact]
+    public void AWrongSavedPasswordShowsTheForm()
+    {
+        SignUp("bea", "secret");
+        PlayerPrefs.SetString("PlayerName", "bea");
+        PlayerPrefs.SetString("Password", "old");
+        Start();
+
+        string sShown = Run("show " + Panel);
+        Assert.Contains("  BG" + Environment.NewLine, sShown);
+        Assert.Contains("Login [button]" + Environment.NewLine, sShown);
+        Assert.Equal(0, EngineHost.ExceptionCount);
+    }
+}
