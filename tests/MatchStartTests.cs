@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using LeanCloud;
+using Start;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// A quick match as a user starts it: boot, register, press the lobby's match button (once to
+/// connect, once to join a room), then wait through the countdown with the start's commands.
+/// </summary>
+public class MatchStartTests : IDisposable
+{
+    private readonly string m_sData = Path.Combine(Path.GetTempPath(), "match-tests-" + Guid.NewGuid().ToString("N"));
+
+    public MatchStartTests()
+    {
+        Directory.CreateDirectory(m_sData);
+        EngineHost.Reset();
+        PhotonNetwork.ResetForTests();
+        EngineHost.Language = SystemLanguage.English;
+        EngineHost.DataDirectory = m_sData;
+        AVUser.StoragePath = Path.Combine(m_sData, "LeanCloudUsers.json");
+        typeof(Singleton<PlayerData>).GetField("m_pInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        LoginPanel.m_bLoginComplete = false;
+        Scenes.Boot();
+        Run("type UIRoot/LoginPanel/PlayerName ann", "type UIRoot/LoginPanel/Password secret",
+            "click UIRoot/LoginPanel/Register", "wait 2");
+    }
+
+    public void Dispose()
+    {
+        EngineHost.Reset();
+        PhotonNetwork.ResetForTests();
+        EngineHost.Language = null;
+        Directory.Delete(m_sData, true);
+    }
+
+    private static string Run(params string[] pLines)
+    {
+        StringWriter pOut = new StringWriter();
+        foreach (string sLine in pLines)
+        {
+            Commands.Run(sLine, pOut);
+        }
+        return pOut.ToString();
+    }
+
+    private static int Count(string sParent, string sName)
+    {
+        int iCount = 0;
+        foreach (Transform pChild in EngineHost.Find(sParent).transform)
+        {
+            iCount += pChild.name == sName ? 1 : 0;
+        }
+        return iCount;
+    }
+
+    [Fact]
+    public void MatchButtonBuildsTheMapAndAfterTheCountdownSixUnitsStandInTwoTeams()
+    {
+        Run("click UIRoot/LobbyPanel/Match", "wait 1", "click UIRoot/LobbyPanel/Match", "wait 2");
+
+        Assert.Equal(Scenes.MatchScene, EngineHost.ActiveScene);
+        Assert.Equal(GameConst.m_pHousePosArray.Length / 2, Count("Others", "House(Clone)"));
+        Assert.Equal(GameConst.m_pSporeProducerPosArray.Length / 2, Count("Others", "SporeProducer(Clone)"));
+        Assert.Equal(GameConst.MaxRockCount, Count("Others", "Rock(Clone)"));
+        Assert.Equal(GameConst.MaxBushCount, Count("Others", "Bush(Clone)"));
+        Assert.Equal(GameConst.MaxTreeCount, Count("Trees", "Tree0(Clone)"));
+        Assert.Equal(GameConst.MaxMushroomCount, Count("Mushrooms", "Mushroom0(Clone)"));
+        Assert.Empty(Match.Instance.m_pAllLifeObjectList);
+
+        string sShown = Run("wait " + (GameConst.GameStartCountdown + 1), "show UIRoot/InGamePanel");
+
+        List<LifeObject> pUnits = Match.Instance.m_pAllLifeObjectList;
+        Assert.Equal((int)GameConst.MaxRoomPlayer, pUnits.Count);
+        Assert.Equal(3, Match.Instance.m_pTeamAList.Count);
+        Assert.Equal(3, Match.Instance.m_pTeamBList.Count);
+        LifeObject pPlayer = Match.Instance.m_pPlayer;
+        Assert.Equal(PhotonNetwork.player.ID, pPlayer.m_iId);
+        Assert.Equal(Singleton<PlayerData>.Instance.InUseSpeciesType, pPlayer.m_eSpeciesType);
+        Assert.Equal("ann", pPlayer.m_pMatchPlayerData.m_sName);
+        foreach (LifeObject pUnit in pUnits)
+        {
+            Assert.True(Mathf.Abs(pUnit.transform.position.x) < GameConst.HalfFloorWidth && Mathf.Abs(pUnit.transform.position.z) < GameConst.HalfFloorHeight);
+            if (pUnit != pPlayer)
+            {
+                Assert.True(pUnit.m_iId > GameConst.AiId);
+                Assert.Contains(pUnit.m_pMatchPlayerData.m_sName, PlayerName.AIName());
+            }
+        }
+
+        InitialData pData = Singleton<GameConst>.Instance.GetInitialData(pPlayer.m_eSpeciesType);
+        Assert.Contains("SkillA" + Environment.NewLine + "    Thumb [image \"" + pData.m_eFirstSkill + "\"]", sShown);
+        Assert.Contains("Thumb [image \"" + pData.m_eSecondSkill + "\"]", sShown);
+        Assert.Contains("Thumb [image \"" + pData.m_eThirdSkill + "\"]", sShown);
+        Assert.Contains("MateScoreBar [fill 0]", sShown);
+        Assert.Contains("RivalScoreBar [fill 0]", sShown);
+        Assert.DoesNotContain("Mask", sShown);
+        Assert.Equal(0, EngineHost.ExceptionCount);
+    }
+}
