@@ -4,8 +4,7 @@ public class SkillBurrow : BaseAction {
     public override void OnStart()
     {
         base.OnStart();
-        // This gates on the skill C cooldown but fires OnTouchUpB.
-        if (m_pLifeObject.m_pCurrentData.m_fSkillCTimeCD > 0) return;
+        if (m_pLifeObject.m_pCurrentData.m_fSkillBTimeCD > 0) return;
         SingletonComponent<Match>.Instance.RefreshUsableLifeObjectList(m_pLifeObject);
         m_eResult = BehaviorDesigner.Runtime.Tasks.TaskStatus.Success;
         m_pLifeObject.OnTouchUpB();
