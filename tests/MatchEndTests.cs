@@ -19,6 +19,7 @@ public class MatchEndTests : IDisposable
 
     private readonly string m_sRoot = Path.Combine(Path.GetTempPath(), "match-end-tests-" + Guid.NewGuid().ToString("N"));
     private string m_sData;
+    private int m_iSeed = 1;
 
     public MatchEndTests()
     {
@@ -41,6 +42,7 @@ public class MatchEndTests : IDisposable
     {
         EngineHost.Reset();
         PhotonNetwork.ResetForTests();
+        UnityEngine.Random.InitState(m_iSeed);
         EngineHost.DataDirectory = m_sData;
         AVUser.StoragePath = Path.Combine(m_sData, "LeanCloudUsers.json");
         typeof(Singleton<PlayerData>).GetField("m_pInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
@@ -54,11 +56,10 @@ public class MatchEndTests : IDisposable
     /// </summary>
     private string PlayUntil(string sOutcome)
     {
-        for (int iSeed = 1; iSeed <= 10; iSeed++)
+        for (m_iSeed = 1; m_iSeed <= 10; m_iSeed++)
         {
-            m_sData = Path.Combine(m_sRoot, iSeed.ToString());
+            m_sData = Path.Combine(m_sRoot, m_iSeed.ToString());
             Directory.CreateDirectory(m_sData);
-            UnityEngine.Random.InitState(iSeed);
             Boot();
             Run("type UIRoot/LoginPanel/PlayerName ann", "type UIRoot/LoginPanel/Password secret",
                 "click UIRoot/LoginPanel/Register", "wait 2");

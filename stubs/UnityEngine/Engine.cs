@@ -649,6 +649,7 @@ namespace UnityEngine
             ExceptionCount = 0;
             LastException = null;
             MainThread.Forget();
+            Random.InitState(Random.m_iDefaultSeed);
             Time.ResetClock();
             Input.ResetAll();
             Resources.ClearCache();

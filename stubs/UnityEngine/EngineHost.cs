@@ -78,7 +78,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Destroys every object and forgets scenes, time, input, loaded resources and exception counts.</summary>
+        /// <summary>Destroys every object and forgets scenes, time, input, loaded resources and exception counts; Random restarts from its default seed.</summary>
         public static void Reset()
         {
             Engine.Reset();

@@ -5,7 +5,7 @@ namespace UnityEngine
 {
     public static class Random
     {
-        private const int m_iDefaultSeed = 12345;
+        internal const int m_iDefaultSeed = 12345;
 
         private static uint m_iS0;
         private static uint m_iS1;
