@@ -22,7 +22,5 @@ public enum ESkill
     BlackBall,
     Fly,
     Stealth,
-    SkillGale,
     Villa,
-    ToyDog,
 }

@@ -520,7 +520,7 @@ public class LifeObject : BaseObject
                 }
             }
         }
-        if (m_pSkillList.Contains(ESkill.ToyDog))
+        if (m_pSkillList.Contains(ESkill.Summon))
         {
             // Toy dog headings are sent only when the owner's cell direction changes. The message
             // carries the new angle and the xz position of every dog this character owns, and it
@@ -1065,7 +1065,7 @@ public class LifeObject : BaseObject
                 toyDogCount++;
             }
         }
-        if (m_pSkillList.Contains(ESkill.ToyDog) && m_pCurrentData.Experience > toyDogCount && toyDogCount < GameConst.MaxToyDog)
+        if (m_pSkillList.Contains(ESkill.Summon) && m_pCurrentData.Experience > toyDogCount && toyDogCount < GameConst.MaxToyDog)
         {
             short serverTime = (short)(Time.time);
             var angle = Utility.GetCellDirection(m_pTransform, ref m_vTempVector2);
@@ -1802,7 +1802,7 @@ public class LifeObject : BaseObject
         {
             if (temps[0] == EAnimatorState.Death.ToString())
             {
-                if (m_pSkillList.Contains(ESkill.ToyDog))
+                if (m_pSkillList.Contains(ESkill.Summon))
                 {
                     // The loop runs backwards because dogs are removed from the list inside it.
                     for (int i = Match.Instance.m_pAllToyDogList.Count - 1; i >= 0; i--)

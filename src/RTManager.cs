@@ -1154,7 +1154,7 @@ public class RTManager : Photon.PunBehaviour
                 {
                     pLifeObject.m_pCurrentData.SetHealth(10, false, -999);
                 }
-                if (pLifeObject.m_pSkillList.Contains(ESkill.SkillGale))
+                if (pLifeObject.m_pSkillList.Contains(ESkill.Gale))
                 {
                     pLifeObject.m_pPushSmoke[0].gameObject.SetActive(true);
                     pLifeObject.m_pPushSmoke[0].transform.parent = null;
