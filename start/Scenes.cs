@@ -60,6 +60,8 @@ namespace Start
         {
             GameObject pUIRoot = Spawn("Scene/UIRoot", null);
             Spawn("Scene/MatchCamera", null);
+            // The scene's navmesh is the floor the map is laid on.
+            EngineHost.NavMeshArea = new Rect(-GameConst.HalfFloorWidth, -GameConst.HalfFloorHeight, GameConst.HalfFloorWidth * 2f, GameConst.HalfFloorHeight * 2f);
             // The parents Match.Awake finds by name must exist before Match wakes.
             foreach (string sName in new string[] { "Trees", "Mushrooms", "Tracks", "Eggs", "Others" })
             {

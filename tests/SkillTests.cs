@@ -344,6 +344,10 @@ public class SkillTests : IDisposable
         Assert.True(r.m_fGaleControlTime > 0f);
         Assert.True(Vector3.Distance(p.transform.position, r.transform.position) > 2.5f);
         Assert.All(p.m_pPushSmoke, s => Assert.True(s.isPlaying));
+        // The navmesh holds the blown unit on the floor.
+        Run("wait " + GameConst.GaleTime.ToString(CultureInfo.InvariantCulture));
+        Assert.InRange(r.transform.position.x, -GameConst.HalfFloorWidth, GameConst.HalfFloorWidth);
+        Assert.InRange(r.transform.position.z, -GameConst.HalfFloorHeight, GameConst.HalfFloorHeight);
 
         // C, BlowMushroom: the mushroom ahead slides on until the rival two cells on, which it hurts.
         Kill(p, p.m_pInitialData.m_iThirdExperience);

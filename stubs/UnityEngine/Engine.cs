@@ -492,6 +492,7 @@ namespace UnityEngine
         {
             AsyncOperation[] ops = s_pPendingSceneOperations.ToArray();
             s_iPendingScene = -1;
+            UnityEngine.AI.NavMeshAgent.s_pArea = null;
             s_pPendingSceneOperations.Clear();
             foreach (GameObject root in RootObjects())
             {

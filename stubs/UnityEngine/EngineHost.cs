@@ -84,6 +84,16 @@ namespace UnityEngine
             Engine.Reset();
         }
 
+        /// <summary>
+        /// The navmesh of the scene being set up: a floor rectangle in x (x, width) and z (y,
+        /// height) at height 0 that agents stay on. A scene load clears it; null: no navmesh.
+        /// </summary>
+        public static Rect? NavMeshArea
+        {
+            get { return UnityEngine.AI.NavMeshAgent.s_pArea; }
+            set { UnityEngine.AI.NavMeshAgent.s_pArea = value; }
+        }
+
         public static void RegisterScene(int index, Action setUp)
         {
             Engine.s_pScenes[index] = setUp;
