@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using BehaviorDesigner.Runtime;
-using LeanCloud;
-using Start;
 using UnityEngine;
 using Xunit;
 
@@ -13,28 +10,13 @@ using Xunit;
 /// matches started as a user starts them, with the player standing still, the five bots of each
 /// match move, plant mushrooms and cast skills on their own, and the teams score.
 /// </summary>
-public class BotTests : IDisposable
+public class BotTests : GameRun
 {
     private static readonly string[] s_pSpecies = { "Witch", "Fanner", "SneakerDinosaurs", "ToyBricks", "CrabMan", "BrownBear" };
 
-    private readonly string m_sData = Path.Combine(Path.GetTempPath(), "bot-tests-" + Guid.NewGuid().ToString("N"));
-    private readonly string m_sUsers = AVUser.StoragePath;
-
-    public BotTests()
+    public BotTests() : base("bot")
     {
-        Directory.CreateDirectory(m_sData);
-        EngineHost.Language = SystemLanguage.English;
-        EngineHost.DataDirectory = m_sData;
-        AVUser.StoragePath = Path.Combine(m_sData, "LeanCloudUsers.json");
-    }
-
-    public void Dispose()
-    {
-        EngineHost.Reset();
-        PhotonNetwork.ResetForTests();
-        EngineHost.Language = null;
-        AVUser.StoragePath = m_sUsers;
-        Directory.Delete(m_sData, true);
+        UseData(m_sData);
     }
 
     [Fact]
@@ -96,7 +78,7 @@ public class BotTests : IDisposable
             // Two minutes with the player idle; the pot hands every unit a mushroom now and then.
             for (int i = 0; i < 1200; i++)
             {
-                Run("wait 0.1");
+                Act("wait 0.1");
                 foreach (LifeObject pBot in pBots)
                 {
                     if (Vector3.Distance(pStart[pBot], pBot.transform.position) > 1f)
@@ -140,22 +122,10 @@ public class BotTests : IDisposable
         // A first start each time: nothing saved, nobody signed in.
         string sData = Path.Combine(m_sData, "match" + iSeed);
         Directory.CreateDirectory(sData);
-        EngineHost.DataDirectory = sData;
-        AVUser.StoragePath = Path.Combine(sData, "LeanCloudUsers.json");
-        EngineHost.Reset();
-        PhotonNetwork.ResetForTests();
-        typeof(Singleton<PlayerData>).GetField("m_pInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        LoginPanel.m_bLoginComplete = false;
-        Scenes.Boot();
-        Run("type UIRoot/LoginPanel/PlayerName watcher" + iSeed);
-        Run("type UIRoot/LoginPanel/Password secret");
-        Run("click UIRoot/LoginPanel/Register");
-        Run("wait 2");
+        Boot(sData, true);
+        Act(RegisterLines("watcher" + iSeed));
         UnityEngine.Random.InitState(iSeed);
-        Run("click UIRoot/LobbyPanel/Match");
-        Run("wait 1");
-        Run("click UIRoot/LobbyPanel/Match");
-        Run("wait " + (GameConst.GameStartCountdown + 3));
+        Act(MatchLines(GameConst.GameStartCountdown + 3));
         Assert.Equal(EMatchState.Start, RTManager.Instance.m_eMatchState);
         List<LifeObject> pBots = Match.Instance.m_pAllLifeObjectList.FindAll(p => p.m_iId > GameConst.AiId);
         Assert.Equal(5, pBots.Count);
@@ -165,13 +135,5 @@ public class BotTests : IDisposable
     private static float[] Cooldowns(LifeObject pBot)
     {
         return new float[] { pBot.m_pCurrentData.m_fSkillATimeCD, pBot.m_pCurrentData.m_fSkillBTimeCD, pBot.m_pCurrentData.m_fSkillCTimeCD };
-    }
-
-    private static void Run(string sCommand)
-    {
-        StringWriter pOut = new StringWriter();
-        Assert.True(Commands.Run(sCommand, pOut), sCommand);
-        // A command other than show prints only when it could not act.
-        Assert.True(pOut.ToString().Length == 0, sCommand + ": " + pOut);
     }
 }

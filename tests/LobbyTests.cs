@@ -1,8 +1,4 @@
-using System;
-using System.IO;
-using System.Reflection;
 using LeanCloud;
-using Start;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
@@ -11,49 +7,21 @@ using Xunit;
 /// The lobby and its panels as a user reaches them: the start boots, a new player registers, then
 /// the test clicks through the panels with the start's commands.
 /// </summary>
-public class LobbyTests : IDisposable
+public class LobbyTests : GameRun
 {
     private const string Hero = "UIRoot/HeroPanel(Clone)";
     private const string Cells = Hero + "/ScrollView/Container/HeroItem(Clone)/";
 
-    private readonly string m_sData = Path.Combine(Path.GetTempPath(), "lobby-tests-" + Guid.NewGuid().ToString("N"));
-
-    public LobbyTests()
+    public LobbyTests() : base("lobby")
     {
-        Directory.CreateDirectory(m_sData);
-        EngineHost.Language = SystemLanguage.English;
-        StartFresh();
-        Run("type UIRoot/LoginPanel/PlayerName lobby", "type UIRoot/LoginPanel/Password secret",
-            "click UIRoot/LoginPanel/Register", "wait 2");
+        Boot(m_sData, false);
+        Run(RegisterLines("lobby"));
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         StandardPurchasingModule.TestAnswerPaid(false);
-        EngineHost.Reset();
-        EngineHost.Language = null;
-        Directory.Delete(m_sData, true);
-    }
-
-    /// <summary>A new start of the program on the same saved data (a fresh process).</summary>
-    private void StartFresh()
-    {
-        EngineHost.Reset();
-        EngineHost.DataDirectory = m_sData;
-        AVUser.StoragePath = Path.Combine(m_sData, "LeanCloudUsers.json");
-        typeof(Singleton<PlayerData>).GetField("m_pInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        LoginPanel.m_bLoginComplete = false;
-        Scenes.Boot();
-    }
-
-    private static string Run(params string[] pLines)
-    {
-        StringWriter pOut = new StringWriter();
-        foreach (string sLine in pLines)
-        {
-            Commands.Run(sLine, pOut);
-        }
-        return pOut.ToString();
+        base.Dispose();
     }
 
     private static bool Shown(string sPath)
@@ -114,7 +82,7 @@ public class LobbyTests : IDisposable
         Run("click " + Cells + "Fanner", "wait 1");
         Assert.Equal(ESpeciesType.Fanner, Singleton<PlayerData>.Instance.InUseSpeciesType);
 
-        StartFresh();
+        Boot(m_sData, false);
         Run("wait 1");
         Assert.False(Shown("UIRoot/LoginPanel"));
         Assert.Equal(50, Singleton<PlayerData>.Instance.Coin);
@@ -175,7 +143,7 @@ public class LobbyTests : IDisposable
     public void GuidePanelShowsTheGuideTextInThePlayersLanguage()
     {
         EngineHost.Language = SystemLanguage.ChineseSimplified;
-        StartFresh();
+        Boot(m_sData, false);
         string sShown = Run("wait 1", "click UIRoot/LobbyPanel/Guide", "wait 1", "show UIRoot/GuidePanel(Clone)");
 
         Assert.Contains("Guide \"如何获胜？", sShown);

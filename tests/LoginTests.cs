@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using LeanCloud;
-using Start;
 using UnityEngine;
 using Xunit;
 
@@ -11,36 +9,13 @@ using Xunit;
 /// Registering and logging in through the login panel, as a user does it from the start: the
 /// account service's file and PlayerPrefs live in a temp folder per test.
 /// </summary>
-public class LoginTests : IDisposable
+public class LoginTests : GameRun
 {
     private const string Panel = "UIRoot/LoginPanel";
 
-    private readonly string m_sData = Path.Combine(Path.GetTempPath(), "login-tests-" + Guid.NewGuid().ToString("N"));
-
-    public LoginTests()
+    public LoginTests() : base("login")
     {
-        Directory.CreateDirectory(m_sData);
-        EngineHost.Language = SystemLanguage.English;
-        EngineHost.DataDirectory = m_sData;
-        AVUser.StoragePath = Path.Combine(m_sData, "LeanCloudUsers.json");
-    }
-
-    public void Dispose()
-    {
-        EngineHost.Reset();
-        EngineHost.Language = null;
-        Directory.Delete(m_sData, true);
-    }
-
-    /// <summary>A start of the program on the test's saved data, as a fresh process.</summary>
-    private void Start()
-    {
-        EngineHost.Reset();
-        EngineHost.DataDirectory = m_sData;
-        AVUser.StoragePath = Path.Combine(m_sData, "LeanCloudUsers.json");
-        typeof(Singleton<PlayerData>).GetField("m_pInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        LoginPanel.m_bLoginComplete = false;
-        Scenes.Boot();
+        UseData(m_sData);
     }
 
     /// <summary>An account made before the test, with saved coins, ladder score and heroes.</summary>
@@ -53,21 +28,6 @@ public class LoginTests : IDisposable
         pUser[GameConst.LadderIntegral] = 400;
         pUser[GameConst.Hero] = new List<string>() { "BrownBear", "CrabMan" };
         Assert.True(pUser.SignUpAsync().IsCompletedSuccessfully);
-    }
-
-    private static string Run(params string[] pLines)
-    {
-        StringWriter pOut = new StringWriter();
-        foreach (string sLine in pLines)
-        {
-            Commands.Run(sLine, pOut);
-        }
-        return pOut.ToString();
-    }
-
-    private static string Fill(string sName, string sPassword)
-    {
-        return Run("type " + Panel + "/PlayerName " + sName, "type " + Panel + "/Password " + sPassword);
     }
 
     /// <summary>The form is still up, both buttons usable again, and the flow text says sText.</summary>
@@ -84,8 +44,8 @@ public class LoginTests : IDisposable
     [Fact]
     public void RegisteringClosesTheFormAndTheLobbyShowsTheNewPlayer()
     {
-        Start();
-        Fill("ann", "secret");
+        Boot(m_sData, false);
+        Run(FormLines("ann", "secret"));
         Run("click " + Panel + "/Register", "wait 2");
 
         string sShown = Run("show UIRoot");
@@ -100,7 +60,7 @@ public class LoginTests : IDisposable
         Assert.Equal(0, EngineHost.ExceptionCount);
 
         // The next start signs in by itself with the saved name and password.
-        Start();
+        Boot(m_sData, false);
         sShown = Run("show UIRoot");
         Assert.DoesNotContain("LoginPanel", sShown);
         Assert.Equal("ann", Singleton<PlayerData>.Instance.m_sPlayerName);
@@ -111,8 +71,8 @@ public class LoginTests : IDisposable
     public void LoggingInClosesTheFormAndTheLobbyShowsTheSavedData()
     {
         SignUp("bea", "secret");
-        Start();
-        Fill("bea", "secret");
+        Boot(m_sData, false);
+        Run(FormLines("bea", "secret"));
         Run("click " + Panel + "/Login", "wait 2");
 
         string sShown = Run("show UIRoot");
@@ -129,8 +89,8 @@ public class LoginTests : IDisposable
     public void AWrongPasswordShowsLoginFailure()
     {
         SignUp("bea", "secret");
-        Start();
-        Fill("bea", "wrong");
+        Boot(m_sData, false);
+        Run(FormLines("bea", "wrong"));
         Run("click " + Panel + "/Login", "wait 0.5");
 
         AssertFormBackWith("Login failure");
@@ -140,8 +100,8 @@ public class LoginTests : IDisposable
     public void ATakenNameShowsRegistrationFailed()
     {
         SignUp("bea", "secret");
-        Start();
-        Fill("bea", "other");
+        Boot(m_sData, false);
+        Run(FormLines("bea", "other"));
         Run("click " + Panel + "/Register", "wait 0.5");
 
         AssertFormBackWith("Registration failed");
@@ -153,8 +113,8 @@ public class LoginTests : IDisposable
     [InlineData("", "secret")]
     public void AnEmptyFieldShowsNameOrPasswordEmpty(string sName, string sPassword)
     {
-        Start();
-        Fill(sName, sPassword);
+        Boot(m_sData, false);
+        Run(FormLines(sName, sPassword));
         Run("click " + Panel + "/Register", "wait 0.5");
 
         AssertFormBackWith("Username or password is empty");
@@ -167,7 +127,7 @@ public class LoginTests : IDisposable
         SignUp("bea", "secret");
         PlayerPrefs.SetString("PlayerName", "bea");
         PlayerPrefs.SetString("Password", "old");
-        Start();
+        Boot(m_sData, false);
 
         string sShown = Run("show " + Panel);
         Assert.Contains("  BG" + Environment.NewLine, sShown);

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
-using LeanCloud;
 using Start;
 using UnityEngine;
 using Xunit;
@@ -13,41 +11,15 @@ using Xunit;
 /// gives one outcome for a random seed; as the bots and skills change, the outcome of a seed
 /// may change, so each test tries the seeds 1, 2, ... until its outcome comes.
 /// </summary>
-public class MatchEndTests : IDisposable
+public class MatchEndTests : GameRun
 {
     private const string Moves = "LLLLLLLL";
 
-    private readonly string m_sRoot = Path.Combine(Path.GetTempPath(), "match-end-tests-" + Guid.NewGuid().ToString("N"));
-    private string m_sData;
+    private string m_sSeedData;
     private int m_iSeed = 1;
 
-    public MatchEndTests()
+    public MatchEndTests() : base("match-end")
     {
-        EngineHost.Language = SystemLanguage.English;
-    }
-
-    public void Dispose()
-    {
-        EngineHost.Reset();
-        PhotonNetwork.ResetForTests();
-        EngineHost.Language = null;
-        if (Directory.Exists(m_sRoot))
-        {
-            Directory.Delete(m_sRoot, true);
-        }
-    }
-
-    /// <summary>A start of the program on the test's saved data, as a fresh process.</summary>
-    private void Boot()
-    {
-        EngineHost.Reset();
-        PhotonNetwork.ResetForTests();
-        UnityEngine.Random.InitState(m_iSeed);
-        EngineHost.DataDirectory = m_sData;
-        AVUser.StoragePath = Path.Combine(m_sData, "LeanCloudUsers.json");
-        typeof(Singleton<PlayerData>).GetField("m_pInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        LoginPanel.m_bLoginComplete = false;
-        Scenes.Boot();
     }
 
     /// <summary>
@@ -58,11 +30,10 @@ public class MatchEndTests : IDisposable
     {
         for (m_iSeed = 1; m_iSeed <= 10; m_iSeed++)
         {
-            m_sData = Path.Combine(m_sRoot, m_iSeed.ToString());
-            Directory.CreateDirectory(m_sData);
-            Boot();
-            Run("type UIRoot/LoginPanel/PlayerName ann", "type UIRoot/LoginPanel/Password secret",
-                "click UIRoot/LoginPanel/Register", "wait 2");
+            m_sSeedData = Path.Combine(m_sData, m_iSeed.ToString());
+            Directory.CreateDirectory(m_sSeedData);
+            Boot(m_sSeedData, true, m_iSeed);
+            Run(RegisterLines("ann"));
             string sResult = PlayToTheEnd(Moves);
             if (sResult.Contains("  " + sOutcome + Environment.NewLine))
             {
@@ -73,23 +44,13 @@ public class MatchEndTests : IDisposable
         return null;
     }
 
-    private static string Run(params string[] pLines)
-    {
-        StringWriter pOut = new StringWriter();
-        foreach (string sLine in pLines)
-        {
-            Commands.Run(sLine, pOut);
-        }
-        return pOut.ToString();
-    }
-
     /// <summary>
     /// Starts a match and plays it: for each letter (L R U D) a one-second walk, then Grow; then
     /// waits until the match is over and returns what the result panel shows.
     /// </summary>
     private static string PlayToTheEnd(string sMoves)
     {
-        Run("click UIRoot/LobbyPanel/Match", "wait 1", "click UIRoot/LobbyPanel/Match", "wait 13");
+        Run(MatchLines(13));
         foreach (char c in sMoves)
         {
             string sAxis = c == 'L' ? "-1 0" : c == 'R' ? "1 0" : c == 'U' ? "0 1" : "0 -1";
@@ -153,11 +114,11 @@ public class MatchEndTests : IDisposable
         Assert.DoesNotContain("Defeat", sResult);
         int[] pExpected = SettleAndBackToTheLobby(true);
 
-        Boot();
+        Boot(m_sSeedData, true, m_iSeed);
         string sLobby = Run("wait 2", "show UIRoot/LobbyPanel");
         Assert.Contains("Coin \"" + pExpected[0] + "\"", sLobby);
         Assert.Contains("LadderIntegral \"Ladder integral  " + pExpected[1] + "\"", sLobby);
-        Run("click UIRoot/LobbyPanel/Match", "wait 1", "click UIRoot/LobbyPanel/Match", "wait 13");
+        Run(MatchLines(13));
         Assert.Equal(Scenes.MatchScene, EngineHost.ActiveScene);
         Assert.Equal((int)GameConst.MaxRoomPlayer, Match.Instance.m_pAllLifeObjectList.Count);
         Assert.Equal(0, EngineHost.ExceptionCount);

@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Reflection;
-using LeanCloud;
 using Start;
 using UnityEngine;
 using Xunit;
@@ -11,41 +8,12 @@ using Xunit;
 /// A quick match as a user starts it: boot, register, press the lobby's match button (once to
 /// connect, once to join a room), then wait through the countdown with the start's commands.
 /// </summary>
-public class MatchStartTests : IDisposable
+public class MatchStartTests : GameRun
 {
-    private readonly string m_sData = Path.Combine(Path.GetTempPath(), "match-tests-" + Guid.NewGuid().ToString("N"));
-
-    public MatchStartTests()
+    public MatchStartTests() : base("match")
     {
-        Directory.CreateDirectory(m_sData);
-        EngineHost.Reset();
-        PhotonNetwork.ResetForTests();
-        EngineHost.Language = SystemLanguage.English;
-        EngineHost.DataDirectory = m_sData;
-        AVUser.StoragePath = Path.Combine(m_sData, "LeanCloudUsers.json");
-        typeof(Singleton<PlayerData>).GetField("m_pInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        LoginPanel.m_bLoginComplete = false;
-        Scenes.Boot();
-        Run("type UIRoot/LoginPanel/PlayerName ann", "type UIRoot/LoginPanel/Password secret",
-            "click UIRoot/LoginPanel/Register", "wait 2");
-    }
-
-    public void Dispose()
-    {
-        EngineHost.Reset();
-        PhotonNetwork.ResetForTests();
-        EngineHost.Language = null;
-        Directory.Delete(m_sData, true);
-    }
-
-    private static string Run(params string[] pLines)
-    {
-        StringWriter pOut = new StringWriter();
-        foreach (string sLine in pLines)
-        {
-            Commands.Run(sLine, pOut);
-        }
-        return pOut.ToString();
+        Boot(m_sData, true);
+        Run(RegisterLines("ann"));
     }
 
     private static int Count(string sParent, string sName)
@@ -61,7 +29,7 @@ public class MatchStartTests : IDisposable
     [Fact]
     public void MatchButtonBuildsTheMapAndAfterTheCountdownSixUnitsStandInTwoTeams()
     {
-        Run("click UIRoot/LobbyPanel/Match", "wait 1", "click UIRoot/LobbyPanel/Match", "wait 2");
+        Run(MatchLines(2));
 
         Assert.Equal(Scenes.MatchScene, EngineHost.ActiveScene);
         Assert.Equal(GameConst.m_pHousePosArray.Length / 2, Count("Others", "House(Clone)"));

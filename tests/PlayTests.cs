@@ -1,11 +1,6 @@
-using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Linq;
-using System.Reflection;
-using LeanCloud;
-using Start;
 using UnityEngine;
 using Xunit;
 
@@ -15,50 +10,22 @@ using Xunit;
 /// The five bots play too; the tests read the state (positions, scores, health) and choose where
 /// to walk from it, but write nothing.
 /// </summary>
-public class PlayTests : IDisposable
+public class PlayTests : GameRun
 {
     private const string Joystick = "UIRoot/InGamePanel/Joystick";
-    private readonly string m_sData = Path.Combine(Path.GetTempPath(), "play-tests-" + Guid.NewGuid().ToString("N"));
 
-    public PlayTests()
+    public PlayTests() : base("play")
     {
-        Directory.CreateDirectory(m_sData);
-        EngineHost.Reset();
-        PhotonNetwork.ResetForTests();
-        EngineHost.Language = SystemLanguage.English;
-        EngineHost.DataDirectory = m_sData;
-        AVUser.StoragePath = Path.Combine(m_sData, "LeanCloudUsers.json");
-        typeof(Singleton<PlayerData>).GetField("m_pInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        LoginPanel.m_bLoginComplete = false;
-        Scenes.Boot();
-        Run("type UIRoot/LoginPanel/PlayerName ann", "type UIRoot/LoginPanel/Password secret",
-            "click UIRoot/LoginPanel/Register", "wait 2",
-            "click UIRoot/LobbyPanel/Match", "wait 1", "click UIRoot/LobbyPanel/Match", "wait 2",
-            "wait " + (GameConst.GameStartCountdown + 1));
+        Boot(m_sData, true);
+        Run(RegisterLines("ann"));
+        Run(MatchLines(2));
+        Run("wait " + (GameConst.GameStartCountdown + 1));
         Assert.Equal(EMatchState.Start, RTManager.Instance.m_eMatchState);
-    }
-
-    public void Dispose()
-    {
-        EngineHost.Reset();
-        PhotonNetwork.ResetForTests();
-        EngineHost.Language = null;
-        Directory.Delete(m_sData, true);
     }
 
     private static LifeObject Me
     {
         get { return Match.Instance.m_pPlayer; }
-    }
-
-    private static string Run(params string[] pLines)
-    {
-        StringWriter pOut = new StringWriter();
-        foreach (string sLine in pLines)
-        {
-            Commands.Run(sLine, pOut);
-        }
-        return pOut.ToString();
     }
 
     private static void Stick(string sPath, float fX, float fY)

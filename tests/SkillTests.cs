@@ -1,9 +1,5 @@
 using System;
 using System.Globalization;
-using System.IO;
-using System.Reflection;
-using LeanCloud;
-using Start;
 using UnityEngine;
 using Xunit;
 
@@ -13,40 +9,14 @@ using Xunit;
 /// B and C unlock with experience, which the player earns by kills. The bots' trees are taken out
 /// so that they stand where the test puts them and do not fight back.
 /// </summary>
-public class SkillTests : IDisposable
+public class SkillTests : GameRun
 {
     private const string Cells = "UIRoot/HeroPanel(Clone)/ScrollView/Container/HeroItem(Clone)/";
-    private readonly string m_sData = Path.Combine(Path.GetTempPath(), "skill-tests-" + Guid.NewGuid().ToString("N"));
 
-    public SkillTests()
+    public SkillTests() : base("skill")
     {
-        Directory.CreateDirectory(m_sData);
-        EngineHost.Reset();
-        PhotonNetwork.ResetForTests();
-        EngineHost.Language = SystemLanguage.English;
-        EngineHost.DataDirectory = m_sData;
-        AVUser.StoragePath = Path.Combine(m_sData, "LeanCloudUsers.json");
-        typeof(Singleton<PlayerData>).GetField("m_pInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        LoginPanel.m_bLoginComplete = false;
-        Scenes.Boot();
-        Run("type UIRoot/LoginPanel/PlayerName ann", "type UIRoot/LoginPanel/Password secret",
-            "click UIRoot/LoginPanel/Register", "wait 2");
-    }
-
-    public void Dispose()
-    {
-        EngineHost.Reset();
-        PhotonNetwork.ResetForTests();
-        EngineHost.Language = null;
-        Directory.Delete(m_sData, true);
-    }
-
-    private static void Run(params string[] pLines)
-    {
-        foreach (string sLine in pLines)
-        {
-            Commands.Run(sLine, TextWriter.Null);
-        }
+        Boot(m_sData, true);
+        Run(RegisterLines("ann"));
     }
 
     /// <summary>Buys and selects the hero in the hero panel, starts a match, quiets the bots.</summary>
@@ -58,7 +28,7 @@ public class SkillTests : IDisposable
             Run("click UIRoot/LobbyPanel/Hero", "wait 1", "click " + Cells + eHero, "click UIRoot/Dialog(Clone)/Yes", "wait 1",
                 "click " + Cells + eHero, "wait 1", "click UIRoot/HeroPanel(Clone)/Close", "wait 1");
         }
-        Run("click UIRoot/LobbyPanel/Match", "wait 1", "click UIRoot/LobbyPanel/Match", "wait " + GameConst.GameStartCountdown);
+        Run(MatchLines(GameConst.GameStartCountdown));
         while (Match.Instance.m_pAllLifeObjectList.Count < GameConst.MaxRoomPlayer)
         {
             Run("wait 0.1");
