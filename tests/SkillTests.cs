@@ -333,6 +333,8 @@ public class SkillTests : GameRun
         Assert.Equal((vMushroom + d).Projection(), pMushroom.transform.position);
         Assert.Null(pMushroom.m_pOwner);
         Assert.Equal(10f, p.m_pCurrentData.Health);
+        // The blow plays the fan's push smoke just ahead of it.
+        Assert.True(Vector3.Distance(p.transform.position + p.transform.rotation * new Vector3(0f, 0.3f, 1.5f), p.m_pPushSmoke[0].transform.position) < 0.01f);
         Assert.Equal(0, EngineHost.ExceptionCount);
     }
 
@@ -382,6 +384,14 @@ public class SkillTests : GameRun
         Run("wait 0.2");
         Assert.False(pMine.gameObject.activeSelf);
         Assert.DoesNotContain(pMine, Match.Instance.m_pAllLandMineList);
+
+        // A bot's SkillBurrow task burrows once skill B is ready, while skill C still cools down.
+        Run("wait " + (p.m_pInitialData.m_fSkillBTimeCD + 0.5f).ToString(CultureInfo.InvariantCulture));
+        Assert.True(p.m_pCurrentData.m_fSkillCTimeCD > 0f);
+        BehaviorDesigner.Runtime.BehaviorTree pTree = p.gameObject.AddComponent<BehaviorDesigner.Runtime.BehaviorTree>();
+        pTree.ExternalBehavior = BehaviorDesigner.Runtime.ExternalBehaviorTree.FromJson("Burrow", "{ \"root\": { \"type\": \"SkillBurrow\" } }");
+        Run("wait 0.2");
+        Assert.Equal(EAnimatorState.SkillB.ToString(), p.CurrentState());
         Assert.Equal(0, EngineHost.ExceptionCount);
     }
 
