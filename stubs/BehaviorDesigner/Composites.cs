@@ -1,11 +1,17 @@
 // Stand-in for Behavior Designer (Opsive behaviour-tree runtime), headless: the Sequence and Selector composites.
 namespace BehaviorDesigner.Runtime.Tasks
 {
-    /// <summary>Runs its children in order and stops at the first that fails.</summary>
-    public class Sequence : Composite
+    /// <summary>Runs its children in order and stops at the first that ends with the stopping status.</summary>
+    public abstract class InOrderComposite : Composite
     {
+        private readonly TaskStatus m_eStopStatus;
         private int m_iCurrentChildIndex;
         private TaskStatus m_eExecutionStatus = TaskStatus.Inactive;
+
+        protected InOrderComposite(TaskStatus eStopStatus)
+        {
+            m_eStopStatus = eStopStatus;
+        }
 
         public override int CurrentChildIndex()
         {
@@ -14,7 +20,7 @@ namespace BehaviorDesigner.Runtime.Tasks
 
         public override bool CanExecute()
         {
-            return m_iCurrentChildIndex < Children.Count && m_eExecutionStatus != TaskStatus.Failure;
+            return m_iCurrentChildIndex < Children.Count && m_eExecutionStatus != m_eStopStatus;
         }
 
         public override void OnChildExecuted(TaskStatus childStatus)
@@ -30,32 +36,19 @@ namespace BehaviorDesigner.Runtime.Tasks
         }
     }
 
-    /// <summary>Runs its children in order and stops at the first that succeeds.</summary>
-    public class Selector : Composite
+    /// <summary>Runs its children in order and stops at the first that fails.</summary>
+    public class Sequence : InOrderComposite
     {
-        private int m_iCurrentChildIndex;
-        private TaskStatus m_eExecutionStatus = TaskStatus.Inactive;
-
-        public override int CurrentChildIndex()
+        public Sequence() : base(TaskStatus.Failure)
         {
-            return m_iCurrentChildIndex;
         }
+    }
 
-        public override bool CanExecute()
+    /// <summary>Runs its children in order and stops at the first that succeeds.</summary>
+    public class Selector : InOrderComposite
+    {
+        public Selector() : base(TaskStatus.Success)
         {
-            return m_iCurrentChildIndex < Children.Count && m_eExecutionStatus != TaskStatus.Success;
-        }
-
-        public override void OnChildExecuted(TaskStatus childStatus)
-        {
-            m_iCurrentChildIndex++;
-            m_eExecutionStatus = childStatus;
-        }
-
-        public override void OnEnd()
-        {
-            m_iCurrentChildIndex = 0;
-            m_eExecutionStatus = TaskStatus.Inactive;
         }
     }
 }
