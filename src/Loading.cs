@@ -2,9 +2,9 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// The boot of scene 0: picks the text language, reads the game data, starts the automatic
-/// sign-in when a name and password were saved (LoginPanel waits for the result), or asks
-/// LoginPanel for the form, then loads the lobby (scene 1).
+/// The boot of scene 0: picks the text language, reads the game data, connects to the game
+/// server, starts the automatic sign-in when a name and password were saved (LoginPanel waits
+/// for the result), or asks LoginPanel for the form, then loads the lobby (scene 1).
 /// </summary>
 [XLua.LuaCallCSharp]
 public class Loading : MonoBehaviour
@@ -13,6 +13,7 @@ public class Loading : MonoBehaviour
     {
         Singleton<Translation>.Instance.Init();
         Singleton<GameConst>.Instance.Init();
+        RTManager.Instance.ConnectPhotonServer();
 
         string sPlayerName = PlayerPrefs.GetString("PlayerName");
         string sPassword = PlayerPrefs.GetString("Password");

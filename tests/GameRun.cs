@@ -105,12 +105,11 @@ public abstract class GameRun : IDisposable
     }
 
     /// <summary>
-    /// The commands that start a quick match from the lobby: its match button once to connect,
-    /// once to join a room, then a wait of fWait seconds.
+    /// The commands that start a quick match from the lobby: one press of its match button (the
+    /// boot has connected), then a wait of fWait seconds.
     /// </summary>
     protected static string[] MatchLines(float fWait)
     {
-        return new string[] { "click UIRoot/LobbyPanel/Match", "wait 1", "click UIRoot/LobbyPanel/Match",
-                              "wait " + fWait.ToString(CultureInfo.InvariantCulture) };
+        return new string[] { "click UIRoot/LobbyPanel/Match", "wait " + fWait.ToString(CultureInfo.InvariantCulture) };
     }
 }

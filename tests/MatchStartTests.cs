@@ -5,8 +5,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// A quick match as a user starts it: boot, register, press the lobby's match button (once to
-/// connect, once to join a room), then wait through the countdown with the start's commands.
+/// A quick match as a user starts it: boot (which connects), register, press the lobby's match
+/// button once, then wait through the countdown with the start's commands.
 /// </summary>
 public class MatchStartTests : GameRun
 {
@@ -29,6 +29,8 @@ public class MatchStartTests : GameRun
     [Fact]
     public void MatchButtonBuildsTheMapAndAfterTheCountdownSixUnitsStandInTwoTeams()
     {
+        Assert.Equal("127.0.0.1", RTManager.Instance.ServerAddress);
+        Assert.Equal(RTManager.Instance.ServerAddress, PhotonNetwork.PhotonServerSettings.ServerAddress);
         Run(MatchLines(2));
 
         Assert.Equal(Scenes.MatchScene, EngineHost.ActiveScene);
