@@ -264,8 +264,8 @@ public class GameConst : Singleton<GameConst>
         //棕熊
         InitialData pBrownBearInitialData = new InitialData();
         // Display strings hold three entries split by '|', in the same order as the other heroes'
-        // strings. Here the last entry is empty.
-        pBrownBearInitialData.m_sName = "棕熊|棕熊|";
+        // strings.
+        pBrownBearInitialData.m_sName = "棕熊|棕熊|Brown bear";
         pBrownBearInitialData.m_fHealth = 50f;
         pBrownBearInitialData.m_fAttack = 20f;
         pBrownBearInitialData.m_fThrowSpeed = 10f;
@@ -371,9 +371,7 @@ public class GameConst : Singleton<GameConst>
         pDinosaursInitialData.m_iPrice = 300;
         pDinosaursInitialData.m_sFeatureDescription = "小恶魔|小惡魔|Little demon";
         pDinosaursInitialData.m_sSkillADescription = "地雷 会被蓝色蘑菇阻挡，不伤害队友|地雷 會被藍色蘑菇阻擋，不傷害隊友|Landmine The landmines will be blocked by blue mushrooms and do not hurt teammates";
-        // This string has its three entries in a different order from the other heroes'
-        // descriptions, and its last entry is empty.
-        pDinosaursInitialData.m_sSkillBDescription = "潜入地下 短时间无敌|Dig Unbeatable for a short time|";
+        pDinosaursInitialData.m_sSkillBDescription = "潜入地下 短时间无敌|潛入地下 短時間無敵|Dig Unbeatable for a short time";
         pDinosaursInitialData.m_sSkillCDescription = "控制器 立刻引爆地雷|控制器 立刻引爆地雷|Controller Detonating a Landmine immediately";
         pDinosaursInitialData.m_eFirstSkill = ESkill.LandMine;
         pDinosaursInitialData.m_eSecondSkill = ESkill.Burrow;

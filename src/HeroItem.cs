@@ -87,8 +87,8 @@ public class HeroItem : EnhancedScrollerCellView, IBeginDragHandler, IEndDragHan
         // parses back to the hero; Enum.Parse throws if the name is not a member of ESpeciesType.
         ESpeciesType eSpeciesType = (ESpeciesType)System.Enum.Parse(typeof(ESpeciesType), gameObject.name);
         // Ownership is keyed by the enum's string form, so the hash set must always be written
-        // with ToString() as on the purchase path below.
-        if (Singleton<PlayerData>.Instance.m_pHoldingHeroHashSet.Contains(eSpeciesType.ToString()))
+        // with ToString() as on the purchase path below. A price of zero counts as owned, as in SetInfo.
+        if (Singleton<GameProtocol>.Instance.m_pGameData.m_pSpeciesInitialData[eSpeciesType].m_iPrice == 0 || Singleton<PlayerData>.Instance.m_pHoldingHeroHashSet.Contains(eSpeciesType.ToString()))
         {
             m_pBuyOrUseButton.gameObject.SetActive(false);
             m_pInUse.SetActive(true);

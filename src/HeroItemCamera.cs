@@ -22,5 +22,6 @@ public class HeroItemCamera : MonoBehaviour
 
     private void OnDestroy()
     {
+        Destroy(m_pRenderTexture);
     }
 }

@@ -161,6 +161,9 @@ public class LobbyPanel : SingletonComponent<LobbyPanel>
                 {
                     Debug.LogError(PhotonNetwork.connected + string.Empty + PhotonNetwork.insideLobby);
                     SingletonComponent<UISceneManager>.Instance.ShowDialog(Translation.BreakConnect);
+                    m_pMatchButton.interactable = true;
+                    m_pMatchButtonAnim.Play(Animator.StringToHash("Enable"));
+                    m_pIsMatchingText.gameObject.SetActive(false);
                 }
                 if (m_pIsMatchingText.text == Translation.Matching + ".")
                 {

@@ -50,7 +50,7 @@ public class LoginPanel : MonoBehaviour
             Singleton<PlayerData>.Instance.SendPlayerData();
             Singleton<PlayerData>.Instance.InitData();
             PlayerPrefs.SetString("PlayerName", m_pPlayerNameInputField.text);
-            PlayerPrefs.SetString("Password", m_pPasswordInputField.text);
+            PlayerPrefs.SetString("SessionToken", AVUser.CurrentUser.SessionToken);
             m_pAnim.Play(Animator.StringToHash("Disable"));
         }
         else if (m_iRegisterState == -1)
@@ -70,7 +70,7 @@ public class LoginPanel : MonoBehaviour
             m_pRegisterButton.interactable = true;
             Singleton<PlayerData>.Instance.InitData();
             PlayerPrefs.SetString("PlayerName", m_pPlayerNameInputField.text);
-            PlayerPrefs.SetString("Password", m_pPasswordInputField.text);
+            PlayerPrefs.SetString("SessionToken", AVUser.CurrentUser.SessionToken);
             m_pAnim.Play(Animator.StringToHash("Disable"));
         }
         else if (Singleton<PlayerData>.Instance.m_iLoginState==2)

@@ -4,7 +4,7 @@ using LeanCloud;
 
 /// <summary>
 /// The signed-in player's data, kept on the LeanCloud user under GameConst's table names
-/// (Coin, LadderIntegral, Hero) and InUseHero. The name and password for the next automatic
+/// (Coin, LadderIntegral, Hero) and InUseHero. The name and session token for the next automatic
 /// sign-in are kept in PlayerPrefs by LoginPanel.
 /// </summary>
 public class PlayerData : Singleton<PlayerData>
@@ -80,11 +80,12 @@ public class PlayerData : Singleton<PlayerData>
     }
 
     /// <summary>
-    /// Signs in through LeanCloud; the outcome arrives in m_iLoginState when the Task finishes.
+    /// Signs in through LeanCloud with the name and password, or automatically with the session
+    /// token of the last sign-in; the outcome arrives in m_iLoginState when the Task finishes.
     /// </summary>
-    public void OnLogin(string sPlayerName, string sPassword, bool bAuto)
+    public void OnLogin(string sPlayerName, string sPasswordOrSessionToken, bool bAuto)
     {
-        AVUser.LogInAsync(sPlayerName, sPassword).ContinueWith(t =>
+        (bAuto ? AVUser.BecomeAsync(sPasswordOrSessionToken) : AVUser.LogInAsync(sPlayerName, sPasswordOrSessionToken)).ContinueWith(t =>
         {
             if (t.IsFaulted || t.IsCanceled)
             {

@@ -95,7 +95,7 @@ public class Translation : Singleton<Translation>
             }
             if (m_eSystemLanguage == Translation.ESystemLanguage.ChineseTraditional)
             {
-                return "獎勵  + {0}";
+                return "金幣  + {0}";
             }
             return "Coin  + {0}";
         }

@@ -67,6 +67,17 @@ public class LobbyTests : GameRun
     }
 
     [Fact]
+    public void AFreeHeroMissingFromTheHeldHeroesIsSelectedWithoutABuyDialog()
+    {
+        Singleton<PlayerData>.Instance.m_pHoldingHeroHashSet = new System.Collections.Generic.HashSet<string>() { "CrabMan" };
+        Singleton<PlayerData>.Instance.InUseSpeciesType = ESpeciesType.CrabMan;
+        Run("click UIRoot/LobbyPanel/Hero", "wait 1", "click " + Cells + "BrownBear", "wait 1");
+
+        Assert.False(Shown("UIRoot/Dialog(Clone)"));
+        Assert.Equal(ESpeciesType.BrownBear, Singleton<PlayerData>.Instance.InUseSpeciesType);
+    }
+
+    [Fact]
     public void BuyingAnAffordableHeroAsksTakesThePriceAndTheSelectedHeroStaysInUseAfterANewLogin()
     {
         Singleton<PlayerData>.Instance.Coin = 250;

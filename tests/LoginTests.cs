@@ -57,9 +57,12 @@ public class LoginTests : GameRun
         Assert.Contains("BrownBear", Singleton<PlayerData>.Instance.m_pHoldingHeroHashSet);
         Assert.Equal("ann", PlayerPrefs.GetString("PlayerName"));
         Assert.Contains("\"ann\"", File.ReadAllText(AVUser.StoragePath));
+        // The password is not kept on the device; the sign-in's session token is.
+        Assert.DoesNotContain("secret", File.ReadAllText(Path.Combine(m_sData, "PlayerPrefs.json")));
+        Assert.Equal(AVUser.CurrentUser.SessionToken, PlayerPrefs.GetString("SessionToken"));
         Assert.Equal(0, EngineHost.ExceptionCount);
 
-        // The next start signs in by itself with the saved name and password.
+        // The next start signs in by itself with the saved name and session token.
         Boot(m_sData, false);
         sShown = Run("show UIRoot");
         Assert.DoesNotContain("LoginPanel", sShown);
@@ -81,7 +84,8 @@ public class LoginTests : GameRun
         Assert.Contains("LadderIntegral \"Ladder integral  400\"", sShown);
         Assert.Contains("CrabMan", Singleton<PlayerData>.Instance.m_pHoldingHeroHashSet);
         Assert.Equal("bea", PlayerPrefs.GetString("PlayerName"));
-        Assert.Equal("secret", PlayerPrefs.GetString("Password"));
+        Assert.Equal(string.Empty, PlayerPrefs.GetString("Password"));
+        Assert.Equal(AVUser.CurrentUser.SessionToken, PlayerPrefs.GetString("SessionToken"));
         Assert.Equal(0, EngineHost.ExceptionCount);
     }
 
@@ -122,11 +126,11 @@ public class LoginTests : GameRun
     }
 
     [Fact]
-    public void AWrongSavedPasswordShowsTheForm()
+    public void AWrongSavedSessionTokenShowsTheForm()
     {
         SignUp("bea", "secret");
         PlayerPrefs.SetString("PlayerName", "bea");
-        PlayerPrefs.SetString("Password", "old");
+        PlayerPrefs.SetString("SessionToken", "old");
         Boot(m_sData, false);
 
         string sShown = Run("show " + Panel);

@@ -1,5 +1,5 @@
-// Stand-in for LeanCloud (sign-in and player data service), plain: users, their passwords and
-// their saved fields are kept in a JSON file beside the program (StoragePath), as the service
+// Stand-in for LeanCloud (sign-in and player data service), plain: users, their passwords, session
+// tokens and saved fields are kept in a JSON file beside the program (StoragePath), as the service
 // keeps them between starts; the signed-in user is remembered there too, as the SDK does.
 // Calls do their work at once and return a finished Task; a failure (name taken, wrong password,
 // unknown user, missing name or password) comes back as a faulted Task carrying an AVException.
@@ -52,6 +52,9 @@ namespace LeanCloud
 
         // Given by the service at sign-up; null for a user not yet signed up.
         internal string ObjectId { get; private set; }
+
+        // Given by the service at sign-up and sent back with each sign-in; BecomeAsync signs in with it.
+        public string SessionToken { get; private set; }
 
         public static AVUser CurrentUser
         {
@@ -134,8 +137,10 @@ namespace LeanCloud
                 return Fail(AVException.UsernameTaken, "Username has already been taken.");
             }
             ObjectId = Guid.NewGuid().ToString("N").Substring(0, 24);
+            SessionToken = Convert.ToHexString(RandomNumberGenerator.GetBytes(16)).ToLowerInvariant();
             JsonObject pRecord = new JsonObject();
             pRecord["objectId"] = ObjectId;
+            pRecord["sessionToken"] = SessionToken;
             pRecord["password"] = Hash(Password);
             pRecord["fields"] = FieldsToJson();
             pUsers[Username] = pRecord;
@@ -168,11 +173,34 @@ namespace LeanCloud
             {
                 return Task.FromException<AVUser>(new AVException(AVException.UsernamePasswordMismatch, "The username and password mismatch."));
             }
-            AVUser pUser = FromRecord(username, pRecord);
-            pStore["current"] = username;
+            return LogIn(username, pStore);
+        }
+
+        // The user becomes the current user, with its saved fields.
+        private static Task<AVUser> LogIn(string sName, JsonObject pStore)
+        {
+            AVUser pUser = FromRecord(sName, (JsonObject)pStore["users"][sName]);
+            pStore["current"] = sName;
             WriteStore(pStore);
             SetCurrent(pUser);
             return Task.FromResult(pUser);
+        }
+
+        // Signs in with the session token of an earlier sign-in; the user becomes the current user.
+        public static Task<AVUser> BecomeAsync(string sessionToken)
+        {
+            lock (s_pLock)
+            {
+                JsonObject pStore = ReadStore();
+                foreach (KeyValuePair<string, JsonNode> pUser in (JsonObject)pStore["users"])
+                {
+                    if (!string.IsNullOrEmpty(sessionToken) && (string)pUser.Value["sessionToken"] == sessionToken)
+                    {
+                        return LogIn(pUser.Key, pStore);
+                    }
+                }
+                return Task.FromException<AVUser>(new AVException(AVException.UserNotFound, "Could not find user."));
+            }
         }
 
         // Writes the user's fields to the service.
@@ -214,6 +242,7 @@ namespace LeanCloud
             AVUser pUser = new AVUser();
             pUser.Username = sName;
             pUser.ObjectId = (string)pRecord["objectId"];
+            pUser.SessionToken = (string)pRecord["sessionToken"];
             JsonObject pFields = pRecord["fields"] as JsonObject;
             if (pFields != null)
             {
