@@ -13,8 +13,8 @@ public class MoveToCover : MoveAction {
         m_fDurationTime = Time.time;
         m_fRandomDurationTime = Random.Range(MinRandomDurationTime.Value, MaxRandomDurationTime.Value);
         m_eResult = TaskStatus.Success;
-        SetDestination();
         m_Angle = Angle.Value + Random.Range(-ShakeAngle.Value,ShakeAngle.Value);//随机角度变形
+        SetDestination();
     }
 
     protected override LifeObject SelectLifeObject() {

@@ -15,9 +15,9 @@ public class MoveToDestPos : MoveAction {
     {
         m_fDurationTime = Time.time;
         m_fRandomDurationTime = Random.Range(MinRandomDurationTime.Value, MaxRandomDurationTime.Value);
+        m_Angle = Angle.Value + Random.Range(-ShakeAngle.Value,ShakeAngle.Value);//随机角度变形
         SetDestination();
         m_eResult = TaskStatus.Success;
-        m_Angle = Angle.Value + Random.Range(-ShakeAngle.Value,ShakeAngle.Value);//随机角度变形
     }
 
     protected override LifeObject SelectLifeObject() {

@@ -23,8 +23,8 @@ public class SkillBlackBall : BaseAction {
             Vector2 disVector2 = objPos - pos;
             Vector2 normalized = disVector2.normalized;
             float lengthSQ = disVector2.sqrMagnitude;
-            // A rock blocks the shot when it is no farther than the target and lies within 0.5
-            // units of the line toward the target, compared as a squared distance of 0.25.
+            // A rock blocks the shot when it is ahead, no farther than the target, and lies within
+            // 0.5 units of the line toward the target, compared as a squared distance of 0.25.
             foreach(var pos1 in RTManager.Instance.m_pRockHashSet)
             {
                 Vector2 disVector2_1 = pos1 - pos;
@@ -32,7 +32,7 @@ public class SkillBlackBall : BaseAction {
                 {
                     continue;
                 }
-                if(((disVector2_1 - normalized * Vector2.Dot(normalized, disVector2_1)).sqrMagnitude <= 0.25f))
+                if(Vector2.Dot(normalized, disVector2_1) > 0 && ((disVector2_1 - normalized * Vector2.Dot(normalized, disVector2_1)).sqrMagnitude <= 0.25f))
                 {
                     isFind = true;
                     break;
@@ -61,6 +61,9 @@ public class SkillBlackBall : BaseAction {
             m_pLifeObject.OnTouchUpA();
             m_eResult = BehaviorDesigner.Runtime.Tasks.TaskStatus.Success;
         }
-        m_eResult = BehaviorDesigner.Runtime.Tasks.TaskStatus.Failure;
+        else
+        {
+            m_eResult = BehaviorDesigner.Runtime.Tasks.TaskStatus.Failure;
+        }
     }
 }

@@ -22,6 +22,6 @@ public class SkillGoBallistic : BaseAction {
         float randomAngle = Random.Range(0f, 50 * (1 - m_pLifeObject.AILevel) + 20);
         m_pLifeObject.m_vAxisC = Quaternion.Euler(0, inverse * randomAngle, 0) * (Vector3)Utility.Projection(lifeObject.m_pTransform.position - m_pLifeObject.m_pTransform.position);
         m_pLifeObject.OnTouchUpC();
-        m_eResult = BehaviorDesigner.Runtime.Tasks.TaskStatus.Failure;
+        m_eResult = BehaviorDesigner.Runtime.Tasks.TaskStatus.Success;
     }
 }

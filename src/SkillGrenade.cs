@@ -46,6 +46,7 @@ public class SkillGrenade : BaseAction
         float _angletemp = Random.Range(0.0f, 100.0f * (1.0f - m_pLifeObject.AILevel) + 40.0f);
         m_pLifeObject.m_vAxisB = Quaternion.Euler(0.0f, _angle_sign * _angletemp, 0.0f) * Utility.Projection(destinationLifeObject.m_pTransform.position - m_pLifeObject.m_pTransform.position);
         m_pLifeObject.OnTouchUpB();
+        m_eResult = TaskStatus.Success;
     }
 
     public override TaskStatus OnUpdate()

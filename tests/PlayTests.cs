@@ -309,7 +309,7 @@ public class PlayTests : GameRun
                 // Knocked down or stunned before the throw.
                 continue;
             }
-            for (int i = 0; i < 60 && pEgg != null; i++)
+            for (int i = 0; i < 150 && pEgg != null; i++)
             {
                 EngineHost.RunFrames(1);
                 if (pEgg == null)

@@ -1,5 +1,8 @@
 using System;
 using System.Globalization;
+using System.Reflection;
+using BehaviorDesigner.Runtime.Tasks;
+using BehaviorDesigner.Runtime.Tasks.Basic.UnityGameObject;
 using UnityEngine;
 using Xunit;
 
@@ -133,6 +136,15 @@ public class SkillTests : GameRun
         Aside(p);
     }
 
+    /// <summary>A bot's task started on pUnit as the unit's tree starts it; the status of its first update.</summary>
+    private static TaskStatus Tick(Task pTask, LifeObject pUnit)
+    {
+        typeof(Task).GetProperty("Owner").SetValue(pTask, pUnit.m_pBehaviourTree);
+        pTask.OnAwake();
+        pTask.OnStart();
+        return pTask.OnUpdate();
+    }
+
     /// <summary>An effect of type T playing at vPosition.</summary>
     private static bool Shown<T>(Vector3 vPosition) where T : Component
     {
@@ -235,6 +247,55 @@ public class SkillTests : GameRun
         Run("wait 1");
         Assert.True(Vector3.Distance(vFrom, p.transform.position) > 1f);
         Assert.Equal(Math.Max(0f, fHealth - p.m_pCurrentData.Attack * 1.5f), r.m_pCurrentData.Health, 3);
+
+        // A bot's SkillGrenade and SkillGoBallistic tasks report success when they cast.
+        Run("wait " + (p.m_pInitialData.m_fSkillCTimeCD + 0.5f).ToString(CultureInfo.InvariantCulture));
+        Assert.Equal(TaskStatus.Success, Tick(new SkillGrenade(), p));
+        Assert.Equal(TaskStatus.Success, Tick(new SkillGoBallistic(), p));
+        Assert.Equal(0, EngineHost.ExceptionCount);
+    }
+
+    [Fact]
+    public void BotTasksJudgeTheBoardAroundTheirUnit()
+    {
+        LifeObject p = Play(ESpeciesType.BrownBear);
+
+        // IsRivalBetweenDropPosition: a rival ahead on the way to the drop cell blocks it; one behind does not.
+        Vector2 vCell = Open();
+        Vector2 d = Ahead(vCell);
+        Put(p, vCell.Projection());
+        p.m_vAIDropPosition = (vCell + d * 3).Projection();
+        LifeObject r = Unit(p, false);
+        Put(r, (vCell + d).Projection());
+        Run("wait 0.1");
+        Assert.Equal(TaskStatus.Success, Tick(new IsRivalBetweenDropPosition(), p));
+        Put(r, (vCell - d).Projection());
+        Run("wait 0.1");
+        Assert.Equal(TaskStatus.Failure, Tick(new IsRivalBetweenDropPosition(), p));
+
+        // MathDropPosition never drops on a house: every house cell is a used cell.
+        MathDropPosition pDrop = new MathDropPosition() { AIDropPosition = Vector3.zero };
+        Tick(pDrop, p);
+        pDrop.CalculateUsedHasSet();
+        System.Collections.Generic.HashSet<Vector2> pUsed = (System.Collections.Generic.HashSet<Vector2>)typeof(MathDropPosition).GetField("m_pUsedPosHasSet", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pDrop);
+        Assert.True(Match.Instance.m_pHouseList.Count > 1);
+        Assert.All(Match.Instance.m_pHouseList, h => Assert.Contains(Utility.GetCellPostion(h.m_pTransform), pUsed));
+
+        // With no rival alive, MathTree still picks a tree and MathFood the nearest food.
+        foreach (LifeObject pUnit in Match.Instance.m_pAllLifeObjectList)
+        {
+            if (pUnit.m_eTeam != p.m_eTeam)
+            {
+                pUnit.m_pCurrentData.SetHealth(0, true, p.m_iId);
+            }
+        }
+        Run("wait 0.2");
+        Tick(new MathTree(), p);
+        Assert.Contains(Match.Instance.m_pTreeList, t => t.m_pTransform.position == p.m_vAIDestination);
+        Tick(new MathFood() { Duration = 0f }, p);
+        SporeProducer pFood = Match.Instance.m_pAllSporeProducerList[0];
+        Assert.Equal(pFood.m_pTransform.position, p.m_vAIDestination);
+        Assert.All(Match.Instance.m_pAllSporeProducerList, f => Assert.True(Vector3.Distance(f.m_pTransform.position, p.transform.position) >= Vector3.Distance(pFood.m_pTransform.position, p.transform.position)));
         Assert.Equal(0, EngineHost.ExceptionCount);
     }
 
@@ -475,6 +536,14 @@ public class SkillTests : GameRun
         Assert.Equal(0.3f, pMaterial.GetFloat("_AlphaScale"));
         Run("wait " + GameConst.StealthTime);
         Assert.Equal(1f, pMaterial.GetFloat("_AlphaScale"));
+
+        // A bot's SkillBlackBall task reports success when it throws at a rival in the clear.
+        Aside(p);
+        Put(p, vCell.Projection());
+        r = Unit(p, false);
+        Put(r, (vCell + d * 2).Projection());
+        Run("wait 0.1");
+        Assert.Equal(TaskStatus.Success, Tick(new SkillBlackBall(), p));
         Assert.Equal(0, EngineHost.ExceptionCount);
     }
 }

@@ -145,11 +145,11 @@ namespace BehaviorDesigner.Runtime.Tasks
             }
             if (m_pEliminateMushroomRateList.Count != 0)
             {
-                // The list is sorted ascending. The random index is drawn from the first Count -
+                // The list is sorted descending. The random index is drawn from the first Count -
                 // Lerp(0, Count, AILevel) entries. At AILevel 0 any entry can be picked. At higher
-                // levels only lower-ratio entries remain. When the cut is the whole Count,
+                // levels only higher-ratio entries remain. When the cut is the whole Count,
                 // Random.Range(0, 0) returns index 0.
-                m_pEliminateMushroomRateList.Sort();
+                m_pEliminateMushroomRateList.Sort((x, y) => y.CompareTo(x));
                 float result = m_pEliminateMushroomRateList[UnityEngine.Random.Range(0, m_pEliminateMushroomRateList.Count - (int)Mathf.Lerp(0, m_pEliminateMushroomRateList.Count, m_pLifeObject.AILevel))];
                 Vector2 vDropPos = Vector2.zero;
                 // Cells are matched back by equal ratio, so when several cells share a ratio, the
@@ -323,8 +323,7 @@ namespace BehaviorDesigner.Runtime.Tasks
         public void CalculateUsedHasSet()
         {
             m_pUsedPosHasSet.Clear();
-            // The loop steps by 2, so only every other house in the list is marked as used.
-            for (int i = 0; i < Match.Instance.m_pHouseList.Count; i += 2)
+            for (int i = 0; i < Match.Instance.m_pHouseList.Count; ++i)
             {
                 m_pUsedPosHasSet.Add(Utility.GetCellPostion(Match.Instance.m_pHouseList[i].m_pTransform));
             }

@@ -63,11 +63,10 @@ namespace BehaviorDesigner.Runtime.Tasks
                     return fWeightX.CompareTo(fWeightY);
                 }
                 );
-                // When there is no rival, the list is still sorted but no destination is chosen,
-                // and any earlier target is kept.
-                m_pDestinationFood = Match.Instance.m_pAllSporeProducerList[0];
-                m_pLifeObject.m_vAIDestination = Match.Instance.m_pAllSporeProducerList[0].m_pTransform.position;
             }
+            // When there is no rival, the nearest producer is chosen.
+            m_pDestinationFood = Match.Instance.m_pAllSporeProducerList[0];
+            m_pLifeObject.m_vAIDestination = Match.Instance.m_pAllSporeProducerList[0].m_pTransform.position;
         }
 
     }

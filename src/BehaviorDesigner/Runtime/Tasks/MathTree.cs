@@ -31,20 +31,20 @@ namespace BehaviorDesigner.Runtime.Tasks
             }
             m_fLelfTime = Time.time;
             Vector3 vSelfPos = Utility.GetXZPostion(m_pLifeObject.m_pTransform);
-            // This assumes a nearest rival exists, and it uses the rival's full position instead
-            // of its XZ projection.
-            Vector3 vWalkerPos = Match.Instance.GetNearestLifeObject(m_pLifeObject, false).m_pTransform.position;
+            // This uses the rival's full position instead of its XZ projection. Without a rival,
+            // every tree's squared distance to it counts as 1, so the nearest tree comes first.
+            LifeObject pNearestLifeObject = Match.Instance.GetNearestLifeObject(m_pLifeObject, false);
+            Vector3 vWalkerPos = pNearestLifeObject == null ? Vector3.zero : pNearestLifeObject.m_pTransform.position;
             Match.Instance.m_pTreeList.Sort(delegate (CTree x, CTree y)
             {
                 if (x == y)
                 {
                     return 0;
                 }
-                // Dead and occupied trees sort after the live ones. If every tree is dead or
-                // occupied, index 0 can still be such a tree.
+                // Dead and occupied trees sort after the live ones, and two such trees tie.
                 if(x.m_fHealth <= 0)
                 {
-                    return 1;
+                    return y.m_fHealth <= 0 ? 0 : 1;
                 }
                 if(y.m_fHealth <= 0)
                 {
@@ -52,7 +52,7 @@ namespace BehaviorDesigner.Runtime.Tasks
                 }
                 if (x.IsOccupied(m_pLifeObject.m_iId))
                 {
-                    return 1;
+                    return y.IsOccupied(m_pLifeObject.m_iId) ? 0 : 1;
                 }
                 if (y.IsOccupied(m_pLifeObject.m_iId))
                 {
@@ -66,11 +66,17 @@ namespace BehaviorDesigner.Runtime.Tasks
                 {
                     return -1;
                 }
-                float fWeightX = Vector3.SqrMagnitude(Utility.GetXZPostion(x.m_pTransform) - vSelfPos) / Vector3.SqrMagnitude(Utility.GetXZPostion(x.m_pTransform) - vWalkerPos);
-                float fWeightY = Vector3.SqrMagnitude(Utility.GetXZPostion(y.m_pTransform) - vSelfPos) / Vector3.SqrMagnitude(Utility.GetXZPostion(y.m_pTransform) - vWalkerPos);
+                float fWeightX = Vector3.SqrMagnitude(Utility.GetXZPostion(x.m_pTransform) - vSelfPos) / (pNearestLifeObject == null ? 1 : Vector3.SqrMagnitude(Utility.GetXZPostion(x.m_pTransform) - vWalkerPos));
+                float fWeightY = Vector3.SqrMagnitude(Utility.GetXZPostion(y.m_pTransform) - vSelfPos) / (pNearestLifeObject == null ? 1 : Vector3.SqrMagnitude(Utility.GetXZPostion(y.m_pTransform) - vWalkerPos));
                 return fWeightX.CompareTo(fWeightY);
             }
             );
+            // Index 0 is dead or occupied only when every tree is; then no tree is taken.
+            if (Match.Instance.m_pTreeList[0].m_fHealth <= 0 || Match.Instance.m_pTreeList[0].IsOccupied(m_pLifeObject.m_iId))
+            {
+                m_pDestinationTree = null;
+                return;
+            }
             m_pDestinationTree = Match.Instance.m_pTreeList[0];
             m_pLifeObject.m_vAIDestination = Match.Instance.m_pTreeList[0].m_pTransform.position;
         }

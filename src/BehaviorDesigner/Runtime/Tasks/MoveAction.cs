@@ -59,11 +59,10 @@ namespace BehaviorDesigner.Runtime.Tasks
                 m_eResult = TaskStatus.Failure;
                 return;
             }
+            // The angle is rolled before SetDestination, so the new target gets the new offset.
+            m_Angle = Angle.Value + UnityEngine.Random.Range(-ShakeAngle.Value, ShakeAngle.Value);
             SetDestination();
             m_eResult = TaskStatus.Success;
-            // The angle is rolled after SetDestination has already run, so the new offset angle
-            // only takes effect on the next reuse.
-            m_Angle = Angle.Value + UnityEngine.Random.Range(-ShakeAngle.Value, ShakeAngle.Value);
         }
 
         protected virtual void SetDestination()

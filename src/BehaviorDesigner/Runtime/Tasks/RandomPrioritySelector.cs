@@ -47,14 +47,14 @@ namespace BehaviorDesigner.Runtime.Tasks
         private int RecursionChild()
         {
             int sum = 0;
-            // The draw is an inclusive integer from 0 to the total. With weights 3 and 1, values 0
-            // to 3 pick child 0 and 4 picks child 1.
-            int rand = UnityEngine.Random.Range(0, _probability_count_temp + 1);
+            // The draw is an integer from 0 to the total less one. With weights 3 and 1, values 0
+            // to 2 pick child 0 and 3 picks child 1.
+            int rand = UnityEngine.Random.Range(0, _probability_count_temp);
             for (int i = 0; i < _probability_vector_temp.Count; ++i)
             {
                 sum += _probability_vector_temp[i];
                 // Zero-weight entries are never chosen, even when the running sum covers the draw.
-                if (rand <= sum && _probability_vector_temp[i] != 0)
+                if (rand < sum && _probability_vector_temp[i] != 0)
                 {
                     currentChildIndex = i;
                     return currentChildIndex;

@@ -36,8 +36,8 @@ namespace BehaviorDesigner.Runtime.Tasks.Basic.UnityGameObject
                 {
                     speed = speed.normalized;
                     // Squared distance from the rival to the line toward the item; 2 or less means
-                    // the rival stands in the way, about 1.41 units.
-                    if (Vector3.SqrMagnitude(speed1 - speed * (Vector3.Dot(speed, speed1))) <= 2f)
+                    // the rival stands in the way, about 1.41 units. A rival behind this unit is not.
+                    if (Vector3.Dot(speed, speed1) > 0 && Vector3.SqrMagnitude(speed1 - speed * (Vector3.Dot(speed, speed1))) <= 2f)
                     {
                         return TaskStatus.Success;
                     }
