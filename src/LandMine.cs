@@ -44,9 +44,9 @@ public class LandMine : BaseObject
                 l_iPower = 1;
             }
             // The four arms are interleaved: i % 4 picks up, down, left or right, and i / 4 is the
-            // distance. With range 3 and power 2, there are 24 passes and each arm reaches
-            // distance 5.
-            for (int i = 0; i < GameConst.LandMineRange * l_iPower * 4; i++)
+            // distance, from 1 (the mine's own cell is blasted above). With range 3 and power 2,
+            // there are 24 passes and each arm reaches distance 6.
+            for (int i = 4; i < (GameConst.LandMineRange * l_iPower + 1) * 4; i++)
             {
                 if (i % 4 == 0)
                 {

@@ -144,7 +144,7 @@ public class LifeObject : BaseObject
     {
         m_pAnim = GetComponentInChildren<Animator>();
         m_pNavMeshAgent = gameObject.AddComponent<NavMeshAgent>();
-        BehaviorTree m_pBehaviourTree = gameObject.AddComponent<BehaviorTree>();
+        m_pBehaviourTree = gameObject.AddComponent<BehaviorTree>();
         m_pBehaviourTree.StartWhenEnabled = false;
         m_pBehaviourTree.RestartWhenComplete = true;
         m_pSkinnedMeshRenderer = GetComponentInChildren<SkinnedMeshRenderer>();
@@ -666,7 +666,7 @@ public class LifeObject : BaseObject
             Track pTrackTemp = null;
             if (Match.Instance.m_pTrackDict.TryGetValue(m_vTempVector2, out pTrackTemp))
             {
-                pTrackTemp.SetTeam(ETeam.TeamA, m_bIsRemote);
+                pTrackTemp.SetTeam(m_eTeam, m_bIsRemote);
             }
         }
     }
@@ -1205,7 +1205,7 @@ public class LifeObject : BaseObject
             }
             else
             {
-                m_pAnim.SetFloat(EBlendState.BlendStun.ToString(), (GameConst.MineHealth - m_fStunTime) / (GameConst.StunTime / 2f));
+                m_pAnim.SetFloat(EBlendState.BlendStun.ToString(), (GameConst.StunTime - m_fStunTime) / (GameConst.StunTime / 2f));
             }
         }
         else if (m_sCurrentState == EAnimatorState.Fly.ToString())
@@ -2067,8 +2067,8 @@ public class LifeObject : BaseObject
         {
             Stop();
             m_pOccupiedTree = null;
-            // Each death lasts GameConst.DeathTime. When it ends, the character respawns at a
-            // random spawn point through the Move trigger. m_fDeathTimeInitial grows by
+            // Each death lasts GameConst.DeathTime. When it ends, the owning client respawns the
+            // character at a random spawn point through the Move trigger. m_fDeathTimeInitial grows by
             // DeathAdditionalTime with each death, but the countdown itself always restarts from
             // DeathTime.
             if (m_fDeathTime > 0)
@@ -2080,7 +2080,10 @@ public class LifeObject : BaseObject
                 m_fDeathTimeInitial += GameConst.DeathAdditionalTime;
                 m_fDeathTime = GameConst.DeathTime;
                 var state = EAnimatorState.Move;
-                SynchronizeTriggerToOthers(state.ToString(), Match.Instance.m_pRandomPlayerPosList[Random.Range(0, Match.Instance.m_pRandomPlayerPosList.Count)]);
+                if (!m_bIsRemote)
+                {
+                    SynchronizeTriggerToOthers(state.ToString(), Match.Instance.m_pRandomPlayerPosList[Random.Range(0, Match.Instance.m_pRandomPlayerPosList.Count)]);
+                }
             }
             return;
         }

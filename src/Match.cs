@@ -415,16 +415,15 @@ public class Match : SingletonComponent<Match>
                     bool flag5 = pCheckObject.AIIgnore(x);
                     if (flag5)
                     {
-                        // This is inverted compared with the nearest and weakest sorts: ignored
-                        // units sort first here, so an ignored rival is the one picked.
-                        result2 = -1;
+                        // As in the nearest and weakest sorts, ignored units sort to the end.
+                        result2 = 1;
                     }
                     else
                     {
                         bool flag6 = pCheckObject.AIIgnore(y);
                         if (flag6)
                         {
-                            result2 = 1;
+                            result2 = -1;
                         }
                         else
                         {

@@ -22,7 +22,10 @@ public class RTManager : Photon.PunBehaviour
     }
     protected void OnDestroy()
     {
-        instance = null;
+        if (instance == this)
+        {
+            instance = null;
+        }
     }
     public static RTManager Instance
     {
@@ -143,7 +146,7 @@ public class RTManager : Photon.PunBehaviour
             m_pPosByteList.Add((byte)pLifeObject.m_iId);
             m_pPosByteList.AddRange(BitConverter.GetBytes((short)(pLifeObject.m_vPrePos.x * 100)));
             m_pPosByteList.AddRange(BitConverter.GetBytes((short)(pLifeObject.m_vPrePos.z * 100)));
-            m_pPosByteList.AddRange(BitConverter.GetBytes((short)(pLifeObject.m_fPreRot * 100)));
+            m_pPosByteList.AddRange(BitConverter.GetBytes((ushort)(pLifeObject.m_fPreRot * 100)));
 
             m_fSynchronizePositionWait = 0.1f;
         }
@@ -248,7 +251,7 @@ public class RTManager : Photon.PunBehaviour
                     {
                         if (iRobotCount <= i)
                         {
-                            m_pMasterMatchPlayerDataList.Add(new MatchPlayerData() { m_iPlayerId = (short)(i + 101), m_eSpeciesType = pFillSpeciesTypeArray[i], m_iLadderIntegral = iAverageLadderIntegral, m_pRuneList = new List<ERune>(), m_sName = PlayerName.AIName()[UnityEngine.Random.Range(0, PlayerName.AIName().Length - 1)] });
+                            m_pMasterMatchPlayerDataList.Add(new MatchPlayerData() { m_iPlayerId = (short)(i + 101), m_eSpeciesType = pFillSpeciesTypeArray[i], m_iLadderIntegral = iAverageLadderIntegral, m_pRuneList = new List<ERune>(), m_sName = PlayerName.AIName()[UnityEngine.Random.Range(0, PlayerName.AIName().Length)] });
                         }
 
                         int iRandom = UnityEngine.Random.Range(0, SingletonComponent<Match>.Instance.m_pRandomPlayerPosList.Count);
@@ -718,7 +721,7 @@ public class RTManager : Photon.PunBehaviour
             }
             float fX = BitConverter.ToInt16(data, 1 + i * 7) / 100f;
             float fZ = BitConverter.ToInt16(data, 3 + i * 7) / 100f;
-            float fRot = BitConverter.ToInt16(data, 5 + i * 7) / 100f;
+            float fRot = BitConverter.ToUInt16(data, 5 + i * 7) / 100f;
             for (int j = 0; j < pAllLifeObjectList.Count; j++)
             {
                 LifeObject pLifeObject = pAllLifeObjectList[j];
@@ -1287,6 +1290,10 @@ public class RTManager : Photon.PunBehaviour
                 }
             }
         }
+        if (pMushroom == null)
+        {
+            return;
+        }
         if (!bCallByRPC)
         {
             List<Vector2> pEliminateCellList = new List<Vector2>();
@@ -1476,7 +1483,7 @@ public class RTManager : Photon.PunBehaviour
             {
                 continue;
             }
-            HashSet<Vector2> pSameGroupBushHashSet = new HashSet<Vector2>();
+            HashSet<Vector2> pSameGroupBushHashSet = new HashSet<Vector2>() { vBushPos };
             CalculateBushGroup(vBushPos, ref pSameGroupBushHashSet, ref pTotalBushHashSet);
             Instance.m_pBushGroupList.Add(pSameGroupBushHashSet);
         }

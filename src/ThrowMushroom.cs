@@ -84,9 +84,9 @@ public class ThrowMushroom : CanPickUpObject
             continue;
 
           pLifeObject.SynchronizeTriggerToOthers(EAnimatorState.Recieve.ToString());
-          // The loop keeps running after this, so two teammates within range in one frame both get
-          // the receive trigger.
+          // The first teammate in range takes the mushroom; it hits no one else this frame.
           gameObject.SetActive(false);
+          return;
         }
       }
 

@@ -19,17 +19,16 @@ public class Track : BaseObject
       m_fLifeTime = GameConst.TrackLifeTime;
     }
 
-    // Local claims on a free tile are recorded for sync with the team as it was before the claim,
-    // which is None here.
+    // Local claims on a free tile are recorded for sync with the claiming team.
     if (!bIsRemote && m_eTeam == ETeam.None)
     {
       if (Match.Instance.m_pTrackSynDict.ContainsKey (m_vPos))
       {
-        Match.Instance.m_pTrackSynDict [m_vPos] = m_eTeam;
+        Match.Instance.m_pTrackSynDict [m_vPos] = eTeam;
       }
       else
       {
-        Match.Instance.m_pTrackSynDict.Add (m_vPos, m_eTeam);
+        Match.Instance.m_pTrackSynDict.Add (m_vPos, eTeam);
       }
     }
 

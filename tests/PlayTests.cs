@@ -257,6 +257,10 @@ public class PlayTests : GameRun
             }
         }
         Assert.True(bEliminated, "no rival mushroom enclosed");
+        // A message about a mushroom no longer on the board changes nothing.
+        int iMushrooms = Match.Instance.m_pMushroomDict.Count;
+        RTManager.Instance.m_pPhotonView.RPC(ERequestType.OnReceivedMessage.ToString(), PhotonTargets.All, SerializeTool.Serialize(new RestrictMushroom() { m_iHitPlayerId = -999, m_iMushroomId = -1 }), (byte)ERequestType.RestrictMushroom);
+        Assert.Equal(iMushrooms, Match.Instance.m_pMushroomDict.Count);
         Assert.Equal(0, EngineHost.ExceptionCount);
     }
 
@@ -408,6 +412,15 @@ public class PlayTests : GameRun
         Assert.InRange(Time.time - fDied, GameConst.DeathTime - 0.3f, GameConst.DeathTime + 0.3f);
         Assert.Equal(pVictim.m_pInitialData.m_fHealth, pVictim.m_pCurrentData.Health);
         Assert.Contains(Match.Instance.m_pRandomPlayerPosList, v => Flat(v.Projection() - pVictim.transform.position).magnitude < 0.3f);
+
+        // Another player's unit is respawned by that player's client, not by a copy here.
+        LifeObject pRemote = Match.Instance.m_pAllLifeObjectList.Find(u => u != Me && u.CurrentState() == "Move");
+        pRemote.m_pCurrentData.SetHealth(0f, true, Me.m_iId);
+        Run("wait 0.5");
+        Assert.Equal("Death", pRemote.CurrentState());
+        pRemote.m_bIsRemote = true;
+        Run("wait " + (GameConst.DeathTime + 1f));
+        Assert.Equal("Death", pRemote.CurrentState());
         Assert.Equal(0, EngineHost.ExceptionCount);
     }
 }

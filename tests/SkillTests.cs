@@ -158,13 +158,13 @@ public class SkillTests : GameRun
         return false;
     }
 
-    /// <summary>The free cell in no bush nearest the centre, with a way ahead.</summary>
-    private static Vector2 Open()
+    /// <summary>The free cell in no bush nearest the centre, with a way of iCells free cells ahead.</summary>
+    private static Vector2 Open(int iCells = 2)
     {
         Vector2 vOpen = new Vector2(99f, 99f);
         foreach (Vector2 vCell in RTManager.Instance.m_pUnusedPosList)
         {
-            if (Free(vCell) && !RTManager.Instance.m_pBushGroupList.Exists(g => g.Contains(vCell)) && vCell.magnitude < vOpen.magnitude && Ahead(vCell) != Vector2.zero)
+            if (Free(vCell) && !RTManager.Instance.m_pBushGroupList.Exists(g => g.Contains(vCell)) && vCell.magnitude < vOpen.magnitude && Ahead(vCell, iCells) != Vector2.zero)
             {
                 vOpen = vCell;
             }
@@ -177,12 +177,17 @@ public class SkillTests : GameRun
         return !Utility.IsOutBoundsOrRock(vCell) && !Match.Instance.m_pMushroomDict.ContainsKey(vCell);
     }
 
-    /// <summary>A direction (one of four) along which the two cells next to vCell are free, or zero.</summary>
-    private static Vector2 Ahead(Vector2 vCell)
+    /// <summary>A direction (one of four) along which the iCells cells next to vCell are free, or zero.</summary>
+    private static Vector2 Ahead(Vector2 vCell, int iCells = 2)
     {
         foreach (Vector2 d in new Vector2[] { new Vector2(1f, 0f), new Vector2(-1f, 0f), new Vector2(0f, 1f), new Vector2(0f, -1f) })
         {
-            if (Free(vCell + d) && Free(vCell + d * 2))
+            int i = 1;
+            while (i <= iCells && Free(vCell + d * i))
+            {
+                i++;
+            }
+            if (i > iCells)
             {
                 return d;
             }
@@ -280,6 +285,12 @@ public class SkillTests : GameRun
         System.Collections.Generic.HashSet<Vector2> pUsed = (System.Collections.Generic.HashSet<Vector2>)typeof(MathDropPosition).GetField("m_pUsedPosHasSet", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pDrop);
         Assert.True(Match.Instance.m_pHouseList.Count > 1);
         Assert.All(Match.Instance.m_pHouseList, h => Assert.Contains(Utility.GetCellPostion(h.m_pTransform), pUsed));
+
+        // GetSmartSelectRival never picks a rival the bot ignores, such as one it cannot see.
+        r.SetInvisible(true, false);
+        p.m_pSmartSelectRival = null;
+        Assert.NotSame(r, Match.Instance.GetSmartSelectRival(p));
+        r.SetInvisible(false, false);
 
         // With no rival alive, MathTree still picks a tree and MathFood the nearest food.
         foreach (LifeObject pUnit in Match.Instance.m_pAllLifeObjectList)
@@ -406,8 +417,10 @@ public class SkillTests : GameRun
         Locked(p, "B");
         Locked(p, "C");
 
-        // A, LandMine: laid on the dinosaur's cell, it goes off 4 s later along its row and column.
-        Vector2 vMine = Open();
+        // A, LandMine: laid on the dinosaur's cell, it goes off 4 s later along its row and column, on
+        // its own cell once and LandMineRange cells each way.
+        Vector2 vMine = Open(GameConst.LandMineRange);
+        Vector2 d = Ahead(vMine, GameConst.LandMineRange);
         Put(p, vMine.Projection());
         Cast(p, "A");
         Run("wait 0.4");
@@ -415,13 +428,25 @@ public class SkillTests : GameRun
         Assert.Equal(vMine.Projection(), pMine.transform.position);
         Put(p, (vMine + new Vector2(1f, 1f)).Projection());
         LifeObject r = Unit(p, false);
-        Put(r, (vMine + Ahead(vMine)).Projection());
+        Put(r, (vMine + d).Projection());
+        LifeObject pFar = Match.Instance.m_pAllLifeObjectList.Find(u => u != r && u.m_eTeam != p.m_eTeam);
+        Put(pFar, (vMine + d * GameConst.LandMineRange).Projection());
         Run("wait " + (GameConst.LandMineExplodeTime - 0.3f).ToString(CultureInfo.InvariantCulture));
         Assert.True(pMine.gameObject.activeSelf);
         Run("wait 0.5");
         Assert.False(pMine.gameObject.activeSelf);
         Assert.Equal(EAnimatorState.Death.ToString(), r.CurrentState());
-        Assert.Equal(1, p.m_pCurrentData.Experience);
+        Assert.Equal(EAnimatorState.Death.ToString(), pFar.CurrentState());
+        Assert.Equal(2, p.m_pCurrentData.Experience);
+        int iBlasts = 0;
+        foreach (Transform pChild in Match.Instance.m_pOthersParent)
+        {
+            if (pChild.GetComponent<Explode>() != null && pChild.gameObject.activeSelf && pChild.position == vMine.Projection())
+            {
+                iBlasts++;
+            }
+        }
+        Assert.Equal(1, iBlasts);
 
         // B, Burrow: sinks underground out of reach, then comes back to Move.
         Kill(p, p.m_pInitialData.m_iSecondExperience);
@@ -481,6 +506,10 @@ public class SkillTests : GameRun
         Run("joystick UIRoot/InGamePanel/Joystick " + (vFrom.x > 0 ? "-1" : "1") + " 0", "wait 2", "release UIRoot/InGamePanel/Joystick");
         Assert.True(Match.Instance.m_pActiveTrackDict.ContainsKey(vFrom.GetCellPostion()));
         Assert.True(Match.Instance.m_pActiveTrackDict.ContainsKey(p.transform.GetCellPostion()));
+        // A free tile claimed here goes to the other players with the claiming team.
+        Vector2 vTile = System.Linq.Enumerable.First(Match.Instance.m_pTrackDict, t => t.Value.GetTeam() == ETeam.None).Key;
+        Match.Instance.m_pTrackDict[vTile].SetTeam(p.m_eTeam, false);
+        Assert.Equal(p.m_eTeam, Match.Instance.m_pTrackSynDict[vTile]);
 
         // C, Boost: the dog grows.
         Kill(p, p.m_pInitialData.m_iThirdExperience);

@@ -22,4 +22,15 @@ public class StartTests : GameRun
         Assert.Contains("Register [button]" + Environment.NewLine + "    Text \"Register\"", sShown);
         Assert.Equal(0, EngineHost.ExceptionCount);
     }
+
+    [Fact]
+    public void ASecondGameServerManagerLeavesTheFirstInPlace()
+    {
+        Boot(m_sData, false);
+        RTManager pFirst = RTManager.Instance;
+        new GameObject("RTManager").AddComponent<RTManager>();
+        Run("wait 0.1");
+
+        Assert.Same(pFirst, RTManager.Instance);
+    }
 }
