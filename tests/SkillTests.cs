@@ -148,14 +148,21 @@ public class SkillTests : GameRun
     /// <summary>An effect of type T playing at vPosition.</summary>
     private static bool Shown<T>(Vector3 vPosition) where T : Component
     {
+        return Playing<T>(vPosition) > 0;
+    }
+
+    /// <summary>How many effects of type T are playing at vPosition.</summary>
+    private static int Playing<T>(Vector3 vPosition) where T : Component
+    {
+        int iCount = 0;
         foreach (Transform pChild in Match.Instance.m_pOthersParent)
         {
             if (pChild.GetComponent<T>() != null && pChild.gameObject.activeSelf && pChild.position == vPosition)
             {
-                return true;
+                iCount++;
             }
         }
-        return false;
+        return iCount;
     }
 
     /// <summary>The free cell in no bush nearest the centre, with a way of iCells free cells ahead.</summary>
@@ -281,7 +288,6 @@ public class SkillTests : GameRun
         // MathDropPosition never drops on a house: every house cell is a used cell.
         MathDropPosition pDrop = new MathDropPosition() { AIDropPosition = Vector3.zero };
         Tick(pDrop, p);
-        pDrop.CalculateUsedHasSet();
         System.Collections.Generic.HashSet<Vector2> pUsed = (System.Collections.Generic.HashSet<Vector2>)typeof(MathDropPosition).GetField("m_pUsedPosHasSet", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pDrop);
         Assert.True(Match.Instance.m_pHouseList.Count > 1);
         Assert.All(Match.Instance.m_pHouseList, h => Assert.Contains(Utility.GetCellPostion(h.m_pTransform), pUsed));
@@ -438,15 +444,7 @@ public class SkillTests : GameRun
         Assert.Equal(EAnimatorState.Death.ToString(), r.CurrentState());
         Assert.Equal(EAnimatorState.Death.ToString(), pFar.CurrentState());
         Assert.Equal(2, p.m_pCurrentData.Experience);
-        int iBlasts = 0;
-        foreach (Transform pChild in Match.Instance.m_pOthersParent)
-        {
-            if (pChild.GetComponent<Explode>() != null && pChild.gameObject.activeSelf && pChild.position == vMine.Projection())
-            {
-                iBlasts++;
-            }
-        }
-        Assert.Equal(1, iBlasts);
+        Assert.Equal(1, Playing<Explode>(vMine.Projection()));
 
         // B, Burrow: sinks underground out of reach, then comes back to Move.
         Kill(p, p.m_pInitialData.m_iSecondExperience);
