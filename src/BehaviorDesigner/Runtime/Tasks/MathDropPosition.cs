@@ -137,9 +137,6 @@ namespace BehaviorDesigner.Runtime.Tasks
                         float result = fEnemyMushroomCount / (fSelfMushroomCount);
                         m_pEliminateMushroomRateDict.Add(m_vTempVector2, result);
                         m_pEliminateMushroomRateList.Add(result);
-                        // This break leaves only the inner z loop. Each x column therefore records
-                        // at most its first qualifying cell.
-                        break;
                     }
                 }
             }
