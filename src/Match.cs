@@ -1151,17 +1151,17 @@ public class Match : SingletonComponent<Match>
                     this.m_pHistoryEliminatePosDict.Add(vector6, 1f);
                 }
             }
-            // pEliminateMushroomList holds whatever the caller passed in, because this method only
-            // fills it at the end. If it is non-empty and contains no rival mushroom, vPos earns a
-            // bonus of 5 in the history weights.
-            bool flag24 = pEliminateMushroomList.Count > 0;
+            // The output lists are only filled at the end, so the chosen region is checked here. If it
+            // is non-empty and contains no rival mushroom, vPos earns a bonus of 5 in the history
+            // weights.
+            bool flag24 = this.m_pRootHashSet.Count > 0;
             if (flag24)
             {
                 bool flag25 = false;
-                for (int k = 0; k < pEliminateMushroomList.Count; k++)
+                foreach (Vector2 vector8 in this.m_pRootHashSet)
                 {
                     Mushroom mushroom;
-                    bool flag26 = this.m_pMushroomDict.TryGetValue(pEliminateMushroomList[k], out mushroom) && mushroom.Team != eTeam;
+                    bool flag26 = this.m_pMushroomDict.TryGetValue(vector8, out mushroom) && mushroom.Team != eTeam;
                     if (flag26)
                     {
                         flag25 = true;
@@ -1315,9 +1315,6 @@ public class Match : SingletonComponent<Match>
                             if (flag9)
                             {
                                 lifeObject2.m_pCurrentData.SetHealth(0f, true, lifeObject.m_iId);
-                                // At most one rival unit dies per cell. Any others standing in the
-                                // same cell survive this pass.
-                                break;
                             }
                         }
                     }

@@ -553,9 +553,9 @@ public class RTManager : Photon.PunBehaviour
     private void RemoveAroundPos(Vector2 vUsedPos)
     {
         Vector2 vTempVector2 = Vector2.zero;
-        for (int i = (int)vUsedPos.x - GameConst.TreeAroundRadius; i < (int)vUsedPos.x + GameConst.TreeAroundRadius; i++)
+        for (int i = Mathf.FloorToInt(vUsedPos.x) - GameConst.TreeAroundRadius; i <= Mathf.FloorToInt(vUsedPos.x) + GameConst.TreeAroundRadius; i++)
         {
-            for (int j = (int)vUsedPos.y - GameConst.TreeAroundRadius; j < (int)vUsedPos.y + GameConst.TreeAroundRadius; j++)
+            for (int j = Mathf.FloorToInt(vUsedPos.y) - GameConst.TreeAroundRadius; j <= Mathf.FloorToInt(vUsedPos.y) + GameConst.TreeAroundRadius; j++)
             {
                 vTempVector2.x = i + 0.5f;
                 vTempVector2.y = j + 0.5f;

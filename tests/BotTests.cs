@@ -59,7 +59,7 @@ public class BotTests : GameRun
         HashSet<ESpeciesType> pPlanted = new HashSet<ESpeciesType>();
         HashSet<ESpeciesType> pCast = new HashSet<ESpeciesType>();
         // The bots' species are drawn at random when the match starts; these two draws give all six.
-        foreach (int iSeed in new int[] { 1, 4 })
+        foreach (int iSeed in new int[] { 2, 10 })
         {
             List<LifeObject> pBots = StartMatch(iSeed);
             Dictionary<LifeObject, Vector3> pStart = new Dictionary<LifeObject, Vector3>();

@@ -13,6 +13,7 @@ namespace UnityEngine
 
         public static float Abs(float f) { return Math.Abs(f); }
         public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
+        public static int FloorToInt(float f) { return (int)Math.Floor(f); }
 
         /// 1 for zero and positive values, -1 for negative ones.
         public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
