@@ -57,7 +57,7 @@ public class SkillBlackBall : BaseAction {
             // The aim error shrinks with AILevel, up to 30 degrees at level 0 and none at level 1,
             // with a random sign.
             float randomAngle = Random.Range(0f, 30 * (1 - m_pLifeObject.AILevel));
-            m_pLifeObject.m_vAxisA = Quaternion.Euler(0, inverse * randomAngle, 0) * (Vector3)Utility.Projection(findObj.m_pTransform.position - m_pLifeObject.m_pTransform.position);
+            m_pLifeObject.m_vAxisA = Quaternion.Euler(0, inverse * randomAngle, 0) * Utility.Projection(findObj.m_pTransform.position - m_pLifeObject.m_pTransform.position);
             m_pLifeObject.OnTouchUpA();
             m_eResult = BehaviorDesigner.Runtime.Tasks.TaskStatus.Success;
         }

@@ -20,7 +20,7 @@ public class SkillGoBallistic : BaseAction {
         int inverse = Random.Range(0, 2) == 0 ? -1 : 1;
         // The spread is always at least 20 degrees, widening to 70 at AILevel 0.
         float randomAngle = Random.Range(0f, 50 * (1 - m_pLifeObject.AILevel) + 20);
-        m_pLifeObject.m_vAxisC = Quaternion.Euler(0, inverse * randomAngle, 0) * (Vector3)Utility.Projection(lifeObject.m_pTransform.position - m_pLifeObject.m_pTransform.position);
+        m_pLifeObject.m_vAxisC = Quaternion.Euler(0, inverse * randomAngle, 0) * Utility.Projection(lifeObject.m_pTransform.position - m_pLifeObject.m_pTransform.position);
         m_pLifeObject.OnTouchUpC();
         m_eResult = BehaviorDesigner.Runtime.Tasks.TaskStatus.Success;
     }

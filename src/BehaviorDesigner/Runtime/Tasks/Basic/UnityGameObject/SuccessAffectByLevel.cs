@@ -40,7 +40,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Basic.UnityGameObject
             m_fDurationTime = Time.time;
             // Higher AILevel moves the range toward MaxProbability; with the defaults, level 0
             // gives 1 in 4, and level 1 gives Range(0,1), which always succeeds.
-            if (UnityEngine.Random.Range(0,(int) Mathf.Lerp((float)MinProbability.Value ,(float) MaxProbability.Value, m_pLifeObject.AILevel)) ==0)
+            if (UnityEngine.Random.Range(0,(int) Mathf.Lerp(MinProbability.Value , MaxProbability.Value, m_pLifeObject.AILevel)) ==0)
             {
                 m_ePreResult = TaskStatus.Success;
                 return TaskStatus.Success;
