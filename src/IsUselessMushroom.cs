@@ -16,20 +16,19 @@ public class IsUselessMushroom : BaseConditional
     public override TaskStatus OnUpdate()
     {
         Vector2 vPos;
-        Vector2 vDir;
-        Mushroom mPos;
+        Mushroom mHere;
 
         // Stays true only if none of the four neighbours holds a mushroom of this unit's team.
-        bool allMyMushroomNearby = true;
-        Mushroom myMushroom = null;
+        bool noMyMushroomNearby = true;
+        Mushroom nearbyMushroom = null;
 
         base.OnStart();
 
         vPos = Utility.GetCellPostion(m_pLifeObject.m_pTransform);
-        mPos = null;
+        mHere = null;
 
         //检查当前位置是否有对方的蘑菇
-        if (Match.Instance.m_pMushroomDict.TryGetValue(vPos, out mPos) && mPos.m_eTeam != m_pLifeObject.m_eTeam)
+        if (Match.Instance.m_pMushroomDict.TryGetValue(vPos, out mHere) && mHere.m_eTeam != m_pLifeObject.m_eTeam)
         {
             // An enemy mushroom on this cell fails the check. An empty cell or one of our own goes
             // on.
@@ -61,17 +60,17 @@ public class IsUselessMushroom : BaseConditional
                 m_vTempVector2.y = vPos.y;
             }
 
-            myMushroom = null;
-            Match.Instance.m_pMushroomDict.TryGetValue(m_vTempVector2, out myMushroom);
+            nearbyMushroom = null;
+            Match.Instance.m_pMushroomDict.TryGetValue(m_vTempVector2, out nearbyMushroom);
             // Empty neighbours and enemy mushrooms leave the flag unchanged.
-            if (myMushroom != null && myMushroom.m_eTeam == m_pLifeObject.m_eTeam)
+            if (nearbyMushroom != null && nearbyMushroom.m_eTeam == m_pLifeObject.m_eTeam)
             {
-                allMyMushroomNearby = false;
+                noMyMushroomNearby = false;
             }
         }
 
         //无作用的蘑菇
-        if (allMyMushroomNearby)
+        if (noMyMushroomNearby)
         {
             // Success means no neighbour of our team, so the mushroom here is useless.
             return TaskStatus.Success;
