@@ -22,7 +22,7 @@ public class SkillBackFist : BaseAction
         // current cell.
         Vector2 direction = m_vTempVector2 - pos;
         m_vTempVector2 = pos;
-        bool pm = false;
+        bool passedObstacle = false;
         // The scan walks up to 10 cells forward. The first mushroom or rock arms it. A second rock
         // after arming stops it, and an open cell after arming is tested for an enemy.
         for (int i = 0; i < 10; i++)
@@ -32,19 +32,19 @@ public class SkillBackFist : BaseAction
 
             if (SingletonComponent<Match>.Instance.m_pMushroomDict.ContainsKey(m_vTempVector2))
             {
-                pm = true;
+                passedObstacle = true;
             }
             else if (RTManager.Instance.m_pRockHashSet.Contains(m_vTempVector2))
             {
-                if (pm)
+                if (passedObstacle)
                 {
                     break;
                 }
-                pm = true;
+                passedObstacle = true;
             }
             else
             {
-                if (!pm)
+                if (!passedObstacle)
                     continue;
 
                 // The fist fires only when an enemy stands on a free in-bounds cell behind the

@@ -25,14 +25,14 @@ public class SkillBlackBall : BaseAction {
             float lengthSQ = disVector2.sqrMagnitude;
             // A rock blocks the shot when it is ahead, no farther than the target, and lies within
             // 0.5 units of the line toward the target, compared as a squared distance of 0.25.
-            foreach(var pos1 in RTManager.Instance.m_pRockHashSet)
+            foreach(var rockPos in RTManager.Instance.m_pRockHashSet)
             {
-                Vector2 disVector2_1 = pos1 - pos;
-                if(disVector2_1.sqrMagnitude > lengthSQ)
+                Vector2 rockDisVector2 = rockPos - pos;
+                if(rockDisVector2.sqrMagnitude > lengthSQ)
                 {
                     continue;
                 }
-                if(Vector2.Dot(normalized, disVector2_1) > 0 && ((disVector2_1 - normalized * Vector2.Dot(normalized, disVector2_1)).sqrMagnitude <= 0.25f))
+                if(Vector2.Dot(normalized, rockDisVector2) > 0 && ((rockDisVector2 - normalized * Vector2.Dot(normalized, rockDisVector2)).sqrMagnitude <= 0.25f))
                 {
                     isFind = true;
                     break;

@@ -28,18 +28,18 @@ public class SkillDetonate : BaseAction {
                     continue;
 
                 Vector2 lmPos = Utility.Projection(lm.m_pTransform.position);
-                bool poz = false;
+                bool inRange = false;
                 // A unit counts as in the blast only on the same row or column within
                 // LandMineRange cells. For example, with range 2, an offset of up to 2 counts.
                 if (lmPos.x == pos.x && Mathf.Abs(lmPos.y - pos.y) < GameConst.LandMineRange + 1)
                 {
-                    poz = true;
+                    inRange = true;
                 }
                 else if (lmPos.y == pos.y && Mathf.Abs(lmPos.x - pos.x) < GameConst.LandMineRange + 1)
                 {
-                    poz = true;
+                    inRange = true;
                 }
-                if (poz)
+                if (inRange)
                 {
                     // Detonation happens only for another unit, never when the hit is on self.
                     if(lifeObject.m_iId != m_pLifeObject.m_iId)

@@ -12,10 +12,10 @@ public class SkillFly : BaseAction {
         SingletonComponent<Match>.Instance.RefreshUsableLifeObjectList(m_pLifeObject);
         m_eResult = BehaviorDesigner.Runtime.Tasks.TaskStatus.Success;
         Vector2 normalized = Vector2.zero;
-        bool xgthab = false;
-        bool xgthaa = false;
-        bool xltagb = false;
-        bool xltags = false;
+        bool rivalAtXPlusYPlus = false;
+        bool rivalAtXPlusYMinus = false;
+        bool rivalAtXMinusYPlus = false;
+        bool rivalAtXMinusYMinus = false;
         for(int i = 0; i < SingletonComponent<Match>.Instance.m_pUsableLifeObjectList.Count; i++)
         {
             LifeObject lifeObject = SingletonComponent<Match>.Instance.m_pUsableLifeObjectList[i];
@@ -25,32 +25,32 @@ public class SkillFly : BaseAction {
             // This marks which quadrants around the origin hold a target. Units lying on an axis
             // mark none.
             if (cellPos.x > 0 && cellPos.y > 0)
-                xgthab = true;
+                rivalAtXPlusYPlus = true;
             else if (cellPos.x > 0 && cellPos.y < 0)
-                xgthaa = true;
+                rivalAtXPlusYMinus = true;
             else if (cellPos.x < 0 && cellPos.y > 0)
-                xltagb = true;
+                rivalAtXMinusYPlus = true;
             else if (cellPos.x < 0 && cellPos.y < 0)
-                xltags = true;
+                rivalAtXMinusYMinus = true;
         }
         // The first empty quadrant is tried in a fixed order. If all are occupied, the direction
         // stays zero.
-        if (!xgthab)
+        if (!rivalAtXPlusYPlus)
         {
             normalized.x = 1;
             normalized.y = 1;
         }
-        else if (!xgthaa)
+        else if (!rivalAtXPlusYMinus)
         {
             normalized.x = 1;
             normalized.y = -1;
         }
-        else if (!xltagb)
+        else if (!rivalAtXMinusYPlus)
         {
             normalized.x = -1;
             normalized.y = 1;
         }
-        else if (!xltags)
+        else if (!rivalAtXMinusYMinus)
         {
             normalized.x = -1;
             normalized.y = -1;
