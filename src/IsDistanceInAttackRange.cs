@@ -18,9 +18,9 @@ public class IsDistanceInAttackRange : BaseConditional
 
         if (_lifeObject != null)
         {
-            Vector3 _forword = _lifeObject.m_pTransform.position - m_pLifeObject.m_pTransform.position;
+            Vector3 _direction = _lifeObject.m_pTransform.position - m_pLifeObject.m_pTransform.position;
 
-            if ((Vector3.SqrMagnitude(_forword) < _distance * _distance && Vector3.Angle(m_pLifeObject.m_pTransform.forward, _forword) < _angle))
+            if ((Vector3.SqrMagnitude(_direction) < _distance * _distance && Vector3.Angle(m_pLifeObject.m_pTransform.forward, _direction) < _angle))
             {
                 return TaskStatus.Success;
             }

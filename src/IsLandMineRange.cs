@@ -37,7 +37,7 @@ public class IsLandMineRange : BaseConditional
 
     public override TaskStatus OnUpdate()
     {
-        float distance = float.MaxValue;
+        float minExplodeTime = float.MaxValue;
         LandMine pNearestLandMine = null;
         // A dodge threshold is drawn only while it is zero, and higher AI levels use a narrower
         // window, for example 2 to 2.5 seconds above level 0.9.
@@ -72,9 +72,9 @@ public class IsLandMineRange : BaseConditional
                 bRange = true;
             }
             //其他的地雷
-            if (bRange && pLandMine.m_fExplodeTime < distance)
+            if (bRange && pLandMine.m_fExplodeTime < minExplodeTime)
             {
-                distance = pLandMine.m_fExplodeTime;
+                minExplodeTime = pLandMine.m_fExplodeTime;
                 pNearestLandMine = pLandMine;
             }
         }
@@ -92,8 +92,8 @@ public class IsLandMineRange : BaseConditional
             return TaskStatus.Failure;
         }
 
-        Vector3 speed = m_pLifeObject.m_pTransform.position - pNearestLandMine.m_pTransform.position;
-        Vector3 dir = speed.normalized;
+        Vector3 away = m_pLifeObject.m_pTransform.position - pNearestLandMine.m_pTransform.position;
+        Vector3 dir = away.normalized;
 
         // The escape point is 1.5 units away, at right angles to the line from the mine.
         Vector3 direction = Quaternion.Euler(0, m_fAngle, 0) * dir; //offset

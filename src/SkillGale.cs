@@ -11,9 +11,9 @@ public class SkillGale : BaseAction {
         for (int i = 0; i < SingletonComponent<Match>.Instance.m_pUsableLifeObjectList.Count; i++)
         {
             LifeObject lifeObject = SingletonComponent<Match>.Instance.m_pUsableLifeObjectList[i];
-            Vector3 angle = lifeObject.m_pTransform.position - m_pLifeObject.m_pTransform.position;
+            Vector3 direction = lifeObject.m_pTransform.position - m_pLifeObject.m_pTransform.position;
             // A skill B cast fires for the first usable unit inside the forward attack cone.
-            if (Vector3.Angle(m_pLifeObject.m_pTransform.forward, angle) < m_pLifeObject.m_pCurrentData.m_fAttackAngle)
+            if (Vector3.Angle(m_pLifeObject.m_pTransform.forward, direction) < m_pLifeObject.m_pCurrentData.m_fAttackAngle)
             {
                 m_pLifeObject.OnTouchUpB();
                 m_eResult = BehaviorDesigner.Runtime.Tasks.TaskStatus.Success;

@@ -25,19 +25,19 @@ namespace BehaviorDesigner.Runtime.Tasks.Basic.UnityGameObject
 
             for (int i = 0; i < SingletonComponent<Match>.Instance.m_pUsableLifeObjectList.Count; i++)
             {
-                LifeObject AILifeObject = SingletonComponent<Match>.Instance.m_pUsableLifeObjectList[i];
-                if (m_pLifeObject.AIIgnore(AILifeObject))
+                LifeObject rival = SingletonComponent<Match>.Instance.m_pUsableLifeObjectList[i];
+                if (m_pLifeObject.AIIgnore(rival))
                     continue;
-                Vector3 speed1 = AILifeObject.m_pTransform.position - m_pLifeObject.m_pTransform.position;//获取他人的方向向量
+                Vector3 toRival = rival.m_pTransform.position - m_pLifeObject.m_pTransform.position;//获取他人的方向向量
 
-                Vector3 speed = m_pLifeObject.m_vAIDropPosition - m_pLifeObject.m_pTransform.position;//获取道具位置
+                Vector3 toDrop = m_pLifeObject.m_vAIDropPosition - m_pLifeObject.m_pTransform.position;//获取道具位置
                 // Only rivals nearer than the dropped item are considered.
-                if (Vector3.SqrMagnitude(speed1) < Vector3.SqrMagnitude(speed))
+                if (Vector3.SqrMagnitude(toRival) < Vector3.SqrMagnitude(toDrop))
                 {
-                    speed = speed.normalized;
+                    toDrop = toDrop.normalized;
                     // Squared distance from the rival to the line toward the item; 2 or less means
                     // the rival stands in the way, about 1.41 units. A rival behind this unit is not.
-                    if (Vector3.Dot(speed, speed1) > 0 && Vector3.SqrMagnitude(speed1 - speed * (Vector3.Dot(speed, speed1))) <= 2f)
+                    if (Vector3.Dot(toDrop, toRival) > 0 && Vector3.SqrMagnitude(toRival - toDrop * (Vector3.Dot(toDrop, toRival))) <= 2f)
                     {
                         return TaskStatus.Success;
                     }

@@ -23,10 +23,10 @@ namespace BehaviorDesigner.Runtime.Tasks.Basic.UnityGameObject
             {
 				return TaskStatus.Failure;
 			}
-            Vector3 speed = m_pLifeObject.m_pTransform.position - pLifeObject.m_pTransform.position;
+            Vector3 toSelf = m_pLifeObject.m_pTransform.position - pLifeObject.m_pTransform.position;
             // The rival is moving away when its forward direction is 90 degrees or more from the
             // direction toward us.
-            if (Vector3.Angle(pLifeObject.m_pTransform.forward, speed) < 90)
+            if (Vector3.Angle(pLifeObject.m_pTransform.forward, toSelf) < 90)
             {
 				return TaskStatus.Failure;
             }
