@@ -13,7 +13,7 @@ namespace BehaviorDesigner.Runtime.Tasks
         private SporeProducer m_pDestinationFood;
 
         public SharedFloat Duration;
-        protected float m_fLelfTime;
+        protected float m_fThinkTime;
         public MathFood()
             : base()
         {
@@ -21,7 +21,7 @@ namespace BehaviorDesigner.Runtime.Tasks
         public override void OnStart()
         {
             base.OnStart();
-            if (Time.time - m_fLelfTime < Duration.Value)
+            if (Time.time - m_fThinkTime < Duration.Value)
             {
                 if(m_pDestinationFood != null)
                 {
@@ -29,7 +29,7 @@ namespace BehaviorDesigner.Runtime.Tasks
                 }
                 return;
             }
-            m_fLelfTime = Time.time;
+            m_fThinkTime = Time.time;
             Vector3 vSelfPos = Utility.GetXZPostion(m_pLifeObject.m_pTransform);
             // The first sort orders producers by plain distance. The second sort replaces that
             // order whenever a nearest rival exists, so the first sort only decides the list order

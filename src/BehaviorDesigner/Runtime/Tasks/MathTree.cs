@@ -12,7 +12,7 @@ namespace BehaviorDesigner.Runtime.Tasks
     public class MathTree : BaseAction
     {
         private CTree m_pDestinationTree;
-        protected float m_fLelfTime;
+        protected float m_fThinkTime;
         public MathTree()
             : base()
         {
@@ -21,7 +21,7 @@ namespace BehaviorDesigner.Runtime.Tasks
         {
             base.OnStart();
             // The cached tree is reused until the level-scaled think interval has passed.
-            if (Time.time - m_fLelfTime < Mathf.Lerp(GameConst.WeakestAIThinkTime, 0, m_pLifeObject.AILevel))
+            if (Time.time - m_fThinkTime < Mathf.Lerp(GameConst.WeakestAIThinkTime, 0, m_pLifeObject.AILevel))
             {
                 if(m_pDestinationTree != null)
                 {
@@ -29,7 +29,7 @@ namespace BehaviorDesigner.Runtime.Tasks
                 }
                 return;
             }
-            m_fLelfTime = Time.time;
+            m_fThinkTime = Time.time;
             Vector3 vSelfPos = Utility.GetXZPostion(m_pLifeObject.m_pTransform);
             // This uses the rival's full position instead of its XZ projection. Without a rival,
             // every tree's squared distance to it counts as 1, so the nearest tree comes first.
