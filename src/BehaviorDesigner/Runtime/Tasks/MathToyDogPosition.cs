@@ -38,8 +38,8 @@ namespace BehaviorDesigner.Runtime.Tasks
                 if (!pToyDog.m_bCanMove)
                 {
                     ToyDogPosition.Value = Quaternion.Euler(0, 90, 0) * pToyDog.m_pTransform.forward + m_pLifeObject.m_pTransform.position;
-                    bool bEnd = Utility.IsOutBoundsOrRock(Utility.GetCellPostion(m_pLifeObject.m_pTransform.position) + Utility.GetCellPostion(m_pLifeObject.m_pTransform.forward));
-                    if (Utility.IsOutBoundsOrRock(Utility.GetCellPostion(ToyDogPosition.Value)) || bEnd)
+                    bool bAheadBlocked = Utility.IsOutBoundsOrRock(Utility.GetCellPostion(m_pLifeObject.m_pTransform.position) + Utility.GetCellPostion(m_pLifeObject.m_pTransform.forward));
+                    if (Utility.IsOutBoundsOrRock(Utility.GetCellPostion(ToyDogPosition.Value)) || bAheadBlocked)
                     {
                         ToyDogPosition.Value = Quaternion.Euler(0, -90, 0) * pToyDog.m_pTransform.forward + m_pLifeObject.m_pTransform.position;
                     }
@@ -51,8 +51,8 @@ namespace BehaviorDesigner.Runtime.Tasks
             if (!bFind)
             {
                 float fMinSqrDistance = float.MaxValue;
-                LifeObject pFservedLifeObject = null;
-                ToyDog pFservedToyDog = null;
+                LifeObject pNearestLifeObject = null;
+                ToyDog pNearestToyDog = null;
                 for (int i = 0; i < Match.Instance.m_pAllToyDogList.Count; ++i)
                 {
                     ToyDog pToyDog = Match.Instance.m_pAllToyDogList[i];
@@ -79,15 +79,15 @@ namespace BehaviorDesigner.Runtime.Tasks
                         if (fSqrDis < fMinSqrDistance)
                         {
                             fMinSqrDistance = fSqrDis;
-                            pFservedLifeObject = pLifeObject;
-                            pFservedToyDog = pToyDog;
+                            pNearestLifeObject = pLifeObject;
+                            pNearestToyDog = pToyDog;
                         }
                     }
                 }
-                if (pFservedLifeObject != null)
+                if (pNearestLifeObject != null)
                 {
-                    Vector3 vCurVector = pFservedLifeObject.m_pTransform.position - pFservedToyDog.m_pTransform.position;
-                    Vector3 vForwardVector = pFservedToyDog.m_pTransform.forward;
+                    Vector3 vCurVector = pNearestLifeObject.m_pTransform.position - pNearestToyDog.m_pTransform.position;
+                    Vector3 vForwardVector = pNearestToyDog.m_pTransform.forward;
                     // Turning the dog's forward vector onto the direction toward the chosen object
                     // gives a unit offset from the AI toward that direction.
                     ToyDogPosition.Value = Quaternion.FromToRotation(vForwardVector, vCurVector) * vForwardVector + m_pLifeObject.m_pTransform.position;
