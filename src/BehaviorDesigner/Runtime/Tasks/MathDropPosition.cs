@@ -3,7 +3,6 @@ using BehaviorDesigner.Runtime.Tasks;
 using BehaviorDesigner.Runtime;
 using UnityEngine;
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using XLua;
 namespace BehaviorDesigner.Runtime.Tasks
