@@ -43,8 +43,8 @@ public class SkillGrenade : BaseAction
         float _angle_sign = Random.Range(0, 2) == 0 ? -1.0f : 1.0f;
         // The aim spread is up to 140 degrees at AILevel 0 and up to 40 degrees at AILevel 1, to
         // either side.
-        float _angletemp = Random.Range(0.0f, 100.0f * (1.0f - m_pLifeObject.AILevel) + 40.0f);
-        m_pLifeObject.m_vAxisB = Quaternion.Euler(0.0f, _angle_sign * _angletemp, 0.0f) * Utility.Projection(destinationLifeObject.m_pTransform.position - m_pLifeObject.m_pTransform.position);
+        float _angle = Random.Range(0.0f, 100.0f * (1.0f - m_pLifeObject.AILevel) + 40.0f);
+        m_pLifeObject.m_vAxisB = Quaternion.Euler(0.0f, _angle_sign * _angle, 0.0f) * Utility.Projection(destinationLifeObject.m_pTransform.position - m_pLifeObject.m_pTransform.position);
         m_pLifeObject.OnTouchUpB();
         m_eResult = TaskStatus.Success;
     }
