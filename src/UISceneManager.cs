@@ -61,48 +61,48 @@ public class UISceneManager : SingletonComponent<UISceneManager>
     
     public void ShowSignalSurface(UIType eUIType, params object[] args)
     {
-        bool flag = m_pActiveUI.ContainsKey(eUIType);
-        UIBase uibase = null;
-        if (flag)
+        bool bCached = m_pActiveUI.ContainsKey(eUIType);
+        UIBase pUIBase = null;
+        if (bCached)
         {
-            uibase = m_pActiveUI[eUIType];
+            pUIBase = m_pActiveUI[eUIType];
         }
         // A panel that is already open is left alone: args are not reapplied and Enable is not
         // replayed.
-        if (flag && uibase != null && uibase.gameObject.activeSelf)
+        if (bCached && pUIBase != null && pUIBase.gameObject.activeSelf)
         {
             return;
         }
         // This also catches an entry whose object was destroyed, since Unity compares it equal to
         // null. That entry is then replaced below.
-        if (uibase == null)
+        if (pUIBase == null)
         {
-            GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(ResourcesManager.Load<GameObject>("UI/" + eUIType.ToString()), Vector3.zero, Quaternion.identity);
-            RectTransform component = gameObject.transform.GetComponent<RectTransform>();
-            Vector3 localScale = component.localScale;
-            Vector2 sizeDelta = component.sizeDelta;
-            Vector2 anchoredPosition3D = component.anchoredPosition3D;
-            Vector2 anchoredPosition = component.anchoredPosition;
+            GameObject pPanelObject = UnityEngine.Object.Instantiate<GameObject>(ResourcesManager.Load<GameObject>("UI/" + eUIType.ToString()), Vector3.zero, Quaternion.identity);
+            RectTransform pRectTransform = pPanelObject.transform.GetComponent<RectTransform>();
+            Vector3 localScale = pRectTransform.localScale;
+            Vector2 sizeDelta = pRectTransform.sizeDelta;
+            Vector2 anchoredPosition3D = pRectTransform.anchoredPosition3D;
+            Vector2 anchoredPosition = pRectTransform.anchoredPosition;
             // Setting parent keeps the world position, so the local layout is saved before and
             // restored after to keep the prefab's placement.
-            gameObject.transform.parent = GetUIRoot();
-            component.localScale = localScale;
-            component.sizeDelta = sizeDelta;
-            component.anchoredPosition3D = anchoredPosition3D;
-            component.anchoredPosition = anchoredPosition;
-            uibase = gameObject.GetComponent<UIBase>();
-            uibase.m_eUIType = eUIType;
-            if (flag)
+            pPanelObject.transform.parent = GetUIRoot();
+            pRectTransform.localScale = localScale;
+            pRectTransform.sizeDelta = sizeDelta;
+            pRectTransform.anchoredPosition3D = anchoredPosition3D;
+            pRectTransform.anchoredPosition = anchoredPosition;
+            pUIBase = pPanelObject.GetComponent<UIBase>();
+            pUIBase.m_eUIType = eUIType;
+            if (bCached)
             {
-                m_pActiveUI[eUIType] = uibase;
+                m_pActiveUI[eUIType] = pUIBase;
             }
             else
             {
-                m_pActiveUI.Add(eUIType, uibase);
+                m_pActiveUI.Add(eUIType, pUIBase);
             }
         }
-        uibase.gameObject.SetActive(true);
-        uibase.InitArgs(args);
+        pUIBase.gameObject.SetActive(true);
+        pUIBase.InitArgs(args);
     }
     
     public void ShowFlowText(string sText, bool bColor = false)
@@ -121,17 +121,17 @@ public class UISceneManager : SingletonComponent<UISceneManager>
             m_pFlowText.color = Color.white;
         }
         m_pFlowText.transform.localPosition = Vector3.zero;
-        RectTransform component = m_pFlowText.GetComponent<RectTransform>();
-        Vector2 sizeDelta = component.sizeDelta;
-        Vector2 anchoredPosition3D = component.anchoredPosition3D;
-        Vector2 anchoredPosition = component.anchoredPosition;
+        RectTransform pRectTransform = m_pFlowText.GetComponent<RectTransform>();
+        Vector2 sizeDelta = pRectTransform.sizeDelta;
+        Vector2 anchoredPosition3D = pRectTransform.anchoredPosition3D;
+        Vector2 anchoredPosition = pRectTransform.anchoredPosition;
         // Scale is forced to one rather than restored. The text restarts from the UIRoot origin on
         // every call.
         m_pFlowText.transform.parent = GetUIRoot();
-        component.localScale = Vector3.one;
-        component.sizeDelta = sizeDelta;
-        component.anchoredPosition3D = anchoredPosition3D;
-        component.anchoredPosition = anchoredPosition;
+        pRectTransform.localScale = Vector3.one;
+        pRectTransform.sizeDelta = sizeDelta;
+        pRectTransform.anchoredPosition3D = anchoredPosition3D;
+        pRectTransform.anchoredPosition = anchoredPosition;
         // The text rises for one second at 80 units per second, about 80 units in all (see
         // Update).
         m_fFlowTextJumpTime = 1f;
@@ -145,17 +145,17 @@ public class UISceneManager : SingletonComponent<UISceneManager>
         ShowFlowText(sText, true);
     }
     
-    public void ShowDialog(string sText, Action m_pYesCallBack = null, Action m_pNoCallBack = null)
+    public void ShowDialog(string sText, Action pYesCallBack = null, Action pNoCallBack = null)
     {
         if (m_pDialog == null)
         {
             m_pDialog = UnityEngine.Object.Instantiate<GameObject>(ResourcesManager.Load<GameObject>("UI/Dialog")).GetComponent<Dialog>();
         }
         m_pDialog.gameObject.SetActive(true);
-        m_pDialog.m_pYes = m_pYesCallBack;
-        m_pDialog.m_pNo = m_pNoCallBack;
+        m_pDialog.m_pYes = pYesCallBack;
+        m_pDialog.m_pNo = pNoCallBack;
         // Without a "no" callback, a single confirm button replaces the yes/no pair.
-        if (m_pNoCallBack == null)
+        if (pNoCallBack == null)
         {
             m_pDialog.m_pYesButton.SetActive(false);
             m_pDialog.m_pNoButton.SetActive(false);
@@ -168,21 +168,21 @@ public class UISceneManager : SingletonComponent<UISceneManager>
             m_pDialog.m_pConfirmButton.SetActive(false);
         }
         // With a null "yes" callback, the yes or confirm button just closes the dialog.
-        if (m_pYesCallBack == null)
+        if (pYesCallBack == null)
         {
             m_pDialog.m_pYes = new Action(m_pDialog.OnClose);
         }
         m_pDialog.m_pContentText.text = sText;
-        RectTransform component = m_pDialog.GetComponent<RectTransform>();
-        Vector3 localScale = component.localScale;
-        Vector2 sizeDelta = component.sizeDelta;
-        Vector2 anchoredPosition3D = component.anchoredPosition3D;
-        Vector2 anchoredPosition = component.anchoredPosition;
+        RectTransform pRectTransform = m_pDialog.GetComponent<RectTransform>();
+        Vector3 localScale = pRectTransform.localScale;
+        Vector2 sizeDelta = pRectTransform.sizeDelta;
+        Vector2 anchoredPosition3D = pRectTransform.anchoredPosition3D;
+        Vector2 anchoredPosition = pRectTransform.anchoredPosition;
         m_pDialog.transform.parent = GetUIRoot();
-        component.localScale = localScale;
-        component.sizeDelta = sizeDelta;
-        component.anchoredPosition3D = anchoredPosition3D;
-        component.anchoredPosition = anchoredPosition;
+        pRectTransform.localScale = localScale;
+        pRectTransform.sizeDelta = sizeDelta;
+        pRectTransform.anchoredPosition3D = anchoredPosition3D;
+        pRectTransform.anchoredPosition = anchoredPosition;
         m_pDialog.Anim.Play(Animator.StringToHash("Enable"));
     }
     
