@@ -34,7 +34,7 @@ public class LobbyPanel : SingletonComponent<LobbyPanel>
 
         //------------------棕熊-----------------
         ESpeciesType eId = ESpeciesType.BrownBear;
-        GameObject pObj = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Charactor/" + eId), new Vector3(-0.96f, 0, 1), Quaternion.Euler(0, 138f, 0)) as GameObject;
+        GameObject pObj = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Charactor/" + eId), new Vector3(-0.96f, 0, 1), Quaternion.Euler(0, 138f, 0));
         LifeObject pLifeObject = pObj.GetComponent<LifeObject>();
         UILifeObject pUILifeObject;
         pUILifeObject.m_pTransform = pLifeObject.transform;
@@ -49,7 +49,7 @@ public class LobbyPanel : SingletonComponent<LobbyPanel>
         Transform pParent1 = m_pLobbyAnimationTransform.Find("CrabMan");
         Transform pParent2 = m_pLobbyAnimationTransform.Find("Fanner");
         eId = ESpeciesType.CrabMan;
-        pObj = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Charactor/" + eId), new Vector3(2.48f, 0, 4.8f), Quaternion.Euler(0, -254.9f, 0), pParent1) as GameObject;
+        pObj = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Charactor/" + eId), new Vector3(2.48f, 0, 4.8f), Quaternion.Euler(0, -254.9f, 0), pParent1);
         pLifeObject = pObj.GetComponent<LifeObject>();
         pLifeObject.m_pAnim.SetFloat(EBlendState.BlendLocomotion.ToString(), 1.0f);
         pLifeObject.transform.localPosition = Vector3.zero;
@@ -63,7 +63,7 @@ public class LobbyPanel : SingletonComponent<LobbyPanel>
 
         //------------------农夫-----------------
         eId = ESpeciesType.Fanner;
-        pObj = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Charactor/" + eId), new Vector3(-0.76f, 0, 5.93f), Quaternion.Euler(0, 97f, 0), pParent2) as GameObject;
+        pObj = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Charactor/" + eId), new Vector3(-0.76f, 0, 5.93f), Quaternion.Euler(0, 97f, 0), pParent2);
         pLifeObject = pObj.GetComponent<LifeObject>();
         pLifeObject.m_pAnim.SetFloat(EBlendState.BlendLocomotion.ToString(), 1.0f);
         pLifeObject.transform.localPosition = Vector3.zero;
@@ -77,7 +77,7 @@ public class LobbyPanel : SingletonComponent<LobbyPanel>
 
         //------------------飞毛腿-----------------
         eId = ESpeciesType.SneakerDinosaurs;
-        pObj = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Charactor/" + eId), new Vector3(-0.99f, 0, -0.17f), Quaternion.Euler(0, 47.659f, 0)) as GameObject;
+        pObj = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Charactor/" + eId), new Vector3(-0.99f, 0, -0.17f), Quaternion.Euler(0, 47.659f, 0));
         pLifeObject = pObj.GetComponent<LifeObject>();
         pUILifeObject.m_pTransform = pLifeObject.transform;
         pUILifeObject.m_vPos = pLifeObject.transform.position;
@@ -89,7 +89,7 @@ public class LobbyPanel : SingletonComponent<LobbyPanel>
 
         //------------------积木人-----------------
         eId = ESpeciesType.ToyBricks;
-        pObj = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Charactor/" + eId), new Vector3(1.29f, 0, 0.9f), Quaternion.Euler(0, -143.98f, 0)) as GameObject;
+        pObj = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Charactor/" + eId), new Vector3(1.29f, 0, 0.9f), Quaternion.Euler(0, -143.98f, 0));
         pLifeObject = pObj.GetComponent<LifeObject>();
         pUILifeObject.m_pTransform = pLifeObject.transform;
         pUILifeObject.m_vPos = pLifeObject.transform.position;
@@ -101,7 +101,7 @@ public class LobbyPanel : SingletonComponent<LobbyPanel>
 
         //------------------女巫-----------------
         eId = ESpeciesType.Witch;
-        pObj = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Charactor/" + eId), new Vector3(0.97f, 0f, -0.1f), Quaternion.Euler(0f, 333.331f, 0f)) as GameObject;
+        pObj = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Charactor/" + eId), new Vector3(0.97f, 0f, -0.1f), Quaternion.Euler(0f, 333.331f, 0f));
         pLifeObject = pObj.GetComponent<LifeObject>();
         pUILifeObject.m_pTransform = pLifeObject.transform;
         pUILifeObject.m_vPos = pLifeObject.transform.position;
@@ -196,18 +196,18 @@ public class LobbyPanel : SingletonComponent<LobbyPanel>
                     m_fMatchingTime = 30f;
                     m_eJoinType = EJoinType.None;
                     m_eJoinTypeTemp = EJoinType.None;
-                    bool bFlag = true;
+                    bool bNoFreeRoom = true;
                     RoomInfo[] pRoomList = PhotonNetwork.GetRoomList();
                     for (int i = 0; i < pRoomList.Length; i++)
                     {
-                        if (pRoomList[i].PlayerCount < 6)
+                        if (pRoomList[i].PlayerCount < GameConst.MaxRoomPlayer)
                         {
-                            PhotonNetwork.JoinOrCreateRoom(pRoomList[i].Name, new RoomOptions() { MaxPlayers = 6 }, null);
-                            bFlag = false;
+                            PhotonNetwork.JoinOrCreateRoom(pRoomList[i].Name, new RoomOptions() { MaxPlayers = GameConst.MaxRoomPlayer }, null);
+                            bNoFreeRoom = false;
                             break;
                         }
                     }
-                    if (bFlag)
+                    if (bNoFreeRoom)
                     {
                         RTManager.Instance.CustomJoinOrCreateRoom();
                     }
