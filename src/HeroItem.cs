@@ -196,24 +196,18 @@ public class HeroItem : EnhancedScrollerCellView, IBeginDragHandler, IEndDragHan
             {
                 // HeroDescription is a struct, but its fields are component references, so setting
                 // text and sprite through the copy still updates the scene objects.
-                HeroDescription pHeroDescription = m_pSkillDescriptionGroupList[i];
-                pHeroDescription.m_pText.text = Translation.ConvertLanguage(pInitialData.m_sSkillADescription);
-                pHeroDescription = m_pSkillDescriptionGroupList[i];
-                pHeroDescription.m_pImage.sprite = pHeroPanel.m_pSpeciesImageList[pInitialData.m_eFirstSkill];
+                m_pSkillDescriptionGroupList[i].m_pText.text = Translation.ConvertLanguage(pInitialData.m_sSkillADescription);
+                m_pSkillDescriptionGroupList[i].m_pImage.sprite = pHeroPanel.m_pSpeciesImageList[pInitialData.m_eFirstSkill];
             }
             else if (i == 1)
             {
-                HeroDescription pHeroDescription = m_pSkillDescriptionGroupList[i];
-                pHeroDescription.m_pText.text = Translation.ConvertLanguage(pInitialData.m_sSkillBDescription);
-                pHeroDescription = m_pSkillDescriptionGroupList[i];
-                pHeroDescription.m_pImage.sprite = pHeroPanel.m_pSpeciesImageList[pInitialData.m_eSecondSkill];
+                m_pSkillDescriptionGroupList[i].m_pText.text = Translation.ConvertLanguage(pInitialData.m_sSkillBDescription);
+                m_pSkillDescriptionGroupList[i].m_pImage.sprite = pHeroPanel.m_pSpeciesImageList[pInitialData.m_eSecondSkill];
             }
             else if (i == 2)
             {
-                HeroDescription pHeroDescription = m_pSkillDescriptionGroupList[i];
-                pHeroDescription.m_pText.text = Translation.ConvertLanguage(pInitialData.m_sSkillCDescription);
-                pHeroDescription = m_pSkillDescriptionGroupList[i];
-                pHeroDescription.m_pImage.sprite = pHeroPanel.m_pSpeciesImageList[pInitialData.m_eThirdSkill];
+                m_pSkillDescriptionGroupList[i].m_pText.text = Translation.ConvertLanguage(pInitialData.m_sSkillCDescription);
+                m_pSkillDescriptionGroupList[i].m_pImage.sprite = pHeroPanel.m_pSpeciesImageList[pInitialData.m_eThirdSkill];
             }
         }
     }
