@@ -126,27 +126,27 @@ public static class Utility
         {
             // Removes the contents of dir but keeps dir itself. Read-only files get their
             // attribute cleared first, because File.Delete would throw on them.
-            foreach (string str in Directory.GetFileSystemEntries(dir))
+            foreach (string sEntry in Directory.GetFileSystemEntries(dir))
             {
-                if (File.Exists(str))
+                if (File.Exists(sEntry))
                 {
-                    FileInfo info = new FileInfo(str);
-                    if (info.Attributes.ToString().IndexOf("ReadOnly") != -1)
+                    FileInfo pFileInfo = new FileInfo(sEntry);
+                    if (pFileInfo.Attributes.ToString().IndexOf("ReadOnly") != -1)
                     {
-                        info.Attributes = FileAttributes.Normal;
+                        pFileInfo.Attributes = FileAttributes.Normal;
                     }
-                    File.Delete(str);
+                    File.Delete(sEntry);
                 }
                 else
                 {
-                    DirectoryInfo info2 = new DirectoryInfo(str);
+                    DirectoryInfo pDirectoryInfo = new DirectoryInfo(sEntry);
                     // Directory.Delete without the recursive flag only succeeds on an empty
                     // directory, so this empties it first.
-                    if (info2.GetFileSystemInfos().Length != 0)
+                    if (pDirectoryInfo.GetFileSystemInfos().Length != 0)
                     {
-                        DeleteFolderFile(info2.FullName);
+                        DeleteFolderFile(pDirectoryInfo.FullName);
                     }
-                    Directory.Delete(str);
+                    Directory.Delete(sEntry);
                 }
             }
         }
@@ -349,7 +349,7 @@ public static class Utility
         }
         // This is the inverse of IdConvertToCell and expects a cell centre as input. Cell (-4.5,
         // -7.5) gives 5 + 2*20 = 25. The cast to short truncates, and ids past 32767 overflow.
-        return (short) (((vPos.x - 0.5f) + (float) GameConst.HalfFloorWidth) + ((vPos.y - 0.5f + (float) GameConst.HalfFloorHeight) * (GameConst.HalfFloorWidth * 2f)));
+        return (short) (((vPos.x - 0.5f) + GameConst.HalfFloorWidth) + ((vPos.y - 0.5f + GameConst.HalfFloorHeight) * (GameConst.HalfFloorWidth * 2f)));
     }
 
     public static bool IsDevelop()
