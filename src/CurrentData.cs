@@ -44,7 +44,7 @@ public class CurrentData
     /// <param name="fHealth">当前生命值</param>
     /// <param name="bSynch">是否需要同步</param>
     /// <param name="iExecutorId">执行者编号</param>
-    public void SetHealth(float fHealth, bool bSynch, short iExecutorId = -999)
+    public void SetHealth(float fHealth, bool bSynch, short iExecutorId = GameConst.InvalidId)
     {
         // Healing a creature already at full health is ignored entirely, so no hostility, timer or
         // RPC is produced.
@@ -54,7 +54,7 @@ public class CurrentData
         if (m_pLifeObject.m_pCurrentData.Health <= 0 && fHealth <= 0) return;
         // -999 means no executor; only a real executor marks the creature as attacked and gains
         // hostility.
-        if (iExecutorId != -999)
+        if (iExecutorId != GameConst.InvalidId)
         {
             m_pLifeObject.m_fBeAttackedTime = Time.time;
             m_pLifeObject.m_iExecutorId = iExecutorId;
