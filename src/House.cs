@@ -61,32 +61,32 @@ public class House : BaseObject
     /// </summary>
     public void HouseDestroy(Vector2 vMushroomPos, LifeObject pLifeObject)
     {
-        bool flag = false;
+        bool bOtherHouseLeft = false;
         for (int i = 0; i < Match.Instance.m_pHouseList.Count; i++)
         {
             House house = Match.Instance.m_pHouseList[i];
             if (house.Team == Team && house != this)
             {
-                flag = true;
+                bOtherHouseLeft = true;
                 break;
             }
         }
-        if (!flag)
+        if (!bOtherHouseLeft)
         {
-            List<short> list = new List<short>();
-            List<short> list2 = new List<short>();
+            List<short> cellIdList = new List<short>();
+            List<short> mushroomIdList = new List<short>();
             for (int j = 0; j < RTManager.Instance.m_pUnusedPosList.Count; j++)
             {
                 Vector2 vPosition = RTManager.Instance.m_pUnusedPosList[j];
-                list.Add(Utility.CellConvertToId(vPosition));
+                cellIdList.Add(Utility.CellConvertToId(vPosition));
             }
             foreach (KeyValuePair<Vector2, Mushroom> item in Match.Instance.m_pMushroomDict)
             {
                 // Mushroom cells go into both lists; unused cells only into the first.
-                list.Add(Utility.CellConvertToId(item.Key));
-                list2.Add(Utility.CellConvertToId(item.Key));
+                cellIdList.Add(Utility.CellConvertToId(item.Key));
+                mushroomIdList.Add(Utility.CellConvertToId(item.Key));
             }
-            Match.Instance.EliminateDamage(vMushroomPos, list, list2, pLifeObject.m_eTeam, pLifeObject.m_iId, true);
+            Match.Instance.EliminateDamage(vMushroomPos, cellIdList, mushroomIdList, pLifeObject.m_eTeam, pLifeObject.m_iId, true);
         }
         if (pLifeObject.m_eTeam == Match.Instance.m_pPlayer.m_eTeam)
         {

@@ -131,21 +131,18 @@ public class Match : SingletonComponent<Match>
         {
             bResult = false;
         }
-        bool flag2 = pCheckObject.m_pCurrentData.Health <= 0f;
-        if (flag2)
+        if (pCheckObject.m_pCurrentData.Health <= 0f)
         {
             bResult = false;
         }
         string a = pCheckObject.CurrentState();
-        bool flag3 = a == EAnimatorState.InTree.ToString();
-        if (flag3)
+        if (a == EAnimatorState.InTree.ToString())
         {
             bResult = false;
         }
         else
         {
-            bool flag4 = a == EAnimatorState.Fly.ToString();
-            if (flag4)
+            if (a == EAnimatorState.Fly.ToString())
             {
                 bResult = false;
             }
@@ -163,13 +160,11 @@ public class Match : SingletonComponent<Match>
         this.m_pUsableLifeObjectList.Clear();
         if (bMate)
         {
-            bool flag = pSelf.m_eTeam == ETeam.TeamA;
-            if (flag)
+            if (pSelf.m_eTeam == ETeam.TeamA)
             {
                 for (int i = 0; i < this.m_pTeamAList.Count; i++)
                 {
-                    bool flag2 = !this.IsLifeObjectUsable(this.m_pTeamAList[i], pSelf);
-                    if (!flag2)
+                    if (this.IsLifeObjectUsable(this.m_pTeamAList[i], pSelf))
                     {
                         this.m_pUsableLifeObjectList.Add(this.m_pTeamAList[i]);
                     }
@@ -179,8 +174,7 @@ public class Match : SingletonComponent<Match>
             {
                 for (int j = 0; j < this.m_pTeamBList.Count; j++)
                 {
-                    bool flag3 = !this.IsLifeObjectUsable(this.m_pTeamBList[j], pSelf);
-                    if (!flag3)
+                    if (this.IsLifeObjectUsable(this.m_pTeamBList[j], pSelf))
                     {
                         this.m_pUsableLifeObjectList.Add(this.m_pTeamBList[j]);
                     }
@@ -189,13 +183,11 @@ public class Match : SingletonComponent<Match>
         }
         else
         {
-            bool flag4 = pSelf.m_eTeam != ETeam.TeamA;
-            if (flag4)
+            if (pSelf.m_eTeam != ETeam.TeamA)
             {
                 for (int k = 0; k < this.m_pTeamAList.Count; k++)
                 {
-                    bool flag5 = !this.IsLifeObjectUsable(this.m_pTeamAList[k], pSelf);
-                    if (!flag5)
+                    if (this.IsLifeObjectUsable(this.m_pTeamAList[k], pSelf))
                     {
                         this.m_pUsableLifeObjectList.Add(this.m_pTeamAList[k]);
                     }
@@ -205,8 +197,7 @@ public class Match : SingletonComponent<Match>
             {
                 for (int l = 0; l < this.m_pTeamBList.Count; l++)
                 {
-                    bool flag6 = !this.IsLifeObjectUsable(this.m_pTeamBList[l], pSelf);
-                    if (!flag6)
+                    if (this.IsLifeObjectUsable(this.m_pTeamBList[l], pSelf))
                     {
                         this.m_pUsableLifeObjectList.Add(this.m_pTeamBList[l]);
                     }
@@ -223,49 +214,42 @@ public class Match : SingletonComponent<Match>
     /// </summary>
     public LifeObject GetNearestLifeObject(LifeObject pCheckObject, bool bMate = false)
     {
-        bool flag = bMate;
-        if (flag)
+        if (bMate)
         {
-            bool flag2 = pCheckObject.m_pNearstMate != null;
-            if (flag2)
+            if (pCheckObject.m_pNearstMate != null)
             {
                 return pCheckObject.m_pNearstMate;
             }
         }
         else
         {
-            bool flag3 = pCheckObject.m_pNearstRival != null;
-            if (flag3)
+            if (pCheckObject.m_pNearstRival != null)
             {
                 return pCheckObject.m_pNearstRival;
             }
         }
         this.RefreshUsableLifeObjectList(pCheckObject, bMate);
-        bool flag4 = this.m_pUsableLifeObjectList.Count != 0;
         LifeObject result;
-        if (flag4)
+        if (this.m_pUsableLifeObjectList.Count != 0)
         {
             // Units that the AI ignores sort to the end. If every candidate is ignored, one of
             // them is still returned.
             this.m_pUsableLifeObjectList.Sort(delegate(LifeObject x, LifeObject y)
             {
-                bool flag5 = x == y;
                 int result2;
-                if (flag5)
+                if (x == y)
                 {
                     result2 = 0;
                 }
                 else
                 {
-                    bool flag6 = pCheckObject.AIIgnore(x);
-                    if (flag6)
+                    if (pCheckObject.AIIgnore(x))
                     {
                         result2 = 1;
                     }
                     else
                     {
-                        bool flag7 = pCheckObject.AIIgnore(y);
-                        if (flag7)
+                        if (pCheckObject.AIIgnore(y))
                         {
                             result2 = -1;
                         }
@@ -279,8 +263,7 @@ public class Match : SingletonComponent<Match>
                 }
                 return result2;
             });
-            bool flag5 = bMate;
-            if (flag5)
+            if (bMate)
             {
                 pCheckObject.m_pNearstMate = this.m_pUsableLifeObjectList[0];
             }
@@ -303,47 +286,40 @@ public class Match : SingletonComponent<Match>
     /// </summary>
     public LifeObject GetWeakestLifeObject(LifeObject pCheckObject, bool bMate = false)
     {
-        bool flag = bMate;
-        if (flag)
+        if (bMate)
         {
-            bool flag2 = pCheckObject.m_pWeakestMate != null;
-            if (flag2)
+            if (pCheckObject.m_pWeakestMate != null)
             {
                 return pCheckObject.m_pWeakestMate;
             }
         }
         else
         {
-            bool flag3 = pCheckObject.m_pWeakestRival != null;
-            if (flag3)
+            if (pCheckObject.m_pWeakestRival != null)
             {
                 return pCheckObject.m_pWeakestRival;
             }
         }
         this.RefreshUsableLifeObjectList(pCheckObject, bMate);
-        bool flag4 = this.m_pUsableLifeObjectList.Count != 0;
         LifeObject result;
-        if (flag4)
+        if (this.m_pUsableLifeObjectList.Count != 0)
         {
             this.m_pUsableLifeObjectList.Sort(delegate(LifeObject x, LifeObject y)
             {
-                bool flag5 = x == y;
                 int result2;
-                if (flag5)
+                if (x == y)
                 {
                     result2 = 0;
                 }
                 else
                 {
-                    bool flag6 = pCheckObject.AIIgnore(x);
-                    if (flag6)
+                    if (pCheckObject.AIIgnore(x))
                     {
                         result2 = 1;
                     }
                     else
                     {
-                        bool flag7 = pCheckObject.AIIgnore(y);
-                        if (flag7)
+                        if (pCheckObject.AIIgnore(y))
                         {
                             result2 = -1;
                         }
@@ -355,8 +331,7 @@ public class Match : SingletonComponent<Match>
                 }
                 return result2;
             });
-            bool flag5 = bMate;
-            if (flag5)
+            if (bMate)
             {
                 pCheckObject.m_pWeakestMate = this.m_pUsableLifeObjectList[0];
             }
@@ -379,8 +354,7 @@ public class Match : SingletonComponent<Match>
     /// </summary>
     public LifeObject GetSmartSelectRival(LifeObject pCheckObject)
     {
-        bool flag = pCheckObject.m_pSmartSelectRival != null;
-        if (flag)
+        if (pCheckObject.m_pSmartSelectRival != null)
         {
             return pCheckObject.m_pSmartSelectRival;
         }
@@ -390,38 +364,33 @@ public class Match : SingletonComponent<Match>
         {
             LifeObject lifeObject = this.m_pUsableLifeObjectList[i];
             float num = 0f;
-            bool flag2 = pCheckObject.m_pAIHostilityDict.ContainsKey(lifeObject.m_iId);
-            if (flag2)
+            if (pCheckObject.m_pAIHostilityDict.ContainsKey(lifeObject.m_iId))
             {
                 num = pCheckObject.m_pAIHostilityDict[lifeObject.m_iId];
             }
             lifeObject.m_fSmartSortTempValue = Singleton<Formula>.Instance.SmartSelectRival(pCheckObject.AILevel, lifeObject.m_pCurrentData.Health / lifeObject.m_pInitialData.m_fHealth, pCheckObject.m_pCurrentData.AttackDistance, Vector3.Distance(lifeObject.m_pTransform.position, pCheckObject.m_pTransform.position), lifeObject.m_pInitialData.m_iAttackedWeight, lifeObject.m_bCanDrop, num);
             i++;
         }
-        bool flag3 = this.m_pUsableLifeObjectList.Count != 0;
         LifeObject result;
-        if (flag3)
+        if (this.m_pUsableLifeObjectList.Count != 0)
         {
             this.m_pUsableLifeObjectList.Sort(delegate(LifeObject x, LifeObject y)
             {
-                bool flag4 = x == y;
                 int result2;
-                if (flag4)
+                if (x == y)
                 {
                     result2 = 0;
                 }
                 else
                 {
-                    bool flag5 = pCheckObject.AIIgnore(x);
-                    if (flag5)
+                    if (pCheckObject.AIIgnore(x))
                     {
                         // As in the nearest and weakest sorts, ignored units sort to the end.
                         result2 = 1;
                     }
                     else
                     {
-                        bool flag6 = pCheckObject.AIIgnore(y);
-                        if (flag6)
+                        if (pCheckObject.AIIgnore(y))
                         {
                             result2 = -1;
                         }
@@ -499,42 +468,37 @@ public class Match : SingletonComponent<Match>
 
     private void Start()
     {
-        bool flag = string.IsNullOrEmpty(PlayerPrefs.GetString("Mute"));
-        Camera.main.gameObject.GetComponent<AudioSource>().enabled = flag;
+        Camera.main.gameObject.GetComponent<AudioSource>().enabled = string.IsNullOrEmpty(PlayerPrefs.GetString("Mute"));
         // Spawn cells are unused cells with no rock directly next to them on any of the four
         // sides.
         for (int i = 0; i < RTManager.Instance.m_pUnusedPosList.Count; i++)
         {
             Vector2 vector = RTManager.Instance.m_pUnusedPosList[i];
-            bool flag2 = false;
+            bool bNextToRock = false;
             for (int j = 0; j < 4; j++)
             {
-                bool flag3 = j == 0;
-                if (flag3)
+                if (j == 0)
                 {
                     this.m_vTempVector2.x = vector.x;
                     this.m_vTempVector2.y = vector.y + 1f;
                 }
                 else
                 {
-                    bool flag4 = j == 1;
-                    if (flag4)
+                    if (j == 1)
                     {
                         this.m_vTempVector2.x = vector.x;
                         this.m_vTempVector2.y = vector.y - 1f;
                     }
                     else
                     {
-                        bool flag5 = j == 2;
-                        if (flag5)
+                        if (j == 2)
                         {
                             this.m_vTempVector2.x = vector.x - 1f;
                             this.m_vTempVector2.y = vector.y;
                         }
                         else
                         {
-                            bool flag6 = j == 3;
-                            if (flag6)
+                            if (j == 3)
                             {
                                 this.m_vTempVector2.x = vector.x + 1f;
                                 this.m_vTempVector2.y = vector.y;
@@ -542,14 +506,12 @@ public class Match : SingletonComponent<Match>
                         }
                     }
                 }
-                bool flag7 = RTManager.Instance.m_pRockHashSet.Contains(this.m_vTempVector2);
-                if (flag7)
+                if (RTManager.Instance.m_pRockHashSet.Contains(this.m_vTempVector2))
                 {
-                    flag2 = true;
+                    bNextToRock = true;
                 }
             }
-            bool flag8 = !flag2;
-            if (flag8)
+            if (!bNextToRock)
             {
                 this.m_pRandomPlayerPosList.Add(vector);
             }
@@ -562,38 +524,34 @@ public class Match : SingletonComponent<Match>
         {
             float num = 0f;
             float num2 = 0f;
-            bool flag9 = true;
-            bool flag10 = true;
-            bool flag11 = true;
-            bool flag12 = true;
+            bool bUpRight = true;
+            bool bDownRight = true;
+            bool bUpLeft = true;
+            bool bDownLeft = true;
             for (int k = 0; k < 5; k++)
             {
-                bool flag13 = flag9;
-                if (flag13)
+                if (bUpRight)
                 {
                     num += 1f;
                     num2 += 1f;
                 }
                 else
                 {
-                    bool flag14 = flag10;
-                    if (flag14)
+                    if (bDownRight)
                     {
                         num += 1f;
                         num2 -= 1f;
                     }
                     else
                     {
-                        bool flag15 = flag11;
-                        if (flag15)
+                        if (bUpLeft)
                         {
                             num -= 1f;
                             num2 += 1f;
                         }
                         else
                         {
-                            bool flag16 = flag12;
-                            if (flag16)
+                            if (bDownLeft)
                             {
                                 num -= 1f;
                                 num2 -= 1f;
@@ -603,29 +561,25 @@ public class Match : SingletonComponent<Match>
                 }
                 this.m_vTempVector2.x = vector2.x + num;
                 this.m_vTempVector2.y = vector2.y + num2;
-                bool flag17 = Utility.IsOutBoundsOrRock(this.m_vTempVector2);
-                if (flag17)
+                if (Utility.IsOutBoundsOrRock(this.m_vTempVector2))
                 {
                     num = 0f;
                     num2 = 0f;
-                    bool flag18 = flag9;
-                    if (flag18)
+                    if (bUpRight)
                     {
-                        flag9 = false;
+                        bUpRight = false;
                     }
                     else
                     {
-                        bool flag19 = flag10;
-                        if (flag19)
+                        if (bDownRight)
                         {
-                            flag10 = false;
+                            bDownRight = false;
                         }
                         else
                         {
-                            bool flag20 = flag11;
-                            if (flag20)
+                            if (bUpLeft)
                             {
-                                flag11 = false;
+                                bUpLeft = false;
                             }
                             else
                             {
@@ -636,8 +590,7 @@ public class Match : SingletonComponent<Match>
                 }
                 else
                 {
-                    bool flag22 = this.m_pRockWeightDict.ContainsKey(this.m_vTempVector2);
-                    if (flag22)
+                    if (this.m_pRockWeightDict.ContainsKey(this.m_vTempVector2))
                     {
                         this.m_pRockWeightDict[this.m_vTempVector2] += 1f;
                     }
@@ -656,11 +609,9 @@ public class Match : SingletonComponent<Match>
     /// </summary>
     private void Update()
     {
-        bool flag = RTManager.Instance.m_eMatchState == EMatchState.Start;
-        if (flag)
+        if (RTManager.Instance.m_eMatchState == EMatchState.Start)
         {
-            bool flag2 = this.m_fGameOverCountdown > 0f;
-            if (flag2)
+            if (this.m_fGameOverCountdown > 0f)
             {
                 this.m_fGameOverCountdown -= Time.deltaTime;
             }
@@ -670,8 +621,7 @@ public class Match : SingletonComponent<Match>
                 // master.
                 this.IsWin();
             }
-            bool flag3 = this.m_fInvisibleTime > 0f;
-            if (flag3)
+            if (this.m_fInvisibleTime > 0f)
             {
                 this.m_fInvisibleTime -= Time.deltaTime;
             }
@@ -680,8 +630,7 @@ public class Match : SingletonComponent<Match>
                 this.m_fInvisibleTime = 2f;
                 this.InvisibleCheck();
             }
-            bool flag4 = this.m_fCompensateTime > 0f;
-            if (flag4)
+            if (this.m_fCompensateTime > 0f)
             {
                 this.m_fCompensateTime -= Time.deltaTime;
             }
@@ -693,15 +642,13 @@ public class Match : SingletonComponent<Match>
                 int num2 = 0;
                 for (int i = 0; i < this.m_pAllSporeProducerList.Count; i++)
                 {
-                    bool flag5 = this.m_pAllSporeProducerList[i].Team == ETeam.TeamA;
-                    if (flag5)
+                    if (this.m_pAllSporeProducerList[i].Team == ETeam.TeamA)
                     {
                         num++;
                     }
                     else
                     {
-                        bool flag6 = this.m_pAllSporeProducerList[i].Team == ETeam.TeamB;
-                        if (flag6)
+                        if (this.m_pAllSporeProducerList[i].Team == ETeam.TeamB)
                         {
                             num2++;
                         }
@@ -711,8 +658,7 @@ public class Match : SingletonComponent<Match>
             bool isMasterClient = PhotonNetwork.isMasterClient;
             if (isMasterClient)
             {
-                bool flag9 = this.m_fHalfSecondTime > 0f;
-                if (flag9)
+                if (this.m_fHalfSecondTime > 0f)
                 {
                     this.m_fHalfSecondTime -= Time.deltaTime;
                 }
@@ -721,8 +667,7 @@ public class Match : SingletonComponent<Match>
                     this.m_fHalfSecondTime = 0.5f;
                     this.IsWin();
                 }
-                bool flag10 = this.m_fResetPotCountdown > 0f;
-                if (flag10)
+                if (this.m_fResetPotCountdown > 0f)
                 {
                     this.m_fResetPotCountdown -= Time.deltaTime;
                 }
@@ -730,11 +675,9 @@ public class Match : SingletonComponent<Match>
                 {
                     this.ResetMine();
                 }
-                bool flag11 = this.m_pEggList.Count < GameConst.MaxEggCount;
-                if (flag11)
+                if (this.m_pEggList.Count < GameConst.MaxEggCount)
                 {
-                    bool flag12 = this.m_fGenerateEggTime > 0f;
-                    if (flag12)
+                    if (this.m_fGenerateEggTime > 0f)
                     {
                         this.m_fGenerateEggTime -= Time.deltaTime;
                     }
@@ -759,11 +702,9 @@ public class Match : SingletonComponent<Match>
                         }, false);
                     }
                 }
-                bool flag13 = this.m_pItemList.Count < GameConst.MaxCoinCount;
-                if (flag13)
+                if (this.m_pItemList.Count < GameConst.MaxCoinCount)
                 {
-                    bool flag14 = this.m_fGenerateItemTime > 0f;
-                    if (flag14)
+                    if (this.m_fGenerateItemTime > 0f)
                     {
                         this.m_fGenerateItemTime -= Time.deltaTime;
                     }
@@ -828,8 +769,7 @@ public class Match : SingletonComponent<Match>
                 Vector2 cellPostion2 = Utility.GetCellPostion(cTree.m_pTransform);
                 // The tree cell, the cell above it, the two diagonals above it, and the cell two
                 // above all fade the tree.
-                bool flag = (cellPostion.x == cellPostion2.x && cellPostion.y == cellPostion2.y) || (cellPostion.x == cellPostion2.x && cellPostion.y == cellPostion2.y + 1f) || (cellPostion.x == cellPostion2.x + 1f && cellPostion.y == cellPostion2.y + 1f) || (cellPostion.x == cellPostion2.x - 1f && cellPostion.y == cellPostion2.y + 1f) || (cellPostion.x == cellPostion2.x && cellPostion.y == cellPostion2.y + 2f);
-                if (flag)
+                if ((cellPostion.x == cellPostion2.x && cellPostion.y == cellPostion2.y) || (cellPostion.x == cellPostion2.x && cellPostion.y == cellPostion2.y + 1f) || (cellPostion.x == cellPostion2.x + 1f && cellPostion.y == cellPostion2.y + 1f) || (cellPostion.x == cellPostion2.x - 1f && cellPostion.y == cellPostion2.y + 1f) || (cellPostion.x == cellPostion2.x && cellPostion.y == cellPostion2.y + 2f))
                 {
                     cTree.m_pMaterial.SetFloat("_AlphaScale", 0.3f);
                 }
@@ -869,17 +809,17 @@ public class Match : SingletonComponent<Match>
             // The bush group index is the enumeration position in m_pBushGroupList, so that list's
             // order must stay stable between the passes.
             int num = 0;
-            bool flag2 = false;
+            bool bInBush = false;
             foreach (HashSet<Vector2> bushGroup in RTManager.Instance.m_pBushGroupList)
             {
                 if (bushGroup.Contains(keyValuePair.Key))
                 {
-                    flag2 = true;
+                    bInBush = true;
                     break;
                 }
                 num++;
             }
-            if (flag2)
+            if (bInBush)
             {
                 if (this.pTeamABushGroupIdHashSet.Contains(num))
                 {
@@ -909,19 +849,19 @@ public class Match : SingletonComponent<Match>
             LifeObject lifeObject = this.m_pAllLifeObjectList[k];
             Vector2 cellPostion4 = Utility.GetCellPostion(lifeObject.transform);
             int num = 0;
-            bool flag3 = false;
+            bool bInBush = false;
             foreach (HashSet<Vector2> hashSet in RTManager.Instance.m_pBushGroupList)
             {
                 if (hashSet.Contains(cellPostion4))
                 {
-                    flag3 = true;
+                    bInBush = true;
                     break;
                 }
                 num++;
             }
             // A stealthed unit outside any bush still ends the search with num equal to the group
             // count, which matches no group, so it stays hidden.
-            if (flag3 || lifeObject.m_fStealthTime > 0f)
+            if (bInBush || lifeObject.m_fStealthTime > 0f)
             {
                 if (lifeObject.m_eTeam == ETeam.TeamB)
                 {
@@ -952,8 +892,7 @@ public class Match : SingletonComponent<Match>
 
     private void LateUpdate()
     {
-        bool flag = RTManager.Instance.m_eMatchState == EMatchState.Start;
-        if (flag)
+        if (RTManager.Instance.m_eMatchState == EMatchState.Start)
         {
 
         }
@@ -992,8 +931,7 @@ public class Match : SingletonComponent<Match>
         {
             // Only mushrooms of the placing team with no owner act as walls. Rival mushrooms and
             // owned ones are treated as open cells that can be enclosed.
-            bool flag = keyValuePair.Value.m_eTeam == eTeam && keyValuePair.Value.m_pOwner == null;
-            if (flag)
+            if (keyValuePair.Value.m_eTeam == eTeam && keyValuePair.Value.m_pOwner == null)
             {
                 this.m_pSameTeamMushroomHashSet.Add(keyValuePair.Key);
             }
@@ -1014,16 +952,13 @@ public class Match : SingletonComponent<Match>
         }
         // The placed cell counts as a wall even before the mushroom exists in m_pMushroomDict,
         // because it is what closes the region.
-        bool flag2 = !this.m_pSameTeamMushroomHashSet.Contains(vPos);
-        if (flag2)
+        if (!this.m_pSameTeamMushroomHashSet.Contains(vPos))
         {
             this.m_pSameTeamMushroomHashSet.Add(vPos);
         }
-        bool flag3 = !Utility.IsOutBoundsOrRock(vector);
-        if (flag3)
+        if (!Utility.IsOutBoundsOrRock(vector))
         {
-            bool flag4 = !this.m_pSameTeamMushroomHashSet.Contains(vector);
-            if (flag4)
+            if (!this.m_pSameTeamMushroomHashSet.Contains(vector))
             {
                 this.iRecursionCount = 0;
                 this.MushroomEliminateRecursion(vector, ref this.m_pRootHashSet);
@@ -1031,24 +966,20 @@ public class Match : SingletonComponent<Match>
         }
         // An over-limit result from the first seed is dropped, so that large open areas are never
         // cleared.
-        bool flag5 = this.m_pRootHashSet.Count > GameConst.EliminateLimit;
-        if (flag5)
+        if (this.m_pRootHashSet.Count > GameConst.EliminateLimit)
         {
             this.m_pRootHashSet.Clear();
         }
-        bool flag6 = !Utility.IsOutBoundsOrRock(vector2);
-        if (flag6)
+        if (!Utility.IsOutBoundsOrRock(vector2))
         {
-            bool flag7 = !this.m_pSameTeamMushroomHashSet.Contains(vector2);
-            if (flag7)
+            if (!this.m_pSameTeamMushroomHashSet.Contains(vector2))
             {
                 // The first seed ran without clearing the visited set, which was cleared at entry.
                 // Every later seed clears it so that earlier visits do not block its own fill.
                 this.m_pCaculatedHashSet.Clear();
                 this.iRecursionCount = 0;
                 this.MushroomEliminateRecursion(vector2, ref this.m_pTempHashSet);
-                bool flag8 = this.m_pTempHashSet.Count > GameConst.EliminateLimit;
-                if (flag8)
+                if (this.m_pTempHashSet.Count > GameConst.EliminateLimit)
                 {
                     this.m_pTempHashSet.Clear();
                 }
@@ -1057,75 +988,61 @@ public class Match : SingletonComponent<Match>
         // Keeps the smaller of the current best and the new candidate, or takes the candidate when
         // nothing has been found yet. An empty candidate never replaces anything. For example,
         // regions of 6 and 3 cells give 3.
-        bool flag9 = this.m_pRootHashSet.Count > this.m_pTempHashSet.Count || this.m_pRootHashSet.Count == 0;
-        if (flag9)
+        if (this.m_pRootHashSet.Count > this.m_pTempHashSet.Count || this.m_pRootHashSet.Count == 0)
         {
-            bool flag10 = this.m_pTempHashSet.Count != 0;
-            if (flag10)
+            if (this.m_pTempHashSet.Count != 0)
             {
                 // A copy is taken because m_pTempHashSet is cleared and reused for the next seed.
                 this.m_pRootHashSet = new HashSet<Vector2>(this.m_pTempHashSet);
             }
         }
-        bool flag11 = !Utility.IsOutBoundsOrRock(vector3);
-        if (flag11)
+        if (!Utility.IsOutBoundsOrRock(vector3))
         {
-            bool flag12 = !this.m_pSameTeamMushroomHashSet.Contains(vector3);
-            if (flag12)
+            if (!this.m_pSameTeamMushroomHashSet.Contains(vector3))
             {
                 this.m_pCaculatedHashSet.Clear();
                 this.m_pTempHashSet.Clear();
                 this.iRecursionCount = 0;
                 this.MushroomEliminateRecursion(vector3, ref this.m_pTempHashSet);
-                bool flag13 = this.m_pTempHashSet.Count > GameConst.EliminateLimit;
-                if (flag13)
+                if (this.m_pTempHashSet.Count > GameConst.EliminateLimit)
                 {
                     this.m_pTempHashSet.Clear();
                 }
             }
         }
-        bool flag14 = this.m_pRootHashSet.Count > this.m_pTempHashSet.Count || this.m_pRootHashSet.Count == 0;
-        if (flag14)
+        if (this.m_pRootHashSet.Count > this.m_pTempHashSet.Count || this.m_pRootHashSet.Count == 0)
         {
-            bool flag15 = this.m_pTempHashSet.Count != 0;
-            if (flag15)
+            if (this.m_pTempHashSet.Count != 0)
             {
                 this.m_pRootHashSet = new HashSet<Vector2>(this.m_pTempHashSet);
             }
         }
-        bool flag16 = !Utility.IsOutBoundsOrRock(vector4);
-        if (flag16)
+        if (!Utility.IsOutBoundsOrRock(vector4))
         {
-            bool flag17 = !this.m_pSameTeamMushroomHashSet.Contains(vector4);
-            if (flag17)
+            if (!this.m_pSameTeamMushroomHashSet.Contains(vector4))
             {
                 this.m_pCaculatedHashSet.Clear();
                 this.m_pTempHashSet.Clear();
                 this.iRecursionCount = 0;
                 this.MushroomEliminateRecursion(vector4, ref this.m_pTempHashSet);
-                bool flag18 = this.m_pTempHashSet.Count > GameConst.EliminateLimit;
-                if (flag18)
+                if (this.m_pTempHashSet.Count > GameConst.EliminateLimit)
                 {
                     this.m_pTempHashSet.Clear();
                 }
             }
         }
-        bool flag19 = this.m_pRootHashSet.Count > this.m_pTempHashSet.Count || this.m_pRootHashSet.Count == 0;
-        if (flag19)
+        if (this.m_pRootHashSet.Count > this.m_pTempHashSet.Count || this.m_pRootHashSet.Count == 0)
         {
-            bool flag20 = this.m_pTempHashSet.Count != 0;
-            if (flag20)
+            if (this.m_pTempHashSet.Count != 0)
             {
                 this.m_pRootHashSet = new HashSet<Vector2>(this.m_pTempHashSet);
             }
         }
-        bool flag21 = bAICalculateThreaten;
-        if (flag21)
+        if (bAICalculateThreaten)
         {
             foreach (Vector2 vector5 in this.m_pRootHashSet)
             {
-                bool flag22 = this.m_pThreatPosDict.ContainsKey(vector5);
-                if (flag22)
+                if (this.m_pThreatPosDict.ContainsKey(vector5))
                 {
                     // Every cell of the chosen region adds 1 to its threat weight, so cells
                     // enclosed from several trial placements build up higher scores.
@@ -1141,8 +1058,7 @@ public class Match : SingletonComponent<Match>
         {
             foreach (Vector2 vector6 in this.m_pRootHashSet)
             {
-                bool flag23 = this.m_pHistoryEliminatePosDict.ContainsKey(vector6);
-                if (flag23)
+                if (this.m_pHistoryEliminatePosDict.ContainsKey(vector6))
                 {
                     this.m_pHistoryEliminatePosDict[vector6] += 1f;
                 }
@@ -1154,25 +1070,21 @@ public class Match : SingletonComponent<Match>
             // The output lists are only filled at the end, so the chosen region is checked here. If it
             // is non-empty and contains no rival mushroom, vPos earns a bonus of 5 in the history
             // weights.
-            bool flag24 = this.m_pRootHashSet.Count > 0;
-            if (flag24)
+            if (this.m_pRootHashSet.Count > 0)
             {
-                bool flag25 = false;
+                bool bHasRivalMushroom = false;
                 foreach (Vector2 vector8 in this.m_pRootHashSet)
                 {
                     Mushroom mushroom;
-                    bool flag26 = this.m_pMushroomDict.TryGetValue(vector8, out mushroom) && mushroom.Team != eTeam;
-                    if (flag26)
+                    if (this.m_pMushroomDict.TryGetValue(vector8, out mushroom) && mushroom.Team != eTeam)
                     {
-                        flag25 = true;
+                        bHasRivalMushroom = true;
                         break;
                     }
                 }
-                bool flag27 = !flag25;
-                if (flag27)
+                if (!bHasRivalMushroom)
                 {
-                    bool flag28 = this.m_pHistoryEliminatePosDict.ContainsKey(vPos);
-                    if (flag28)
+                    if (this.m_pHistoryEliminatePosDict.ContainsKey(vPos))
                     {
                         this.m_pHistoryEliminatePosDict[vPos] += 5f;
                     }
@@ -1201,23 +1113,19 @@ public class Match : SingletonComponent<Match>
             // The border ring adds every in-bounds, non-rock neighbour outside the region. It can
             // include wall mushrooms and the placed cell itself. For example, a single enclosed
             // cell yields up to 5 cells.
-            bool flag29 = !this.m_pTempHashSet.Contains(vector) && !Utility.IsOutBoundsOrRock(vector);
-            if (flag29)
+            if (!this.m_pTempHashSet.Contains(vector) && !Utility.IsOutBoundsOrRock(vector))
             {
                 this.m_pRootHashSet.Add(vector);
             }
-            bool flag30 = !this.m_pTempHashSet.Contains(vector2) && !Utility.IsOutBoundsOrRock(vector2);
-            if (flag30)
+            if (!this.m_pTempHashSet.Contains(vector2) && !Utility.IsOutBoundsOrRock(vector2))
             {
                 this.m_pRootHashSet.Add(vector2);
             }
-            bool flag31 = !this.m_pTempHashSet.Contains(vector3) && !Utility.IsOutBoundsOrRock(vector3);
-            if (flag31)
+            if (!this.m_pTempHashSet.Contains(vector3) && !Utility.IsOutBoundsOrRock(vector3))
             {
                 this.m_pRootHashSet.Add(vector3);
             }
-            bool flag32 = !this.m_pTempHashSet.Contains(vector4) && !Utility.IsOutBoundsOrRock(vector4);
-            if (flag32)
+            if (!this.m_pTempHashSet.Contains(vector4) && !Utility.IsOutBoundsOrRock(vector4))
             {
                 this.m_pRootHashSet.Add(vector4);
             }
@@ -1227,8 +1135,7 @@ public class Match : SingletonComponent<Match>
         foreach (Vector2 item2 in this.m_pRootHashSet)
         {
             pEliminateCellList.Add(item2);
-            bool flag33 = this.m_pMushroomDict.ContainsKey(item2);
-            if (flag33)
+            if (this.m_pMushroomDict.ContainsKey(item2))
             {
                 pEliminateMushroomList.Add(item2);
             }
@@ -1247,8 +1154,7 @@ public class Match : SingletonComponent<Match>
         LifeObject lifeObject = null;
         for (int i = 0; i < this.m_pAllLifeObjectList.Count; i++)
         {
-            bool flag = this.m_pAllLifeObjectList[i].m_iId == iExecutorId;
-            if (flag)
+            if (this.m_pAllLifeObjectList[i].m_iId == iExecutorId)
             {
                 lifeObject = this.m_pAllLifeObjectList[i];
             }
@@ -1256,38 +1162,34 @@ public class Match : SingletonComponent<Match>
             // continues through the whole list, so the last match wins.
             this.m_pAllLifeObjectList[i].m_bOtherDropped = true;
         }
-        bool flag2 = lifeObject.m_pGrowEffect == null;
-        if (flag2)
+        if (lifeObject.m_pGrowEffect == null)
         {
             lifeObject.m_pGrowEffect = GameObject.Instantiate<GameObject>(ResourcesManager.Load<GameObject>("Effect/GrowEffect"), Vector3.zero, Quaternion.identity).GetComponent<ParticleSystem>();
         }
         lifeObject.m_pGrowEffect.transform.position = Utility.Projection(vMushroomPos);
         lifeObject.m_pGrowEffect.Play();
         lifeObject.m_bCanDrop = false;
-        bool flag3 = pEliminateCellList != null;
-        if (flag3)
+        if (pEliminateCellList != null)
         {
             foreach (short num in pEliminateCellList)
             {
                 // Cells arrive as short ids and are decoded to world positions. The x and z parts
                 // are then copied into m_vTempVector2 for cell comparisons.
                 this.m_vTempVector3 = Utility.IdConvertToCell3(num);
-                bool flag4 = false;
+                bool bReused = false;
                 // Fire effects are pooled. An inactive instance is reused before a new one is
                 // instantiated.
                 for (int j = 0; j < this.m_pFireEffectList.Count; j++)
                 {
-                    bool flag5 = !this.m_pFireEffectList[j].gameObject.activeSelf;
-                    if (flag5)
+                    if (!this.m_pFireEffectList[j].gameObject.activeSelf)
                     {
                         this.m_pFireEffectList[j].transform.position = this.m_vTempVector3;
                         this.m_pFireEffectList[j].Play(eTeam);
-                        flag4 = true;
+                        bReused = true;
                         break;
                     }
                 }
-                bool flag6 = !flag4;
-                if (flag6)
+                if (!bReused)
                 {
                     GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(ResourcesManager.Load<GameObject>("Effect/Fire"), this.m_vTempVector3, Quaternion.identity, SingletonComponent<Match>.Instance.m_pOthersParent);
                     Fire fire = gameObject.GetComponent<Fire>();
@@ -1298,21 +1200,18 @@ public class Match : SingletonComponent<Match>
                 this.m_vTempVector2.y = this.m_vTempVector3.z;
                 for (int k = 0; k < this.m_pAllLifeObjectList.Count; k++)
                 {
-                    bool flag7 = this.m_pAllLifeObjectList[k].m_eTeam == eTeam;
-                    if (!flag7)
+                    if (this.m_pAllLifeObjectList[k].m_eTeam != eTeam)
                     {
                         LifeObject lifeObject2 = this.m_pAllLifeObjectList[k];
                         // Only units simulated on this client are killed here. Remote units are
                         // expected to be handled by their own client.
-                        bool flag8 = !lifeObject2.m_bIsRemote;
-                        if (flag8)
+                        if (!lifeObject2.m_bIsRemote)
                         {
                             this.m_vTempVector3 = lifeObject2.m_pTransform.position;
                             // This is an inclusive test against the half-unit square around the
                             // cell centre, so a unit standing exactly on a shared edge matches
                             // both cells.
-                            bool flag9 = this.m_vTempVector3.x >= this.m_vTempVector2.x - 0.5f && this.m_vTempVector3.x <= this.m_vTempVector2.x + 0.5f && this.m_vTempVector3.z >= this.m_vTempVector2.y - 0.5f && this.m_vTempVector3.z <= this.m_vTempVector2.y + 0.5f;
-                            if (flag9)
+                            if (this.m_vTempVector3.x >= this.m_vTempVector2.x - 0.5f && this.m_vTempVector3.x <= this.m_vTempVector2.x + 0.5f && this.m_vTempVector3.z >= this.m_vTempVector2.y - 0.5f && this.m_vTempVector3.z <= this.m_vTempVector2.y + 0.5f)
                             {
                                 lifeObject2.m_pCurrentData.SetHealth(0f, true, lifeObject.m_iId);
                             }
@@ -1322,8 +1221,7 @@ public class Match : SingletonComponent<Match>
                 for (int l = 0; l < this.m_pAllSporeProducerList.Count; l++)
                 {
                     SporeProducer sporeProducer = this.m_pAllSporeProducerList[l];
-                    bool flag10 = Utility.GetCellPostion(sporeProducer.m_pTransform) == this.m_vTempVector2;
-                    if (flag10)
+                    if (Utility.GetCellPostion(sporeProducer.m_pTransform) == this.m_vTempVector2)
                     {
                         // Any spore producer inside the cleared area is taken over by the
                         // executor's team, whatever its current team is.
@@ -1335,11 +1233,9 @@ public class Match : SingletonComponent<Match>
                 {
                     House house = this.m_pHouseList[m];
                     // Houses are matched against the executor's team, not against eTeam.
-                    bool flag11 = house.Team == lifeObject.m_eTeam;
-                    if (!flag11)
+                    if (house.Team != lifeObject.m_eTeam)
                     {
-                        bool flag12 = Utility.GetCellPostion(house.m_pTransform) == this.m_vTempVector2;
-                        if (flag12)
+                        if (Utility.GetCellPostion(house.m_pTransform) == this.m_vTempVector2)
                         {
                             house.HouseDestroy(vMushroomPos, lifeObject);
                         }
@@ -1347,8 +1243,7 @@ public class Match : SingletonComponent<Match>
                 }
             }
         }
-        bool flag13 = pEliminateMushroomList != null && pEliminateMushroomList.Count != 0;
-        if (flag13)
+        if (pEliminateMushroomList != null && pEliminateMushroomList.Count != 0)
         {
             int num2 = 0;
             foreach (short num3 in pEliminateMushroomList)
@@ -1357,15 +1252,13 @@ public class Match : SingletonComponent<Match>
                 Mushroom mushroom;
                 // The team is checked before RemoveMushroom, because after removal the lookup
                 // would miss. Own-team mushrooms are removed but not scored.
-                bool flag14 = SingletonComponent<Match>.Instance.m_pMushroomDict.TryGetValue(key, out mushroom) && mushroom.m_eTeam != eTeam;
-                if (flag14)
+                if (SingletonComponent<Match>.Instance.m_pMushroomDict.TryGetValue(key, out mushroom) && mushroom.m_eTeam != eTeam)
                 {
                     num2++;
                 }
                 RTManager.Instance.RemoveMushroom(num3);
             }
-            bool flag15 = !bDestoryHouse;
-            if (flag15)
+            if (!bDestoryHouse)
             {
                 // The score is 0 when no rival mushrooms were removed. For example, 3 rivals with
                 // EliminateMushroomScore 10 give 30.
@@ -1403,9 +1296,8 @@ public class Match : SingletonComponent<Match>
         // Once GameConst.RecursionLimit calls have been made since the caller last reset
         // iRecursionCount, the region is treated as unbounded and rejected rather than explored
         // further.
-        bool flag = this.iRecursionCount > GameConst.RecursionLimit;
         bool result;
-        if (flag)
+        if (this.iRecursionCount > GameConst.RecursionLimit)
         {
             result = false;
         }
@@ -1416,15 +1308,14 @@ public class Match : SingletonComponent<Match>
             // never walk back into it. The caller must clear m_pCaculatedHashSet between seeds, or
             // cells from an earlier seed block this one.
             this.m_pCaculatedHashSet.Add(vPos);
-            bool flag2 = true;
+            bool bEnclosed = true;
             // Child results go into a local set first and are merged into the parent set only when
             // every neighbour succeeds. This keeps a failed branch from leaving partial cells in
             // the parent.
             HashSet<Vector2> hashSet = new HashSet<Vector2>();
             for (int i = 0; i < 4; i++)
             {
-                bool flag3 = i == 0;
-                if (flag3)
+                if (i == 0)
                 {
                     // The neighbour order is up, down, left and right. m_vTempVector2 is shared
                     // with the recursive calls, but each iteration rewrites it before it is read.
@@ -1433,24 +1324,21 @@ public class Match : SingletonComponent<Match>
                 }
                 else
                 {
-                    bool flag4 = i == 1;
-                    if (flag4)
+                    if (i == 1)
                     {
                         this.m_vTempVector2.x = vPos.x;
                         this.m_vTempVector2.y = vPos.y - 1f;
                     }
                     else
                     {
-                        bool flag5 = i == 2;
-                        if (flag5)
+                        if (i == 2)
                         {
                             this.m_vTempVector2.x = vPos.x - 1f;
                             this.m_vTempVector2.y = vPos.y;
                         }
                         else
                         {
-                            bool flag6 = i == 3;
-                            if (flag6)
+                            if (i == 3)
                             {
                                 this.m_vTempVector2.x = vPos.x + 1f;
                                 this.m_vTempVector2.y = vPos.y;
@@ -1458,53 +1346,44 @@ public class Match : SingletonComponent<Match>
                         }
                     }
                 }
-                bool flag7 = this.m_pCaculatedHashSet.Contains(this.m_vTempVector2);
-                if (!flag7)
+                if (!this.m_pCaculatedHashSet.Contains(this.m_vTempVector2))
                 {
-                    bool flag8 = this.m_pSameTeamMushroomHashSet.Contains(this.m_vTempVector2);
-                    if (!flag8)
+                    if (!this.m_pSameTeamMushroomHashSet.Contains(this.m_vTempVector2))
                     {
-                        bool flag9 = !Utility.IsOutBoundsOrRock(this.m_vTempVector2);
-                        if (flag9)
+                        if (!Utility.IsOutBoundsOrRock(this.m_vTempVector2))
                         {
-                            bool flag10 = false;
-                            bool flag11 = false;
+                            bool bRowBlocked = false;
+                            bool bColumnBlocked = false;
                             // This is a cheap enclosure test. A free cell counts as possibly
                             // bounded only if some blocking cell lies in the same row and some
                             // blocking cell lies in the same column, anywhere on the board. It
                             // does not check that those blockers are actually adjacent.
                             foreach (Vector2 vector in this.m_pSameTeamMushroomHashSet)
                             {
-                                bool flag12 = vector.y == this.m_vTempVector2.y;
-                                if (flag12)
+                                if (vector.y == this.m_vTempVector2.y)
                                 {
-                                    flag10 = true;
-                                    bool flag13 = flag11;
-                                    if (flag13)
+                                    bRowBlocked = true;
+                                    if (bColumnBlocked)
                                     {
                                         // The scan can stop as soon as both a row match and a
                                         // column match have been found.
                                         break;
                                     }
                                 }
-                                bool flag14 = vector.x == this.m_vTempVector2.x;
-                                if (flag14)
+                                if (vector.x == this.m_vTempVector2.x)
                                 {
-                                    flag11 = true;
-                                    bool flag15 = flag10;
-                                    if (flag15)
+                                    bColumnBlocked = true;
+                                    if (bRowBlocked)
                                     {
                                         break;
                                     }
                                 }
                             }
-                            bool flag16 = flag10 && flag11;
-                            if (flag16)
+                            if (bRowBlocked && bColumnBlocked)
                             {
-                                bool flag17 = !this.MushroomEliminateRecursion(this.m_vTempVector2, ref hashSet);
-                                if (flag17)
+                                if (!this.MushroomEliminateRecursion(this.m_vTempVector2, ref hashSet))
                                 {
-                                    flag2 = false;
+                                    bEnclosed = false;
                                     break;
                                 }
                             }
@@ -1512,14 +1391,14 @@ public class Match : SingletonComponent<Match>
                             {
                                 // If a reachable free cell has no blocker in its row or its
                                 // column, the region leaks and the whole flood fails.
-                                flag2 = false;
+                                bEnclosed = false;
                                 break;
                             }
                         }
                     }
                 }
             }
-            if (flag2)
+            if (bEnclosed)
             {
                 // The set is filled only on success. Cells reached through visited cells are not
                 // added again here.
@@ -1529,7 +1408,7 @@ public class Match : SingletonComponent<Match>
                     pParentHashSet.Add(item);
                 }
             }
-            result = flag2;
+            result = bEnclosed;
         }
         return result;
     }
@@ -1543,8 +1422,7 @@ public class Match : SingletonComponent<Match>
         bool isMasterClient = PhotonNetwork.isMasterClient;
         if (isMasterClient)
         {
-            bool flag = SingletonComponent<InGamePanel>.Instance.m_fMateScore >= (float)GameConst.WinScoreCount || SingletonComponent<InGamePanel>.Instance.m_fRivalScore >= (float)GameConst.WinScoreCount || this.m_fGameOverCountdown < 0f;
-            if (flag)
+            if (SingletonComponent<InGamePanel>.Instance.m_fMateScore >= (float)GameConst.WinScoreCount || SingletonComponent<InGamePanel>.Instance.m_fRivalScore >= (float)GameConst.WinScoreCount || this.m_fGameOverCountdown < 0f)
             {
                 RTManager.Instance.MatchOver();
                 RTManager.Instance.m_pPhotonView.RPC(ERequestType.MatchOver.ToString(), PhotonTargets.Others, new object[0]);

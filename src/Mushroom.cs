@@ -202,7 +202,7 @@ public class Mushroom : BaseObject
         {
             return;
         }
-        bool flag = false;
+        bool bHit = false;
         for (int i = 0; i < Match.Instance.m_pAllLifeObjectList.Count; i++)
         {
             LifeObject lifeObject = Match.Instance.m_pAllLifeObjectList[i];
@@ -215,8 +215,7 @@ public class Mushroom : BaseObject
             // Squared distance under 0.25 means within 0.5 units of the look-ahead cell.
             if (Vector2.SqrMagnitude(m_vTempVector2 - vPos) < 0.25f)
             {
-                string text = lifeObject.CurrentState();
-                if (!(text == EAnimatorState.Death.ToString()))
+                if (lifeObject.CurrentState() != EAnimatorState.Death.ToString())
                 {
                     RestrictMushroom vData = new RestrictMushroom
                     {
@@ -227,12 +226,12 @@ public class Mushroom : BaseObject
                         m_fZ = m_vPos.y
                     };
                     RTManager.Instance.RestrictMushroom(vData, false);
-                    flag = true;
+                    bHit = true;
                     break;
                 }
             }
         }
-        if (flag)
+        if (bHit)
         {
             return;
         }
@@ -251,11 +250,11 @@ public class Mushroom : BaseObject
                     m_fZ = m_vPos.y
                 };
                 RTManager.Instance.RestrictMushroom(vData2, false);
-                flag = true;
+                bHit = true;
                 break;
             }
         }
-        if (flag)
+        if (bHit)
         {
             return;
         }
@@ -281,14 +280,14 @@ public class Mushroom : BaseObject
                 m_fZ = m_vPos.y
             };
             RTManager.Instance.RestrictMushroom(vData3, false);
-            flag = true;
+            bHit = true;
             break;
         }
-        if (flag)
+        if (bHit)
         {
             return;
         }
-        bool flag2 = false;
+        bool bAtEdge = false;
         // The edge counts only within one cell of the border while heading straight at it, at 90
         // or 270 degrees on x, 0 or 180 on y.
         if (m_vPos.x > GameConst.HalfFloorWidth - 1f || m_vPos.x < 0f - (GameConst.HalfFloorWidth - 1f))
@@ -296,7 +295,7 @@ public class Mushroom : BaseObject
             float cellDirection = Utility.GetCellDirection(m_pTransform, ref m_vTempVector2);
             if (cellDirection == 90f || cellDirection == 270f)
             {
-                flag2 = true;
+                bAtEdge = true;
             }
         }
         if (m_vPos.y > GameConst.HalfFloorHeight - 1f || m_vPos.y < 0f - (GameConst.HalfFloorHeight - 1f))
@@ -304,10 +303,10 @@ public class Mushroom : BaseObject
             float cellDirection2 = Utility.GetCellDirection(m_pTransform, ref m_vTempVector2);
             if (cellDirection2 == 180f || cellDirection2 == 0f)
             {
-                flag2 = true;
+                bAtEdge = true;
             }
         }
-        if (flag2)
+        if (bAtEdge)
         {
             RestrictMushroom vData4 = new RestrictMushroom
             {
