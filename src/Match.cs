@@ -135,14 +135,14 @@ public class Match : SingletonComponent<Match>
         {
             bResult = false;
         }
-        string a = pCheckObject.CurrentState();
-        if (a == EAnimatorState.InTree.ToString())
+        string state = pCheckObject.CurrentState();
+        if (state == EAnimatorState.InTree.ToString())
         {
             bResult = false;
         }
         else
         {
-            if (a == EAnimatorState.Fly.ToString())
+            if (state == EAnimatorState.Fly.ToString())
             {
                 bResult = false;
             }
@@ -363,12 +363,12 @@ public class Match : SingletonComponent<Match>
         while (i < this.m_pUsableLifeObjectList.Count)
         {
             LifeObject lifeObject = this.m_pUsableLifeObjectList[i];
-            float num = 0f;
+            float hostility = 0f;
             if (pCheckObject.m_pAIHostilityDict.ContainsKey(lifeObject.m_iId))
             {
-                num = pCheckObject.m_pAIHostilityDict[lifeObject.m_iId];
+                hostility = pCheckObject.m_pAIHostilityDict[lifeObject.m_iId];
             }
-            lifeObject.m_fSmartSortTempValue = Singleton<Formula>.Instance.SmartSelectRival(pCheckObject.AILevel, lifeObject.m_pCurrentData.Health / lifeObject.m_pInitialData.m_fHealth, pCheckObject.m_pCurrentData.AttackDistance, Vector3.Distance(lifeObject.m_pTransform.position, pCheckObject.m_pTransform.position), lifeObject.m_pInitialData.m_iAttackedWeight, lifeObject.m_bCanDrop, num);
+            lifeObject.m_fSmartSortTempValue = Singleton<Formula>.Instance.SmartSelectRival(pCheckObject.AILevel, lifeObject.m_pCurrentData.Health / lifeObject.m_pInitialData.m_fHealth, pCheckObject.m_pCurrentData.AttackDistance, Vector3.Distance(lifeObject.m_pTransform.position, pCheckObject.m_pTransform.position), lifeObject.m_pInitialData.m_iAttackedWeight, lifeObject.m_bCanDrop, hostility);
             i++;
         }
         LifeObject result;
@@ -453,8 +453,8 @@ public class Match : SingletonComponent<Match>
         {
             for (int j = -(int)GameConst.HalfFloorHeight; j < GameConst.HalfFloorHeight; j++)
             {
-                this.m_vTempVector2.x = (float)i + 0.5f;
-                this.m_vTempVector2.y = (float)j + 0.5f;
+                this.m_vTempVector2.x = i + 0.5f;
+                this.m_vTempVector2.y = j + 0.5f;
                 this.m_pDropWeightDict.Add(this.m_vTempVector2, 0f);
             }
         }
@@ -473,35 +473,35 @@ public class Match : SingletonComponent<Match>
         // sides.
         for (int i = 0; i < RTManager.Instance.m_pUnusedPosList.Count; i++)
         {
-            Vector2 vector = RTManager.Instance.m_pUnusedPosList[i];
+            Vector2 cell = RTManager.Instance.m_pUnusedPosList[i];
             bool bNextToRock = false;
             for (int j = 0; j < 4; j++)
             {
                 if (j == 0)
                 {
-                    this.m_vTempVector2.x = vector.x;
-                    this.m_vTempVector2.y = vector.y + 1f;
+                    this.m_vTempVector2.x = cell.x;
+                    this.m_vTempVector2.y = cell.y + 1f;
                 }
                 else
                 {
                     if (j == 1)
                     {
-                        this.m_vTempVector2.x = vector.x;
-                        this.m_vTempVector2.y = vector.y - 1f;
+                        this.m_vTempVector2.x = cell.x;
+                        this.m_vTempVector2.y = cell.y - 1f;
                     }
                     else
                     {
                         if (j == 2)
                         {
-                            this.m_vTempVector2.x = vector.x - 1f;
-                            this.m_vTempVector2.y = vector.y;
+                            this.m_vTempVector2.x = cell.x - 1f;
+                            this.m_vTempVector2.y = cell.y;
                         }
                         else
                         {
                             if (j == 3)
                             {
-                                this.m_vTempVector2.x = vector.x + 1f;
-                                this.m_vTempVector2.y = vector.y;
+                                this.m_vTempVector2.x = cell.x + 1f;
+                                this.m_vTempVector2.y = cell.y;
                             }
                         }
                     }
@@ -513,17 +513,17 @@ public class Match : SingletonComponent<Match>
             }
             if (!bNextToRock)
             {
-                this.m_pRandomPlayerPosList.Add(vector);
+                this.m_pRandomPlayerPosList.Add(cell);
             }
         }
         // From each rock the loop walks up to 5 steps along a diagonal, adding 1 weight to every
         // cell it passes. When it hits a wall or rock it resets to the rock and tries the next
         // diagonal. It stops after the third diagonal is blocked, so the fourth is only reached
         // through that fall-through.
-        foreach (Vector2 vector2 in RTManager.Instance.m_pRockHashSet)
+        foreach (Vector2 rock in RTManager.Instance.m_pRockHashSet)
         {
-            float num = 0f;
-            float num2 = 0f;
+            float offsetX = 0f;
+            float offsetY = 0f;
             bool bUpRight = true;
             bool bDownRight = true;
             bool bUpLeft = true;
@@ -532,39 +532,39 @@ public class Match : SingletonComponent<Match>
             {
                 if (bUpRight)
                 {
-                    num += 1f;
-                    num2 += 1f;
+                    offsetX += 1f;
+                    offsetY += 1f;
                 }
                 else
                 {
                     if (bDownRight)
                     {
-                        num += 1f;
-                        num2 -= 1f;
+                        offsetX += 1f;
+                        offsetY -= 1f;
                     }
                     else
                     {
                         if (bUpLeft)
                         {
-                            num -= 1f;
-                            num2 += 1f;
+                            offsetX -= 1f;
+                            offsetY += 1f;
                         }
                         else
                         {
                             if (bDownLeft)
                             {
-                                num -= 1f;
-                                num2 -= 1f;
+                                offsetX -= 1f;
+                                offsetY -= 1f;
                             }
                         }
                     }
                 }
-                this.m_vTempVector2.x = vector2.x + num;
-                this.m_vTempVector2.y = vector2.y + num2;
+                this.m_vTempVector2.x = rock.x + offsetX;
+                this.m_vTempVector2.y = rock.y + offsetY;
                 if (Utility.IsOutBoundsOrRock(this.m_vTempVector2))
                 {
-                    num = 0f;
-                    num2 = 0f;
+                    offsetX = 0f;
+                    offsetY = 0f;
                     if (bUpRight)
                     {
                         bUpRight = false;
@@ -638,25 +638,24 @@ public class Match : SingletonComponent<Match>
             {
                 this.m_fCompensateTime = GameConst.CompensateSporeTime;
                 // These team counts are computed and then discarded.
-                int num = 0;
-                int num2 = 0;
+                int teamACount = 0;
+                int teamBCount = 0;
                 for (int i = 0; i < this.m_pAllSporeProducerList.Count; i++)
                 {
                     if (this.m_pAllSporeProducerList[i].Team == ETeam.TeamA)
                     {
-                        num++;
+                        teamACount++;
                     }
                     else
                     {
                         if (this.m_pAllSporeProducerList[i].Team == ETeam.TeamB)
                         {
-                            num2++;
+                            teamBCount++;
                         }
                     }
                 }
             }
-            bool isMasterClient = PhotonNetwork.isMasterClient;
-            if (isMasterClient)
+            if (PhotonNetwork.isMasterClient)
             {
                 if (this.m_fHalfSecondTime > 0f)
                 {
@@ -686,19 +685,19 @@ public class Match : SingletonComponent<Match>
                         this.m_fGenerateEggTime = UnityEngine.Random.Range(GameConst.GenerateEggMinTime, GameConst.GenerateEggMaxTime);
                         // Random.Range with integer arguments excludes the maximum, so the egg
                         // type is between 1 and 4 and the subtype is 0 or 1.
-                        EEggType eegg = (EEggType)UnityEngine.Random.Range(1,5);
-                        int num5 = UnityEngine.Random.Range(0, 2);
-                        int index = UnityEngine.Random.Range(0, RTManager.Instance.m_pUnusedPosList.Count);
-                        Vector2 vector3 = RTManager.Instance.m_pUnusedPosList[index];
+                        EEggType eggType = (EEggType)UnityEngine.Random.Range(1,5);
+                        int subType = UnityEngine.Random.Range(0, 2);
+                        int eggIndex = UnityEngine.Random.Range(0, RTManager.Instance.m_pUnusedPosList.Count);
+                        Vector2 eggCell = RTManager.Instance.m_pUnusedPosList[eggIndex];
                         // The id is the truncated match time cast to short, so two eggs spawned
                         // within the same second share an id.
                         RTManager.Instance.GenerateEgg(new GenerateEgg
                         {
                             m_iId = (short)Time.time,
-                            m_eEggType = (byte)eegg,
-                            m_iSubType = (byte)num5,
-                            m_fX = vector3.x,
-                            m_fZ = vector3.y
+                            m_eEggType = (byte)eggType,
+                            m_iSubType = (byte)subType,
+                            m_fX = eggCell.x,
+                            m_fZ = eggCell.y
                         }, false);
                     }
                 }
@@ -711,13 +710,13 @@ public class Match : SingletonComponent<Match>
                     else
                     {
                         this.m_fGenerateItemTime = UnityEngine.Random.Range(GameConst.GenerateItemMinTime, GameConst.GenerateItemMaxTime);
-                        int index2 = UnityEngine.Random.Range(0, RTManager.Instance.m_pUnusedPosList.Count);
-                        Vector2 vector4 = RTManager.Instance.m_pUnusedPosList[index2];
+                        int itemIndex = UnityEngine.Random.Range(0, RTManager.Instance.m_pUnusedPosList.Count);
+                        Vector2 itemCell = RTManager.Instance.m_pUnusedPosList[itemIndex];
                         EItemType eitemType = EItemType.None;
                         eitemType = EItemType.Coin;
                         RTManager.Instance.GenerateItem(new GenerateItem
                         {
-                            m_iId = Utility.CellConvertToId(vector4),
+                            m_iId = Utility.CellConvertToId(itemCell),
                             m_eType = eitemType
                         }, false);
                     }
@@ -732,8 +731,7 @@ public class Match : SingletonComponent<Match>
     /// </summary>
     private void ResetMine()
     {
-        bool isMasterClient = PhotonNetwork.isMasterClient;
-        if (!isMasterClient)
+        if (!PhotonNetwork.isMasterClient)
         {
             return;
         }
@@ -742,15 +740,15 @@ public class Match : SingletonComponent<Match>
             return;
         }
         UsedPosInfo usedPosInfo = new UsedPosInfo();
-        Vector2 vector = RTManager.Instance.m_pUnusedPosList[UnityEngine.Random.Range(0, RTManager.Instance.m_pUnusedPosList.Count)];
-        usedPosInfo.m_fX = vector.x;
-        usedPosInfo.m_fZ = vector.y;
-        byte[] array = SerializeTool.Serialize(usedPosInfo);
+        Vector2 cell = RTManager.Instance.m_pUnusedPosList[UnityEngine.Random.Range(0, RTManager.Instance.m_pUnusedPosList.Count)];
+        usedPosInfo.m_fX = cell.x;
+        usedPosInfo.m_fZ = cell.y;
+        byte[] data = SerializeTool.Serialize(usedPosInfo);
         RTManager.Instance.m_pPhotonView.RPC(ERequestType.ResetPotPositionFromOthers.ToString(), PhotonTargets.Others, new object[]
             {
-                array
+                data
             });
-        RTManager.Instance.ResetPotPositionFromOthers(array);
+        RTManager.Instance.ResetPotPositionFromOthers(data);
     }
 
     /// <summary>
@@ -762,14 +760,14 @@ public class Match : SingletonComponent<Match>
     {
         if (this.m_pPlayer != null)
         {
-            Vector2 cellPostion = Utility.GetCellPostion(this.m_pPlayer.m_pTransform);
+            Vector2 playerCell = Utility.GetCellPostion(this.m_pPlayer.m_pTransform);
             for (int i = 0; i < this.m_pTreeList.Count; i++)
             {
                 CTree cTree = this.m_pTreeList[i];
-                Vector2 cellPostion2 = Utility.GetCellPostion(cTree.m_pTransform);
+                Vector2 treeCell = Utility.GetCellPostion(cTree.m_pTransform);
                 // The tree cell, the cell above it, the two diagonals above it, and the cell two
                 // above all fade the tree.
-                if ((cellPostion.x == cellPostion2.x && cellPostion.y == cellPostion2.y) || (cellPostion.x == cellPostion2.x && cellPostion.y == cellPostion2.y + 1f) || (cellPostion.x == cellPostion2.x + 1f && cellPostion.y == cellPostion2.y + 1f) || (cellPostion.x == cellPostion2.x - 1f && cellPostion.y == cellPostion2.y + 1f) || (cellPostion.x == cellPostion2.x && cellPostion.y == cellPostion2.y + 2f))
+                if ((playerCell.x == treeCell.x && playerCell.y == treeCell.y) || (playerCell.x == treeCell.x && playerCell.y == treeCell.y + 1f) || (playerCell.x == treeCell.x + 1f && playerCell.y == treeCell.y + 1f) || (playerCell.x == treeCell.x - 1f && playerCell.y == treeCell.y + 1f) || (playerCell.x == treeCell.x && playerCell.y == treeCell.y + 2f))
                 {
                     cTree.m_pMaterial.SetFloat("_AlphaScale", 0.3f);
                 }
@@ -783,32 +781,32 @@ public class Match : SingletonComponent<Match>
         this.pTeamBBushGroupIdHashSet.Clear();
         for (int j = 0; j < this.m_pAllLifeObjectList.Count; j++)
         {
-            Vector2 cellPostion3 = Utility.GetCellPostion(this.m_pAllLifeObjectList[j].transform);
-            int num = 0;
+            Vector2 cell = Utility.GetCellPostion(this.m_pAllLifeObjectList[j].transform);
+            int groupIndex = 0;
             foreach (HashSet<Vector2> bushGroup in RTManager.Instance.m_pBushGroupList)
             {
-                if (bushGroup.Contains(cellPostion3))
+                if (bushGroup.Contains(cell))
                 {
                     if (this.m_pAllLifeObjectList[j].m_eTeam == ETeam.TeamA)
                     {
-                        if (!this.pTeamABushGroupIdHashSet.Contains(num))
+                        if (!this.pTeamABushGroupIdHashSet.Contains(groupIndex))
                         {
-                            this.pTeamABushGroupIdHashSet.Add(num);
+                            this.pTeamABushGroupIdHashSet.Add(groupIndex);
                         }
                     }
-                    else if (!this.pTeamBBushGroupIdHashSet.Contains(num))
+                    else if (!this.pTeamBBushGroupIdHashSet.Contains(groupIndex))
                     {
-                        this.pTeamBBushGroupIdHashSet.Add(num);
+                        this.pTeamBBushGroupIdHashSet.Add(groupIndex);
                     }
                 }
-                num++;
+                groupIndex++;
             }
         }
         foreach (KeyValuePair<Vector2, Mushroom> keyValuePair in this.m_pMushroomDict)
         {
             // The bush group index is the enumeration position in m_pBushGroupList, so that list's
             // order must stay stable between the passes.
-            int num = 0;
+            int groupIndex = 0;
             bool bInBush = false;
             foreach (HashSet<Vector2> bushGroup in RTManager.Instance.m_pBushGroupList)
             {
@@ -817,11 +815,11 @@ public class Match : SingletonComponent<Match>
                     bInBush = true;
                     break;
                 }
-                num++;
+                groupIndex++;
             }
             if (bInBush)
             {
-                if (this.pTeamABushGroupIdHashSet.Contains(num))
+                if (this.pTeamABushGroupIdHashSet.Contains(groupIndex))
                 {
                     keyValuePair.Value.SetTeamInvisible(true, true, ETeam.TeamA);
                 }
@@ -829,7 +827,7 @@ public class Match : SingletonComponent<Match>
                 {
                     keyValuePair.Value.SetTeamInvisible(false, true, ETeam.TeamA);
                 }
-                if (this.pTeamBBushGroupIdHashSet.Contains(num))
+                if (this.pTeamBBushGroupIdHashSet.Contains(groupIndex))
                 {
                     keyValuePair.Value.SetTeamInvisible(true, true, ETeam.TeamB);
                 }
@@ -847,25 +845,25 @@ public class Match : SingletonComponent<Match>
         for (int k = 0; k < this.m_pAllLifeObjectList.Count; k++)
         {
             LifeObject lifeObject = this.m_pAllLifeObjectList[k];
-            Vector2 cellPostion4 = Utility.GetCellPostion(lifeObject.transform);
-            int num = 0;
+            Vector2 cell = Utility.GetCellPostion(lifeObject.transform);
+            int groupIndex = 0;
             bool bInBush = false;
-            foreach (HashSet<Vector2> hashSet in RTManager.Instance.m_pBushGroupList)
+            foreach (HashSet<Vector2> bushGroup in RTManager.Instance.m_pBushGroupList)
             {
-                if (hashSet.Contains(cellPostion4))
+                if (bushGroup.Contains(cell))
                 {
                     bInBush = true;
                     break;
                 }
-                num++;
+                groupIndex++;
             }
-            // A stealthed unit outside any bush still ends the search with num equal to the group
-            // count, which matches no group, so it stays hidden.
+            // A stealthed unit outside any bush still ends the search with groupIndex equal to the
+            // group count, which matches no group, so it stays hidden.
             if (bInBush || lifeObject.m_fStealthTime > 0f)
             {
                 if (lifeObject.m_eTeam == ETeam.TeamB)
                 {
-                    if (this.pTeamABushGroupIdHashSet.Contains(num) && lifeObject.m_fStealthTime <= 0f)
+                    if (this.pTeamABushGroupIdHashSet.Contains(groupIndex) && lifeObject.m_fStealthTime <= 0f)
                     {
                         lifeObject.SetInvisible(false, true);
                     }
@@ -874,7 +872,7 @@ public class Match : SingletonComponent<Match>
                         lifeObject.SetInvisible(true, true);
                     }
                 }
-                else if (this.pTeamBBushGroupIdHashSet.Contains(num) && lifeObject.m_fStealthTime <= 0f)
+                else if (this.pTeamBBushGroupIdHashSet.Contains(groupIndex) && lifeObject.m_fStealthTime <= 0f)
                 {
                     lifeObject.SetInvisible(false, true);
                 }
@@ -914,18 +912,18 @@ public class Match : SingletonComponent<Match>
         this.m_pRootHashSet.Clear();
         this.m_pTempHashSet.Clear();
         this.m_pSameTeamMushroomHashSet.Clear();
-        Vector2 vector = Vector2.zero;
-        vector.x = vPos.x;
-        vector.y = vPos.y + 1f;
-        Vector2 vector2 = Vector2.zero;
-        vector2.x = vPos.x;
-        vector2.y = vPos.y - 1f;
-        Vector2 vector3 = Vector2.zero;
-        vector3.x = vPos.x - 1f;
-        vector3.y = vPos.y;
-        Vector2 vector4 = Vector2.zero;
-        vector4.x = vPos.x + 1f;
-        vector4.y = vPos.y;
+        Vector2 vUpPos = Vector2.zero;
+        vUpPos.x = vPos.x;
+        vUpPos.y = vPos.y + 1f;
+        Vector2 vDownPos = Vector2.zero;
+        vDownPos.x = vPos.x;
+        vDownPos.y = vPos.y - 1f;
+        Vector2 vLeftPos = Vector2.zero;
+        vLeftPos.x = vPos.x - 1f;
+        vLeftPos.y = vPos.y;
+        Vector2 vRightPos = Vector2.zero;
+        vRightPos.x = vPos.x + 1f;
+        vRightPos.y = vPos.y;
         this.m_eEliminateTeam = eTeam;
         foreach (KeyValuePair<Vector2, Mushroom> keyValuePair in this.m_pMushroomDict)
         {
@@ -938,9 +936,9 @@ public class Match : SingletonComponent<Match>
         }
         // Rocks, trees and eggs are added to the same wall set, so the name
         // m_pSameTeamMushroomHashSet covers every blocking cell and not only mushrooms.
-        foreach (Vector2 item in RTManager.Instance.m_pRockHashSet)
+        foreach (Vector2 rock in RTManager.Instance.m_pRockHashSet)
         {
-            this.m_pSameTeamMushroomHashSet.Add(item);
+            this.m_pSameTeamMushroomHashSet.Add(rock);
         }
         for (int i = 0; i < SingletonComponent<Match>.Instance.m_pTreeList.Count; i++)
         {
@@ -956,12 +954,12 @@ public class Match : SingletonComponent<Match>
         {
             this.m_pSameTeamMushroomHashSet.Add(vPos);
         }
-        if (!Utility.IsOutBoundsOrRock(vector))
+        if (!Utility.IsOutBoundsOrRock(vUpPos))
         {
-            if (!this.m_pSameTeamMushroomHashSet.Contains(vector))
+            if (!this.m_pSameTeamMushroomHashSet.Contains(vUpPos))
             {
                 this.iRecursionCount = 0;
-                this.MushroomEliminateRecursion(vector, ref this.m_pRootHashSet);
+                this.MushroomEliminateRecursion(vUpPos, ref this.m_pRootHashSet);
             }
         }
         // An over-limit result from the first seed is dropped, so that large open areas are never
@@ -970,15 +968,15 @@ public class Match : SingletonComponent<Match>
         {
             this.m_pRootHashSet.Clear();
         }
-        if (!Utility.IsOutBoundsOrRock(vector2))
+        if (!Utility.IsOutBoundsOrRock(vDownPos))
         {
-            if (!this.m_pSameTeamMushroomHashSet.Contains(vector2))
+            if (!this.m_pSameTeamMushroomHashSet.Contains(vDownPos))
             {
                 // The first seed ran without clearing the visited set, which was cleared at entry.
                 // Every later seed clears it so that earlier visits do not block its own fill.
                 this.m_pCaculatedHashSet.Clear();
                 this.iRecursionCount = 0;
-                this.MushroomEliminateRecursion(vector2, ref this.m_pTempHashSet);
+                this.MushroomEliminateRecursion(vDownPos, ref this.m_pTempHashSet);
                 if (this.m_pTempHashSet.Count > GameConst.EliminateLimit)
                 {
                     this.m_pTempHashSet.Clear();
@@ -996,14 +994,14 @@ public class Match : SingletonComponent<Match>
                 this.m_pRootHashSet = new HashSet<Vector2>(this.m_pTempHashSet);
             }
         }
-        if (!Utility.IsOutBoundsOrRock(vector3))
+        if (!Utility.IsOutBoundsOrRock(vLeftPos))
         {
-            if (!this.m_pSameTeamMushroomHashSet.Contains(vector3))
+            if (!this.m_pSameTeamMushroomHashSet.Contains(vLeftPos))
             {
                 this.m_pCaculatedHashSet.Clear();
                 this.m_pTempHashSet.Clear();
                 this.iRecursionCount = 0;
-                this.MushroomEliminateRecursion(vector3, ref this.m_pTempHashSet);
+                this.MushroomEliminateRecursion(vLeftPos, ref this.m_pTempHashSet);
                 if (this.m_pTempHashSet.Count > GameConst.EliminateLimit)
                 {
                     this.m_pTempHashSet.Clear();
@@ -1017,14 +1015,14 @@ public class Match : SingletonComponent<Match>
                 this.m_pRootHashSet = new HashSet<Vector2>(this.m_pTempHashSet);
             }
         }
-        if (!Utility.IsOutBoundsOrRock(vector4))
+        if (!Utility.IsOutBoundsOrRock(vRightPos))
         {
-            if (!this.m_pSameTeamMushroomHashSet.Contains(vector4))
+            if (!this.m_pSameTeamMushroomHashSet.Contains(vRightPos))
             {
                 this.m_pCaculatedHashSet.Clear();
                 this.m_pTempHashSet.Clear();
                 this.iRecursionCount = 0;
-                this.MushroomEliminateRecursion(vector4, ref this.m_pTempHashSet);
+                this.MushroomEliminateRecursion(vRightPos, ref this.m_pTempHashSet);
                 if (this.m_pTempHashSet.Count > GameConst.EliminateLimit)
                 {
                     this.m_pTempHashSet.Clear();
@@ -1040,31 +1038,31 @@ public class Match : SingletonComponent<Match>
         }
         if (bAICalculateThreaten)
         {
-            foreach (Vector2 vector5 in this.m_pRootHashSet)
+            foreach (Vector2 cell in this.m_pRootHashSet)
             {
-                if (this.m_pThreatPosDict.ContainsKey(vector5))
+                if (this.m_pThreatPosDict.ContainsKey(cell))
                 {
                     // Every cell of the chosen region adds 1 to its threat weight, so cells
                     // enclosed from several trial placements build up higher scores.
-                    this.m_pThreatPosDict[vector5] += 1f;
+                    this.m_pThreatPosDict[cell] += 1f;
                 }
                 else
                 {
-                    this.m_pThreatPosDict.Add(vector5, 1f);
+                    this.m_pThreatPosDict.Add(cell, 1f);
                 }
             }
         }
         else
         {
-            foreach (Vector2 vector6 in this.m_pRootHashSet)
+            foreach (Vector2 cell in this.m_pRootHashSet)
             {
-                if (this.m_pHistoryEliminatePosDict.ContainsKey(vector6))
+                if (this.m_pHistoryEliminatePosDict.ContainsKey(cell))
                 {
-                    this.m_pHistoryEliminatePosDict[vector6] += 1f;
+                    this.m_pHistoryEliminatePosDict[cell] += 1f;
                 }
                 else
                 {
-                    this.m_pHistoryEliminatePosDict.Add(vector6, 1f);
+                    this.m_pHistoryEliminatePosDict.Add(cell, 1f);
                 }
             }
             // The output lists are only filled at the end, so the chosen region is checked here. If it
@@ -1073,10 +1071,10 @@ public class Match : SingletonComponent<Match>
             if (this.m_pRootHashSet.Count > 0)
             {
                 bool bHasRivalMushroom = false;
-                foreach (Vector2 vector8 in this.m_pRootHashSet)
+                foreach (Vector2 cell in this.m_pRootHashSet)
                 {
                     Mushroom mushroom;
-                    if (this.m_pMushroomDict.TryGetValue(vector8, out mushroom) && mushroom.Team != eTeam)
+                    if (this.m_pMushroomDict.TryGetValue(cell, out mushroom) && mushroom.Team != eTeam)
                     {
                         bHasRivalMushroom = true;
                         break;
@@ -1100,44 +1098,44 @@ public class Match : SingletonComponent<Match>
         // The loop iterates over a snapshot while border cells are added to m_pRootHashSet. Adding
         // to the set being enumerated would throw.
         this.m_pTempHashSet = new HashSet<Vector2>(this.m_pRootHashSet);
-        foreach (Vector2 vector7 in m_pTempHashSet)
+        foreach (Vector2 cell in m_pTempHashSet)
         {
-            vector.x = vector7.x;
-            vector.y = vector7.y + 1f;
-            vector2.x = vector7.x;
-            vector2.y = vector7.y - 1f;
-            vector3.x = vector7.x - 1f;
-            vector3.y = vector7.y;
-            vector4.x = vector7.x + 1f;
-            vector4.y = vector7.y;
+            vUpPos.x = cell.x;
+            vUpPos.y = cell.y + 1f;
+            vDownPos.x = cell.x;
+            vDownPos.y = cell.y - 1f;
+            vLeftPos.x = cell.x - 1f;
+            vLeftPos.y = cell.y;
+            vRightPos.x = cell.x + 1f;
+            vRightPos.y = cell.y;
             // The border ring adds every in-bounds, non-rock neighbour outside the region. It can
             // include wall mushrooms and the placed cell itself. For example, a single enclosed
             // cell yields up to 5 cells.
-            if (!this.m_pTempHashSet.Contains(vector) && !Utility.IsOutBoundsOrRock(vector))
+            if (!this.m_pTempHashSet.Contains(vUpPos) && !Utility.IsOutBoundsOrRock(vUpPos))
             {
-                this.m_pRootHashSet.Add(vector);
+                this.m_pRootHashSet.Add(vUpPos);
             }
-            if (!this.m_pTempHashSet.Contains(vector2) && !Utility.IsOutBoundsOrRock(vector2))
+            if (!this.m_pTempHashSet.Contains(vDownPos) && !Utility.IsOutBoundsOrRock(vDownPos))
             {
-                this.m_pRootHashSet.Add(vector2);
+                this.m_pRootHashSet.Add(vDownPos);
             }
-            if (!this.m_pTempHashSet.Contains(vector3) && !Utility.IsOutBoundsOrRock(vector3))
+            if (!this.m_pTempHashSet.Contains(vLeftPos) && !Utility.IsOutBoundsOrRock(vLeftPos))
             {
-                this.m_pRootHashSet.Add(vector3);
+                this.m_pRootHashSet.Add(vLeftPos);
             }
-            if (!this.m_pTempHashSet.Contains(vector4) && !Utility.IsOutBoundsOrRock(vector4))
+            if (!this.m_pTempHashSet.Contains(vRightPos) && !Utility.IsOutBoundsOrRock(vRightPos))
             {
-                this.m_pRootHashSet.Add(vector4);
+                this.m_pRootHashSet.Add(vRightPos);
             }
         }
         // Both output lists are appended to without being cleared, so callers must pass empty
         // lists when they want a fresh result.
-        foreach (Vector2 item2 in this.m_pRootHashSet)
+        foreach (Vector2 cell in this.m_pRootHashSet)
         {
-            pEliminateCellList.Add(item2);
-            if (this.m_pMushroomDict.ContainsKey(item2))
+            pEliminateCellList.Add(cell);
+            if (this.m_pMushroomDict.ContainsKey(cell))
             {
-                pEliminateMushroomList.Add(item2);
+                pEliminateMushroomList.Add(cell);
             }
         }
     }
@@ -1171,11 +1169,11 @@ public class Match : SingletonComponent<Match>
         lifeObject.m_bCanDrop = false;
         if (pEliminateCellList != null)
         {
-            foreach (short num in pEliminateCellList)
+            foreach (short cellId in pEliminateCellList)
             {
                 // Cells arrive as short ids and are decoded to world positions. The x and z parts
                 // are then copied into m_vTempVector2 for cell comparisons.
-                this.m_vTempVector3 = Utility.IdConvertToCell3(num);
+                this.m_vTempVector3 = Utility.IdConvertToCell3(cellId);
                 bool bReused = false;
                 // Fire effects are pooled. An inactive instance is reused before a new one is
                 // instantiated.
@@ -1191,8 +1189,8 @@ public class Match : SingletonComponent<Match>
                 }
                 if (!bReused)
                 {
-                    GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(ResourcesManager.Load<GameObject>("Effect/Fire"), this.m_vTempVector3, Quaternion.identity, SingletonComponent<Match>.Instance.m_pOthersParent);
-                    Fire fire = gameObject.GetComponent<Fire>();
+                    GameObject fireGameObject = UnityEngine.Object.Instantiate<GameObject>(ResourcesManager.Load<GameObject>("Effect/Fire"), this.m_vTempVector3, Quaternion.identity, SingletonComponent<Match>.Instance.m_pOthersParent);
+                    Fire fire = fireGameObject.GetComponent<Fire>();
                     this.m_pFireEffectList.Add(fire);
                     fire.Play(eTeam);
                 }
@@ -1202,18 +1200,18 @@ public class Match : SingletonComponent<Match>
                 {
                     if (this.m_pAllLifeObjectList[k].m_eTeam != eTeam)
                     {
-                        LifeObject lifeObject2 = this.m_pAllLifeObjectList[k];
+                        LifeObject rival = this.m_pAllLifeObjectList[k];
                         // Only units simulated on this client are killed here. Remote units are
                         // expected to be handled by their own client.
-                        if (!lifeObject2.m_bIsRemote)
+                        if (!rival.m_bIsRemote)
                         {
-                            this.m_vTempVector3 = lifeObject2.m_pTransform.position;
+                            this.m_vTempVector3 = rival.m_pTransform.position;
                             // This is an inclusive test against the half-unit square around the
                             // cell centre, so a unit standing exactly on a shared edge matches
                             // both cells.
                             if (this.m_vTempVector3.x >= this.m_vTempVector2.x - 0.5f && this.m_vTempVector3.x <= this.m_vTempVector2.x + 0.5f && this.m_vTempVector3.z >= this.m_vTempVector2.y - 0.5f && this.m_vTempVector3.z <= this.m_vTempVector2.y + 0.5f)
                             {
-                                lifeObject2.m_pCurrentData.SetHealth(0f, true, lifeObject.m_iId);
+                                rival.m_pCurrentData.SetHealth(0f, true, lifeObject.m_iId);
                             }
                         }
                     }
@@ -1245,43 +1243,42 @@ public class Match : SingletonComponent<Match>
         }
         if (pEliminateMushroomList != null && pEliminateMushroomList.Count != 0)
         {
-            int num2 = 0;
-            foreach (short num3 in pEliminateMushroomList)
+            int rivalMushroomCount = 0;
+            foreach (short mushroomId in pEliminateMushroomList)
             {
-                Vector2 key = Utility.IdConvertToCell(num3);
+                Vector2 key = Utility.IdConvertToCell(mushroomId);
                 Mushroom mushroom;
                 // The team is checked before RemoveMushroom, because after removal the lookup
                 // would miss. Own-team mushrooms are removed but not scored.
                 if (SingletonComponent<Match>.Instance.m_pMushroomDict.TryGetValue(key, out mushroom) && mushroom.m_eTeam != eTeam)
                 {
-                    num2++;
+                    rivalMushroomCount++;
                 }
-                RTManager.Instance.RemoveMushroom(num3);
+                RTManager.Instance.RemoveMushroom(mushroomId);
             }
             if (!bDestoryHouse)
             {
                 // The score is 0 when no rival mushrooms were removed. For example, 3 rivals with
                 // EliminateMushroomScore 10 give 30.
-                SingletonComponent<InGamePanel>.Instance.SetScore(eTeam, num2 * GameConst.EliminateMushroomScore);
+                SingletonComponent<InGamePanel>.Instance.SetScore(eTeam, rivalMushroomCount * GameConst.EliminateMushroomScore);
             }
             else
             {
                 // House-destruction score is applied and broadcast only by the master, scaled by
                 // DestoryHouseRate. For example, 30 at a rate of 0.5 gives 15.
-                bool isMasterClient = PhotonNetwork.isMasterClient;
-                if (isMasterClient)
+                if (PhotonNetwork.isMasterClient)
                 {
-                    RTManager.Instance.SetDestoryHouseScore(eTeam, (float)(num2 * GameConst.EliminateMushroomScore) * GameConst.DestoryHouseRate);
+                    RTManager.Instance.SetDestoryHouseScore(eTeam, rivalMushroomCount * GameConst.EliminateMushroomScore * GameConst.DestoryHouseRate);
                     RTManager.Instance.m_pPhotonView.RPC(ERequestType.SetDestoryHouseScore.ToString(), PhotonTargets.Others, new object[]
                     {
                         eTeam,
-                        (float)(num2 * GameConst.EliminateMushroomScore) * GameConst.DestoryHouseRate
+                        rivalMushroomCount * GameConst.EliminateMushroomScore * GameConst.DestoryHouseRate
                     });
                 }
             }
             // The executor's personal score is always credited the unscaled amount, including when
             // bDestoryHouse is set.
-            lifeObject.m_pCurrentData.Score += num2 * GameConst.EliminateMushroomScore;
+            lifeObject.m_pCurrentData.Score += rivalMushroomCount * GameConst.EliminateMushroomScore;
         }
     }
 
@@ -1312,7 +1309,7 @@ public class Match : SingletonComponent<Match>
             // Child results go into a local set first and are merged into the parent set only when
             // every neighbour succeeds. This keeps a failed branch from leaving partial cells in
             // the parent.
-            HashSet<Vector2> hashSet = new HashSet<Vector2>();
+            HashSet<Vector2> childHashSet = new HashSet<Vector2>();
             for (int i = 0; i < 4; i++)
             {
                 if (i == 0)
@@ -1358,9 +1355,9 @@ public class Match : SingletonComponent<Match>
                             // bounded only if some blocking cell lies in the same row and some
                             // blocking cell lies in the same column, anywhere on the board. It
                             // does not check that those blockers are actually adjacent.
-                            foreach (Vector2 vector in this.m_pSameTeamMushroomHashSet)
+                            foreach (Vector2 blocker in this.m_pSameTeamMushroomHashSet)
                             {
-                                if (vector.y == this.m_vTempVector2.y)
+                                if (blocker.y == this.m_vTempVector2.y)
                                 {
                                     bRowBlocked = true;
                                     if (bColumnBlocked)
@@ -1370,7 +1367,7 @@ public class Match : SingletonComponent<Match>
                                         break;
                                     }
                                 }
-                                if (vector.x == this.m_vTempVector2.x)
+                                if (blocker.x == this.m_vTempVector2.x)
                                 {
                                     bColumnBlocked = true;
                                     if (bRowBlocked)
@@ -1381,7 +1378,7 @@ public class Match : SingletonComponent<Match>
                             }
                             if (bRowBlocked && bColumnBlocked)
                             {
-                                if (!this.MushroomEliminateRecursion(this.m_vTempVector2, ref hashSet))
+                                if (!this.MushroomEliminateRecursion(this.m_vTempVector2, ref childHashSet))
                                 {
                                     bEnclosed = false;
                                     break;
@@ -1403,7 +1400,7 @@ public class Match : SingletonComponent<Match>
                 // The set is filled only on success. Cells reached through visited cells are not
                 // added again here.
                 pParentHashSet.Add(vPos);
-                foreach (Vector2 item in hashSet)
+                foreach (Vector2 item in childHashSet)
                 {
                     pParentHashSet.Add(item);
                 }
@@ -1419,10 +1416,9 @@ public class Match : SingletonComponent<Match>
     /// </summary>
     private void IsWin()
     {
-        bool isMasterClient = PhotonNetwork.isMasterClient;
-        if (isMasterClient)
+        if (PhotonNetwork.isMasterClient)
         {
-            if (SingletonComponent<InGamePanel>.Instance.m_fMateScore >= (float)GameConst.WinScoreCount || SingletonComponent<InGamePanel>.Instance.m_fRivalScore >= (float)GameConst.WinScoreCount || this.m_fGameOverCountdown < 0f)
+            if (SingletonComponent<InGamePanel>.Instance.m_fMateScore >= GameConst.WinScoreCount || SingletonComponent<InGamePanel>.Instance.m_fRivalScore >= GameConst.WinScoreCount || this.m_fGameOverCountdown < 0f)
             {
                 RTManager.Instance.MatchOver();
                 RTManager.Instance.m_pPhotonView.RPC(ERequestType.MatchOver.ToString(), PhotonTargets.Others, new object[0]);
