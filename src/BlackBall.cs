@@ -71,9 +71,9 @@ public class BlackBall : BaseObject
                     {
                         // -999 as the target id marks a stop against a rock or the edge rather
                         // than an object.
-                        RTManager.Instance.RestrictBlackBall(l_iId, -999, m_iId);
-                        // The cast keeps the RPC argument a short, matching the enemy-hit call.
-                        RTManager.Instance.m_pPhotonView.RPC(ERequestType.RestrictBlackBall.ToString(), PhotonTargets.Others, l_iId, (short)-999, m_iId);
+                        RTManager.Instance.RestrictBlackBall(l_iId, GameConst.InvalidId, m_iId);
+                        // GameConst.InvalidId is a short, so the RPC argument matches the enemy-hit call.
+                        RTManager.Instance.m_pPhotonView.RPC(ERequestType.RestrictBlackBall.ToString(), PhotonTargets.Others, l_iId, GameConst.InvalidId, m_iId);
                         l_bIsContinue = true;
                         break;
                     }
@@ -92,8 +92,8 @@ public class BlackBall : BaseObject
                 }
                 if (l_bHit)
                 {
-                    RTManager.Instance.RestrictBlackBall(l_iId, -999, m_iId);
-                    RTManager.Instance.m_pPhotonView.RPC(ERequestType.RestrictBlackBall.ToString(), PhotonTargets.Others, l_iId, (short)-999, m_iId);
+                    RTManager.Instance.RestrictBlackBall(l_iId, GameConst.InvalidId, m_iId);
+                    RTManager.Instance.m_pPhotonView.RPC(ERequestType.RestrictBlackBall.ToString(), PhotonTargets.Others, l_iId, GameConst.InvalidId, m_iId);
                 }
             }
         }

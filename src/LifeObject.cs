@@ -63,7 +63,7 @@ public class LifeObject : BaseObject
     public Vector2 m_vAxisA = Vector2.zero;
     public Vector2 m_vAxisB = Vector2.zero;
     public Vector2 m_vAxisC = Vector2.zero;
-    public short m_iExecutorId = -999;
+    public short m_iExecutorId = GameConst.InvalidId;
     public GameObject m_pMushroom;
     public ParticleSystem m_pGrowEffect;
     public ThrowMushroom m_pThrowMushroom;
@@ -224,7 +224,7 @@ public class LifeObject : BaseObject
         m_pCurrentData = new CurrentData(this);
         // Health is set with the second argument false and executor -999. The same pair is used
         // for respawn and other self-inflicted changes, not for damage from another player.
-        m_pCurrentData.SetHealth(m_pInitialData.m_fHealth, false, -999);
+        m_pCurrentData.SetHealth(m_pInitialData.m_fHealth, false, GameConst.InvalidId);
         m_pCurrentData.m_fAttack = m_pInitialData.m_fAttack;
         m_pCurrentData.m_fThrowSpeed = m_pInitialData.m_fThrowSpeed;
         m_pCurrentData.m_fAttackAngle = m_pInitialData.m_fAttackAngle;
@@ -438,7 +438,7 @@ public class LifeObject : BaseObject
         // allows.
         if (Time.time - m_fAutoCureTime > GameConst.AutoCureTime)
         {
-            m_pCurrentData.SetHealth(m_pCurrentData.Health + m_pInitialData.m_fHealth / 3f, true, -999);
+            m_pCurrentData.SetHealth(m_pCurrentData.Health + m_pInitialData.m_fHealth / 3f, true, GameConst.InvalidId);
         }
         // The character turns toward m_vDirection at 360 degrees per second. If the remaining
         // angle is under 1.5 frames' worth of turning, it snaps to the direction instead, so it
@@ -618,7 +618,7 @@ public class LifeObject : BaseObject
             else
             {
                 m_fEatSoupTime = GameConst.EatSoupTime;
-                m_pCurrentData.SetHealth(m_pCurrentData.Health + m_pInitialData.m_fHealth / 5f, true, -999);
+                m_pCurrentData.SetHealth(m_pCurrentData.Health + m_pInitialData.m_fHealth / 5f, true, GameConst.InvalidId);
             }
         }
     }
@@ -1821,7 +1821,7 @@ public class LifeObject : BaseObject
                 // Leaving Death is the respawn. The character is moved to the spawn point sent
                 // with the Move trigger and healed to full, and its spores are cleared.
                 m_pTransform.position = ((Vector2)parameters[0]).Projection();
-                m_pCurrentData.SetHealth(m_pInitialData.m_fHealth, false, -999);
+                m_pCurrentData.SetHealth(m_pInitialData.m_fHealth, false, GameConst.InvalidId);
                 m_pCurrentData.Spore = 0;
             }
             var sReceive = temps[1];
@@ -1861,11 +1861,11 @@ public class LifeObject : BaseObject
                     }
                     if (m_pCurrentData.Health - m_fCrabStorageForce < 10f)
                     {
-                        m_pCurrentData.SetHealth(10, false, -999);
+                        m_pCurrentData.SetHealth(10, false, GameConst.InvalidId);
                     }
                     else
                     {
-                        m_pCurrentData.SetHealth(m_pCurrentData.Health - m_fCrabStorageForce, false, -999);
+                        m_pCurrentData.SetHealth(m_pCurrentData.Health - m_fCrabStorageForce, false, GameConst.InvalidId);
                     }
                 }
                 else if (m_pSkillList.Contains(ESkill.BackFist))
@@ -2044,7 +2044,7 @@ public class LifeObject : BaseObject
         if (m_bDebugDeath)
         {
             m_bDebugDeath = false;
-            m_pCurrentData.SetHealth(0, false, -999);
+            m_pCurrentData.SetHealth(0, false, GameConst.InvalidId);
         }
         if (RTManager.Instance.m_eMatchState != EMatchState.Start)
         {

@@ -244,7 +244,7 @@ public class Mushroom : BaseObject
                 RestrictMushroom vData2 = new RestrictMushroom
                 {
                     m_iExecutorId = m_pOwner.m_iId,
-                    m_iHitPlayerId = -999,
+                    m_iHitPlayerId = GameConst.InvalidId,
                     m_iMushroomId = m_iId,
                     m_fX = m_vPos.x,
                     m_fZ = m_vPos.y
@@ -274,7 +274,7 @@ public class Mushroom : BaseObject
             RestrictMushroom vData3 = new RestrictMushroom
             {
                 m_iExecutorId = m_pOwner.m_iId,
-                m_iHitPlayerId = -999,
+                m_iHitPlayerId = GameConst.InvalidId,
                 m_iMushroomId = m_iId,
                 m_fX = m_vPos.x,
                 m_fZ = m_vPos.y
@@ -311,7 +311,7 @@ public class Mushroom : BaseObject
             RestrictMushroom vData4 = new RestrictMushroom
             {
                 m_iExecutorId = m_pOwner.m_iId,
-                m_iHitPlayerId = -999,
+                m_iHitPlayerId = GameConst.InvalidId,
                 m_iMushroomId = m_iId,
                 m_fX = m_vPos.x,
                 m_fZ = m_vPos.y

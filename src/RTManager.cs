@@ -1155,7 +1155,7 @@ public class RTManager : Photon.PunBehaviour
             {
                 if (pLifeObject.m_pCurrentData.Health > 10)
                 {
-                    pLifeObject.m_pCurrentData.SetHealth(10, false, -999);
+                    pLifeObject.m_pCurrentData.SetHealth(10, false, GameConst.InvalidId);
                 }
                 if (pLifeObject.m_pSkillList.Contains(ESkill.Gale))
                 {
@@ -1228,7 +1228,7 @@ public class RTManager : Photon.PunBehaviour
     public void RestrictMushroom(RestrictMushroom pRestrictMushroom, bool bCallByRPC = false)
     {
         Mushroom pMushroom = null;
-        if (pRestrictMushroom.m_iHitPlayerId == -999)
+        if (pRestrictMushroom.m_iHitPlayerId == GameConst.InvalidId)
         {
             Vector2 vMushroomPos = Vector2.zero;
             foreach (KeyValuePair<Vector2, Mushroom> keyValue in SingletonComponent<Match>.Instance.m_pMushroomDict)
@@ -1384,7 +1384,7 @@ public class RTManager : Photon.PunBehaviour
             GenerateMushroom(
                 new GenerateMushroom()
                 {
-                    m_iExecutorId = -999,
+                    m_iExecutorId = GameConst.InvalidId,
                     m_iId = Utility.CellConvertToId(m_vTempVector2),
                     m_bTeam = pUsedPosInfo.m_eTeam
                 },
@@ -1700,7 +1700,7 @@ public class RTManager : Photon.PunBehaviour
             if (pLifeObject.m_iId == iId)
             {
                 pLifeObject.m_bCanDrop = true;
-                pLifeObject.m_pCurrentData.SetHealth(pLifeObject.m_pInitialData.m_fHealth, false, -999);
+                pLifeObject.m_pCurrentData.SetHealth(pLifeObject.m_pInitialData.m_fHealth, false, GameConst.InvalidId);
                 break;
             }
         }
