@@ -1,6 +1,5 @@
 /// <summary>
-/// A side in the match. Sent as a byte, and mushroom teams are written as 1 and 2, so the
-/// values are fixed.
+/// A side in the match. Sent as a byte, so the values are fixed.
 /// </summary>
 public enum ETeam
 {

@@ -231,7 +231,7 @@ public class RTManager : Photon.PunBehaviour
                     }
                     for (int j = 0; j < 6; j++)
                     {
-                        float fWeight = UnityEngine.Random.Range(0f, (float)iTotalWeight);
+                        float fWeight = UnityEngine.Random.Range(0f, iTotalWeight);
                         for (int i = 0; i < 6; i++)
                         {
                             Vector2 vRange1 = pSpeciesWeightRangeDict[i];
@@ -528,11 +528,11 @@ public class RTManager : Photon.PunBehaviour
                 pUsedPosInfo.m_iSubType = 0;
                 if (i < GameConst.MaxMushroomCount / 2)
                 {
-                    pUsedPosInfo.m_eTeam = 1;
+                    pUsedPosInfo.m_eTeam = (byte)ETeam.TeamA;
                 }
                 else
                 {
-                    pUsedPosInfo.m_eTeam = 2;
+                    pUsedPosInfo.m_eTeam = (byte)ETeam.TeamB;
                 }
                 m_pMatchSceneData.m_pMushroomSynPosDict.Add(pUsedPosInfo);
                 m_pUnusedPosList.Remove(vMushroomPos);
@@ -567,7 +567,7 @@ public class RTManager : Photon.PunBehaviour
     public void CreatSceneObject(MatchPlayerData pMatchPlayerData, ETeam eTeam)
     {
         LifeObject pLifeObject = UnityEngine.Object.Instantiate(ResourcesManager.Load<GameObject>("Charactor/" + pMatchPlayerData.m_eSpeciesType.ToString()), new Vector3(pMatchPlayerData.m_fX, 0, pMatchPlayerData.m_fZ), Quaternion.identity).GetComponent<LifeObject>();
-        pLifeObject.m_eSpeciesType = (ESpeciesType)pMatchPlayerData.m_eSpeciesType;
+        pLifeObject.m_eSpeciesType = pMatchPlayerData.m_eSpeciesType;
         pLifeObject.m_iId = pMatchPlayerData.m_iPlayerId;
         pLifeObject.m_pInitialData = Singleton<GameConst>.Instance.GetInitialData(pMatchPlayerData.m_eSpeciesType, pMatchPlayerData.m_pRuneList);
         pLifeObject.m_eTeam = eTeam;
@@ -598,7 +598,7 @@ public class RTManager : Photon.PunBehaviour
     [PunRPC]
     void SendMasterSceneData(short iPlayerId)
     {
-        m_pPhotonView.RPC(ERequestType.GetMasterSceneData.ToString(), PhotonPlayer.Find(iPlayerId), (byte[])SerializeTool.Serialize(m_pMatchSceneData));
+        m_pPhotonView.RPC(ERequestType.GetMasterSceneData.ToString(), PhotonPlayer.Find(iPlayerId), SerializeTool.Serialize(m_pMatchSceneData));
     }
 
     [PunRPC]
@@ -990,14 +990,14 @@ public class RTManager : Photon.PunBehaviour
                     if (pCoin != null && pCoin.m_iId == iItemId)
                     {
                         m_pUnusedPosList.Add(Utility.GetCellPostion(pCoin.m_pTransform));
-                        SingletonComponent<Match>.Instance.m_pItemList.Remove((Item)pCoin);
+                        SingletonComponent<Match>.Instance.m_pItemList.Remove(pCoin);
                         GameObject.Destroy(pCoin.gameObject);
                         break;
                     }
                     else if (pExp != null && pExp.m_iId == iItemId)
                     {
                         m_pUnusedPosList.Add(Utility.GetCellPostion(pExp.m_pTransform));
-                        SingletonComponent<Match>.Instance.m_pItemList.Remove((Item)pExp);
+                        SingletonComponent<Match>.Instance.m_pItemList.Remove(pExp);
                         GameObject.Destroy(pExp.gameObject);
                         break;
                     }
