@@ -177,26 +177,26 @@ public class LifeObject : BaseObject
             var temps = Utility.Split(m_pAnim.parameters[i].name, "To");
             if (temps.Length > 1)
             {
-                var Int1 = Animator.StringToHash(temps[0]);
-                var Int2 = Animator.StringToHash(temps[1]);
+                var fromHash = Animator.StringToHash(temps[0]);
+                var toHash = Animator.StringToHash(temps[1]);
                 // The transition hash comes from "A -> B", the display form of the name. For
                 // example, "MoveToDeath" is hashed as "Move -> Death".
                 var transionHash = Animator.StringToHash(m_pAnim.parameters[i].name.Replace("To", " -> "));
-                if (!m_pStateHashToStringDict.ContainsKey(Int1))
+                if (!m_pStateHashToStringDict.ContainsKey(fromHash))
                 {
-                    m_pStateHashToStringDict.Add(Int1, temps[0]);
+                    m_pStateHashToStringDict.Add(fromHash, temps[0]);
                 }
-                if (!m_pStateHashToStringDict.ContainsKey(Int2))
+                if (!m_pStateHashToStringDict.ContainsKey(toHash))
                 {
-                    m_pStateHashToStringDict.Add(Int2, temps[1]);
+                    m_pStateHashToStringDict.Add(toHash, temps[1]);
                 }
                 if (!m_pStateStringToHashDict.ContainsKey(temps[0]))
                 {
-                    m_pStateStringToHashDict.Add(temps[0], Int1);
+                    m_pStateStringToHashDict.Add(temps[0], fromHash);
                 }
                 if (!m_pStateStringToHashDict.ContainsKey(temps[1]))
                 {
-                    m_pStateStringToHashDict.Add(temps[1], Int2);
+                    m_pStateStringToHashDict.Add(temps[1], toHash);
                 }
                 // These two Add calls throw if two parameters share a name, unlike the state
                 // entries above, which are checked first.
@@ -560,8 +560,7 @@ public class LifeObject : BaseObject
         // sent.
         if (m_pCurrentData.Health <= 0f)
         {
-            var state = EAnimatorState.Death;
-            SynchronizeTriggerToOthers(state.ToString(), m_iExecutorId);
+            SynchronizeTriggerToOthers(EAnimatorState.Death.ToString(), m_iExecutorId);
         }
     }
 
@@ -920,8 +919,7 @@ public class LifeObject : BaseObject
             {
                 m_vTempVector3 = Utility.RestrictPosInFloor(delta * 5 * m_pTransform.forward + m_pTransform.position);
             }
-            var state = EAnimatorState.Fly;
-            SynchronizeTriggerToOthers(state.ToString(), m_vTempVector3);
+            SynchronizeTriggerToOthers(EAnimatorState.Fly.ToString(), m_vTempVector3);
         }
     }
 
@@ -929,8 +927,7 @@ public class LifeObject : BaseObject
     {
         if (m_pSkillList.Contains(ESkill.Burrow))
         {
-            var state = EAnimatorState.SkillB;
-            SynchronizeTriggerToOthers(state.ToString());
+            SynchronizeTriggerToOthers(EAnimatorState.SkillB.ToString());
         }
     }
 
@@ -945,8 +942,7 @@ public class LifeObject : BaseObject
             Vector2 vPos = Utility.GetCellPostion(m_pTransform);
             Utility.GetCellDirection(m_pTransform, ref m_vTempVector2);
             Vector2 direction = m_vTempVector2 - vPos;
-            var state = EAnimatorState.SkillA;
-            SynchronizeTriggerToOthers(state.ToString(), vPos, direction);
+            SynchronizeTriggerToOthers(EAnimatorState.SkillA.ToString(), vPos, direction);
         }
     }
 
@@ -1126,7 +1122,7 @@ public class LifeObject : BaseObject
                 {
                     m_bTeleport = true;
                     float minDistance = float.MaxValue;
-                    CTree temp = null;
+                    CTree nearestTree = null;
                     for (int i = 0; i < Match.Instance.m_pTreeList.Count; i++)
                     {
                         if (m_pOccupiedTree.m_iTreeId == Match.Instance.m_pTreeList[i].m_iTreeId)
@@ -1137,16 +1133,15 @@ public class LifeObject : BaseObject
                         if (distance < minDistance)
                         {
                             minDistance = distance;
-                            temp = Match.Instance.m_pTreeList[i];
+                            nearestTree = Match.Instance.m_pTreeList[i];
                         }
                     }
-                    m_pOccupiedTree = temp;
-                    m_vTempVector3 = temp.transform.position;
+                    m_pOccupiedTree = nearestTree;
+                    m_vTempVector3 = nearestTree.transform.position;
                     m_vTempVector3.y = 4;
                     m_pTransform.position = m_vTempVector3;
                 }
-                var state = EAnimatorState.InTree;
-                SynchronizeTriggerToOthers(state.ToString(), m_pTransform.position);
+                SynchronizeTriggerToOthers(EAnimatorState.InTree.ToString(), m_pTransform.position);
             }
         }
         else if (m_sCurrentState == EAnimatorState.InTree.ToString())
@@ -1160,8 +1155,7 @@ public class LifeObject : BaseObject
             Utility.SetPositionY(m_pTransform, 4);
             if (m_pOccupiedTree != null && m_pOccupiedTree.m_fHealth <= 0)
             {
-                var state = EAnimatorState.ClimbDown;
-                SynchronizeTriggerToOthers(state.ToString());
+                SynchronizeTriggerToOthers(EAnimatorState.ClimbDown.ToString());
             }
         }
         else if (m_sCurrentState == EAnimatorState.ClimbDown.ToString())
@@ -1196,8 +1190,7 @@ public class LifeObject : BaseObject
             else
             {
                 m_fStunTime = GameConst.StunTime;
-                var state = EAnimatorState.Move;
-                SynchronizeTriggerToOthers(state.ToString());
+                SynchronizeTriggerToOthers(EAnimatorState.Move.ToString());
             }
             if (m_fStunTime < GameConst.StunTime / 2f)
             {
@@ -1232,15 +1225,13 @@ public class LifeObject : BaseObject
                     m_vFlyPrePos = m_vFlyDesirePos;
                     m_pTransform.position = m_vFlyDesirePos;
                     Stop();
-                    var state = EAnimatorState.Move;
-                    SynchronizeTriggerToOthers(state.ToString());
+                    SynchronizeTriggerToOthers(EAnimatorState.Move.ToString());
                     m_fFlyTime = 0;
                 }
             }
             else
             {
-                var state = EAnimatorState.Move;
-                SynchronizeTriggerToOthers(state.ToString());
+                SynchronizeTriggerToOthers(EAnimatorState.Move.ToString());
             }
         }
         else if (m_sCurrentState == EAnimatorState.SkillB.ToString()
@@ -1254,8 +1245,7 @@ public class LifeObject : BaseObject
             if (m_fFlyTime > 1.8f)
             {
                 m_bBurrow = false;
-                var state = EAnimatorState.Move;
-                SynchronizeTriggerToOthers(state.ToString());
+                SynchronizeTriggerToOthers(EAnimatorState.Move.ToString());
             }
         }
         // The locomotion blend ramps between 0 and 1 at 1 per second. It can end slightly past
@@ -1373,8 +1363,7 @@ public class LifeObject : BaseObject
         }
         if (m_bCanDrop || m_pEgg != null)
         {
-            var state = EAnimatorState.Grow;
-            SynchronizeTriggerToOthers(state.ToString());
+            SynchronizeTriggerToOthers(EAnimatorState.Grow.ToString());
         }
         else
         {
@@ -1450,15 +1439,13 @@ public class LifeObject : BaseObject
         {
             if (m_pSkillList.Contains(ESkill.CrabStorage))
             {
-                var state = EAnimatorState.SkillA;
-                SynchronizeTriggerToOthers(state.ToString(), Time.time - pressTime);
+                SynchronizeTriggerToOthers(EAnimatorState.SkillA.ToString(), Time.time - pressTime);
             }
             else if (m_pSkillList.Contains(ESkill.KnightFist))
             {
-                var state = EAnimatorState.SkillA;
                 // KnightFist sends its current speed. Receivers choose the fast animation blend
                 // when that speed is above 1.
-                SynchronizeTriggerToOthers(state.ToString(), m_pNavMeshAgent.velocity.magnitude);
+                SynchronizeTriggerToOthers(EAnimatorState.SkillA.ToString(), m_pNavMeshAgent.velocity.magnitude);
             }
             else if (m_pSkillList.Contains(ESkill.BackFist))
             {
@@ -1466,8 +1453,7 @@ public class LifeObject : BaseObject
             }
             else
             {
-                var state = EAnimatorState.SkillA;
-                SynchronizeTriggerToOthers(state.ToString());
+                SynchronizeTriggerToOthers(EAnimatorState.SkillA.ToString());
             }
             // The cooldown starts on release whether or not a transition was actually sent.
             m_pCurrentData.m_fSkillATimeCD = m_pInitialData.m_fSkillATimeCD;
@@ -1507,8 +1493,7 @@ public class LifeObject : BaseObject
                 {
                     StartCoroutine(SkillGale());
                 }
-                var state = EAnimatorState.SkillB;
-                SynchronizeTriggerToOthers(state.ToString());
+                SynchronizeTriggerToOthers(EAnimatorState.SkillB.ToString());
             }
             m_pCurrentData.m_fSkillBTimeCD = m_pInitialData.m_fSkillBTimeCD;
         }
@@ -1528,8 +1513,7 @@ public class LifeObject : BaseObject
         }
         if (m_pCurrentData.m_fSkillCTimeCD <= 0f)
         {
-            var state = EAnimatorState.SkillC;
-            SynchronizeTriggerToOthers(state.ToString());
+            SynchronizeTriggerToOthers(EAnimatorState.SkillC.ToString());
             m_pCurrentData.m_fSkillCTimeCD = m_pInitialData.m_fSkillCTimeCD;
         }
     }
@@ -1586,8 +1570,7 @@ public class LifeObject : BaseObject
                 var direction = Utility.GetXZPostion(cTree.m_pTransform) - Utility.GetXZPostion(m_pTransform);
                 if (Vector3.SqrMagnitude(direction) < GameConst.ClimbTolerance * GameConst.ClimbTolerance && Vector3.Angle(m_vDirection, direction) < GameConst.ClimbAngle)
                 {
-                    var state = EAnimatorState.ClimbUp;
-                    SynchronizeTriggerToOthers(state.ToString());
+                    SynchronizeTriggerToOthers(EAnimatorState.ClimbUp.ToString());
                     return true;
                 }
             }
@@ -1730,22 +1713,18 @@ public class LifeObject : BaseObject
             {
                 if (Vector3.SqrMagnitude(m_vAIDestination - Utility.GetXZPostion(m_pTransform)) > GameConst.AIInTreeTolerance * GameConst.AIInTreeTolerance)
                 {
-                    var state = EAnimatorState.ClimbDown;
-                    SynchronizeTriggerToOthers(state.ToString());
+                    SynchronizeTriggerToOthers(EAnimatorState.ClimbDown.ToString());
                 }
             }
             else
             {
-                var state = EAnimatorState.ClimbDown;
-                SynchronizeTriggerToOthers(state.ToString());
+                SynchronizeTriggerToOthers(EAnimatorState.ClimbDown.ToString());
             }
         }
         else
         {
-            var state = EAnimatorState.Move;
-            SynchronizeTriggerToOthers(state.ToString());
-            var blendState = EBlendState.BlendLocomotion;
-            SynchronizeBlendStateToOthers(blendState.ToString());
+            SynchronizeTriggerToOthers(EAnimatorState.Move.ToString());
+            SynchronizeBlendStateToOthers(EBlendState.BlendLocomotion.ToString());
         }
     }
 
@@ -1761,8 +1740,7 @@ public class LifeObject : BaseObject
         {
             m_vAIDestination = m_pTransform.position;
         }
-        var sBlendState = EBlendState.BlendLocomotionZero;
-        SynchronizeBlendStateToOthers(sBlendState.ToString());
+        SynchronizeBlendStateToOthers(EBlendState.BlendLocomotionZero.ToString());
         m_pNavMeshAgent.SetDestination(m_pTransform.position);
     }
 
@@ -2056,12 +2034,12 @@ public class LifeObject : BaseObject
         pos.y += 2;
         m_pHealthBarTransform.position = Camera.main.WorldToScreenPoint(pos);
         
-        var temp = m_pCurrentData.Health / m_pInitialData.m_fHealth;
-        if (temp <= 0)
+        var healthRatio = m_pCurrentData.Health / m_pInitialData.m_fHealth;
+        if (healthRatio <= 0)
         {
-            temp = 0;
+            healthRatio = 0;
         }
-        m_vHealthBarTemp.x = temp;
+        m_vHealthBarTemp.x = healthRatio;
         m_pHealthBar.transform.localScale = m_vHealthBarTemp;
         if (m_sCurrentState == EAnimatorState.Death.ToString())
         {
@@ -2079,10 +2057,9 @@ public class LifeObject : BaseObject
             {
                 m_fDeathTimeInitial += GameConst.DeathAdditionalTime;
                 m_fDeathTime = GameConst.DeathTime;
-                var state = EAnimatorState.Move;
                 if (!m_bIsRemote)
                 {
-                    SynchronizeTriggerToOthers(state.ToString(), Match.Instance.m_pRandomPlayerPosList[Random.Range(0, Match.Instance.m_pRandomPlayerPosList.Count)]);
+                    SynchronizeTriggerToOthers(EAnimatorState.Move.ToString(), Match.Instance.m_pRandomPlayerPosList[Random.Range(0, Match.Instance.m_pRandomPlayerPosList.Count)]);
                 }
             }
             return;
