@@ -71,7 +71,7 @@ public class CTree : BaseObject
         // host link is cleared, so later frames skip both branches.
         if (m_fHealth <= 0f)
         {
-            if ((bool)m_pHouseHost)
+            if (m_pHouseHost)
             {
                 m_pHouseHost.m_pHouse.transform.localPosition = vDeathTreeHousePos;
                 m_pHouseHost.m_pHouse.transform.rotation = vDeathHouseRot;
@@ -81,7 +81,7 @@ public class CTree : BaseObject
         }
 
 
-        if ((bool)m_pHouseHost)
+        if (m_pHouseHost)
         {
             // Reparents the house every frame so it follows the tree; it is only repositioned when
             // the local player has the Villa skill.

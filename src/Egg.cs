@@ -38,19 +38,18 @@ public class Egg : CanPickUpObject
             {
                 continue;
             }
-            float num = GameConst.HitTolerance;
-            if (!(Vector3.SqrMagnitude(Utility.GetXZPostion(lifeObject.m_pTransform) - xZPostion) < num * num))
+            if (!(Vector3.SqrMagnitude(Utility.GetXZPostion(lifeObject.m_pTransform) - xZPostion) < GameConst.HitTolerance * GameConst.HitTolerance))
             {
                 continue;
             }
             // Dead targets are skipped; a target in a tree is made to climb down, any other is
             // stunned.
-            string text = lifeObject.CurrentState();
-            if (text == EAnimatorState.Death.ToString())
+            string state = lifeObject.CurrentState();
+            if (state == EAnimatorState.Death.ToString())
             {
                 continue;
             }
-            if (text == EAnimatorState.InTree.ToString())
+            if (state == EAnimatorState.InTree.ToString())
             {
                 lifeObject.SynchronizeTriggerToOthers(EAnimatorState.ClimbDown.ToString(), new object[0]);
             }

@@ -39,12 +39,12 @@ public class Formula : Singleton<Formula>
         // Charge grows with the square of half the storage time, scaled by AI level, and never
         // drops below 1x attack. With time 4 and level 0.5, the factor is 2*2*0.5 = 2. With time 1
         // it would be 0.25, which is raised to 1.
-        float num = ((fStorageTime / 2f) * (fStorageTime / 2f)) * fAILevel;
-        if (num < 1f)
+        float factor = ((fStorageTime / 2f) * (fStorageTime / 2f)) * fAILevel;
+        if (factor < 1f)
         {
-            num = 1f;
+            factor = 1f;
         }
-        return (num * fAttack);
+        return (factor * fAttack);
     }
 
     public float SmartSelectRival(float fAiLevel, float fHealthPercent, float fAttackDistance, float fDistance, int iAttackedWeight, bool bCanDrop, float fHostility)
@@ -54,33 +54,33 @@ public class Formula : Singleton<Formula>
         {
             return bridge.__Gen_Delegate_Imp52(this, fAiLevel, fHealthPercent, fAttackDistance, fDistance, iAttackedWeight, bCanDrop, fHostility);
         }
-        float num = 0f;
+        float score = 0f;
         // A rival that can drop something weighs ten times as much. iAttackedWeight is a
         // percentage, so 50 halves the score.
         if (bCanDrop)
         {
-            num = 10f;
+            score = 10f;
         }
         else
         {
-            num = 1f;
+            score = 1f;
         }
-        num *= ((float) iAttackedWeight) / 100f;
+        score *= iAttackedWeight / 100f;
         // Melee attackers, with range under 2, start losing interest beyond distance 10, and
         // ranged attackers beyond 15. The falloff then divides by the full distance.
         if (fAttackDistance < 2f)
         {
             if (fDistance > 10f)
             {
-                num *= 1f / fDistance;
+                score *= 1f / fDistance;
             }
         }
         else if (fDistance > 15f)
         {
-            num *= 1f / fDistance;
+            score *= 1f / fDistance;
         }
         // Missing health adds up to 1x the base score, and hostility adds up to 0.5x more, clamped
         // at 1000. With base 10, 40% health and hostility 500, the score is 10 + 6 + 2.5 = 18.5.
-        return (((num + (num * (1f - fHealthPercent))) + UnityEngine.Mathf.Lerp(0f, num * 0.5f, fHostility / 1000f)));
+        return (((score + (score * (1f - fHealthPercent))) + UnityEngine.Mathf.Lerp(0f, score * 0.5f, fHostility / 1000f)));
     }
 }

@@ -73,17 +73,16 @@ public class SporeProducer : ScaleObject
     public override void Update()
     {
         base.Update();
-        // Enum value 0 is treated as no team; the progress bar is only shown for an owned producer
-        // during the match.
-        if (RTManager.Instance.m_eMatchState == EMatchState.Start && m_eTeam != 0)
+        // The progress bar is only shown for an owned producer during the match.
+        if (RTManager.Instance.m_eMatchState == EMatchState.Start && m_eTeam != ETeam.None)
         {
             Vector3 vPosition = m_pTransform.position;
             vPosition.y += 2f;
             if (m_pProduceSporeImage == null)
             {
-                GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(ResourcesManager.Load<GameObject>("Common/ProduceSporeImageBG"), Camera.main.WorldToScreenPoint(vPosition), Quaternion.identity, SingletonComponent<InGamePanel>.Instance.m_pHealthBarBorderParent);
-                m_pProduceSporeImageBG = gameObject.transform;
-                m_pProduceSporeImage = gameObject.transform.Find("ProduceSporeImage").GetComponent<Image>();
+                GameObject imageBG = UnityEngine.Object.Instantiate<GameObject>(ResourcesManager.Load<GameObject>("Common/ProduceSporeImageBG"), Camera.main.WorldToScreenPoint(vPosition), Quaternion.identity, SingletonComponent<InGamePanel>.Instance.m_pHealthBarBorderParent);
+                m_pProduceSporeImageBG = imageBG.transform;
+                m_pProduceSporeImage = imageBG.transform.Find("ProduceSporeImage").GetComponent<Image>();
                 if (m_eTeam == Match.Instance.m_pPlayer.m_eTeam)
                 {
                     m_pProduceSporeImage.color = GameConst.Blue;
