@@ -259,7 +259,7 @@ public class PlayTests : GameRun
         Assert.True(bEliminated, "no rival mushroom enclosed");
         // A message about a mushroom no longer on the board changes nothing.
         int iMushrooms = Match.Instance.m_pMushroomDict.Count;
-        RTManager.Instance.m_pPhotonView.RPC(ERequestType.OnReceivedMessage.ToString(), PhotonTargets.All, SerializeTool.Serialize(new RestrictMushroom() { m_iHitPlayerId = -999, m_iMushroomId = -1 }), (byte)ERequestType.RestrictMushroom);
+        RTManager.Instance.m_pPhotonView.RPC(ERequestType.OnReceivedMessage.ToString(), PhotonTargets.All, SerializeTool.Serialize(new RestrictMushroom() { m_iHitPlayerId = GameConst.InvalidId, m_iMushroomId = -1 }), (byte)ERequestType.RestrictMushroom);
         Assert.Equal(iMushrooms, Match.Instance.m_pMushroomDict.Count);
         Assert.Equal(0, EngineHost.ExceptionCount);
     }
