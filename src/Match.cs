@@ -236,32 +236,32 @@ public class Match : SingletonComponent<Match>
             // them is still returned.
             this.m_pUsableLifeObjectList.Sort(delegate(LifeObject x, LifeObject y)
             {
-                int result2;
+                int iOrder;
                 if (x == y)
                 {
-                    result2 = 0;
+                    iOrder = 0;
                 }
                 else
                 {
                     if (pCheckObject.AIIgnore(x))
                     {
-                        result2 = 1;
+                        iOrder = 1;
                     }
                     else
                     {
                         if (pCheckObject.AIIgnore(y))
                         {
-                            result2 = -1;
+                            iOrder = -1;
                         }
                         else
                         {
                             // Squared distance keeps the same ordering as true distance while
                             // skipping the square root.
-                            result2 = Vector3.SqrMagnitude(Utility.GetXZPostion(x.m_pTransform) - Utility.GetXZPostion(pCheckObject.m_pTransform)).CompareTo(Vector3.SqrMagnitude(Utility.GetXZPostion(y.m_pTransform) - Utility.GetXZPostion(pCheckObject.m_pTransform)));
+                            iOrder = Vector3.SqrMagnitude(Utility.GetXZPostion(x.m_pTransform) - Utility.GetXZPostion(pCheckObject.m_pTransform)).CompareTo(Vector3.SqrMagnitude(Utility.GetXZPostion(y.m_pTransform) - Utility.GetXZPostion(pCheckObject.m_pTransform)));
                         }
                     }
                 }
-                return result2;
+                return iOrder;
             });
             if (bMate)
             {
@@ -306,30 +306,30 @@ public class Match : SingletonComponent<Match>
         {
             this.m_pUsableLifeObjectList.Sort(delegate(LifeObject x, LifeObject y)
             {
-                int result2;
+                int iOrder;
                 if (x == y)
                 {
-                    result2 = 0;
+                    iOrder = 0;
                 }
                 else
                 {
                     if (pCheckObject.AIIgnore(x))
                     {
-                        result2 = 1;
+                        iOrder = 1;
                     }
                     else
                     {
                         if (pCheckObject.AIIgnore(y))
                         {
-                            result2 = -1;
+                            iOrder = -1;
                         }
                         else
                         {
-                            result2 = x.m_pCurrentData.Health.CompareTo(y.m_pCurrentData.Health);
+                            iOrder = x.m_pCurrentData.Health.CompareTo(y.m_pCurrentData.Health);
                         }
                     }
                 }
-                return result2;
+                return iOrder;
             });
             if (bMate)
             {
@@ -376,33 +376,33 @@ public class Match : SingletonComponent<Match>
         {
             this.m_pUsableLifeObjectList.Sort(delegate(LifeObject x, LifeObject y)
             {
-                int result2;
+                int iOrder;
                 if (x == y)
                 {
-                    result2 = 0;
+                    iOrder = 0;
                 }
                 else
                 {
                     if (pCheckObject.AIIgnore(x))
                     {
                         // As in the nearest and weakest sorts, ignored units sort to the end.
-                        result2 = 1;
+                        iOrder = 1;
                     }
                     else
                     {
                         if (pCheckObject.AIIgnore(y))
                         {
-                            result2 = -1;
+                            iOrder = -1;
                         }
                         else
                         {
                             // Negating the comparison sorts in descending order, so the largest
                             // score ends up at index 0.
-                            result2 = -x.m_fSmartSortTempValue.CompareTo(y.m_fSmartSortTempValue);
+                            iOrder = -x.m_fSmartSortTempValue.CompareTo(y.m_fSmartSortTempValue);
                         }
                     }
                 }
-                return result2;
+                return iOrder;
             });
             pCheckObject.m_pSmartSelectRival = this.m_pUsableLifeObjectList[0];
             result = this.m_pUsableLifeObjectList[0];
