@@ -69,7 +69,7 @@ public class BlackBall : BaseObject
                 {
                     if (Vector2.SqrMagnitude(l_vRock - m_vPos) < GameConst.HitTolerance * GameConst.HitTolerance)
                     {
-                        // -999 as the target id marks a stop against a rock or the edge rather
+                        // GameConst.InvalidId as the target id marks a stop against a rock or the edge rather
                         // than an object.
                         RTManager.Instance.RestrictBlackBall(l_iId, GameConst.InvalidId, m_iId);
                         // GameConst.InvalidId is a short, so the RPC argument matches the enemy-hit call.

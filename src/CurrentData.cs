@@ -52,7 +52,7 @@ public class CurrentData
         // A dead creature taking more damage is ignored, so a kill is not broadcast or credited
         // twice.
         if (m_pLifeObject.m_pCurrentData.Health <= 0 && fHealth <= 0) return;
-        // -999 means no executor; only a real executor marks the creature as attacked and gains
+        // GameConst.InvalidId means no executor; only a real executor marks the creature as attacked and gains
         // hostility.
         if (iExecutorId != GameConst.InvalidId)
         {

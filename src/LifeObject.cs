@@ -222,7 +222,7 @@ public class LifeObject : BaseObject
             }
         }
         m_pCurrentData = new CurrentData(this);
-        // Health is set with the second argument false and executor -999. The same pair is used
+        // Health is set with the second argument false and executor GameConst.InvalidId. The same pair is used
         // for respawn and other self-inflicted changes, not for damage from another player.
         m_pCurrentData.SetHealth(m_pInitialData.m_fHealth, false, GameConst.InvalidId);
         m_pCurrentData.m_fAttack = m_pInitialData.m_fAttack;
@@ -1931,7 +1931,7 @@ public class LifeObject : BaseObject
             else if (sReceive == EAnimatorState.Death.ToString())
             {
                 // The killer, when it is someone other than the victim, gains a mushroom to drop
-                // and one experience. The -999 executor used for self-inflicted damage matches no
+                // and one experience. The GameConst.InvalidId executor used for self-inflicted damage matches no
                 // character.
                 var executor = (short)parameters[0];
                 for (int i = 0; i < Match.Instance.m_pAllLifeObjectList.Count; i++)

@@ -236,7 +236,7 @@ public class Mushroom : BaseObject
             return;
         }
         // Checks run in the order players, rocks, placed mushrooms, arena edge, and the first hit
-        // returns. -999 marks a hit with no player.
+        // returns. GameConst.InvalidId marks a hit with no player.
         foreach (Vector2 pRock in RTManager.Instance.m_pRockHashSet)
         {
             if (Vector2.SqrMagnitude(pRock - vPos) < 0.25f)
